@@ -1,0 +1,67 @@
+namespace Quick_Diabete_2.QuadeMex {
+    using System.Xml.Serialization;
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "2.0.50727.3074")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.quademex.it")]
+    public class ErroreQuick {
+        
+        private string codiceField;
+        
+        private string descrizioneField;
+        
+        private string dettaglioField;
+        
+        private int numeroQuickField;
+        
+        private bool numeroQuickFieldSpecified;
+
+        public string codice {
+            get {
+                return this.codiceField;
+            }
+            set {
+                this.codiceField = value;
+            }
+        }
+        
+        public string descrizione {
+            get {
+                return this.descrizioneField;
+            }
+            set {
+                this.descrizioneField = value;
+            }
+        }
+        
+        public string dettaglio {
+            get {
+                return this.dettaglioField;
+            }
+            set {
+                this.dettaglioField = value;
+            }
+        }
+        
+        public int numeroQuick {
+            get {
+                return this.numeroQuickField;
+            }
+            set {
+                this.numeroQuickField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool numeroQuickSpecified {
+            get {
+                return this.numeroQuickFieldSpecified;
+            }
+            set {
+                this.numeroQuickFieldSpecified = value;
+            }
+        }
+    }
+}
