@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Windows;
+using System.Xml.Linq;
 
 namespace Quick_Diabete_2
 {
