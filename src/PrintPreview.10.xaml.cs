@@ -129,6 +129,7 @@ namespace Quick_Diabete_2
         /// </summary>
         private void InitializeComponent()
         {
+            Title = "Scheda di Follow-up";
             var root = new DockPanel();
 
             var menu = new Menu();
@@ -147,64 +148,33 @@ namespace Quick_Diabete_2
 
             var content = new StackPanel();
             flowDocumentSource = new FlowDocument();
+            flowDocumentSource.ColumnWidth = 1000;
             flowDocumentSource.Blocks.Add(new BlockUIContainer(content));
             flowDocRdr = new FlowDocumentReader();
             flowDocRdr.Document = flowDocumentSource;
             root.Children.Add(flowDocRdr);
 
             var labels = AddRow(content);
-            labelPaziente = AddLabel(labels);
-            label8 = AddLabel(labels);
-            label10 = AddLabel(labels);
-            label2 = AddLabel(labels);
-            label3 = AddLabel(labels);
-            label4 = AddLabel(labels);
-            label5 = AddLabel(labels);
-            label6 = AddLabel(labels);
-            label7 = AddLabel(labels);
-            label47 = AddLabel(labels);
-            label42 = AddLabel(labels);
-            label43 = AddLabel(labels);
-            label44 = AddLabel(labels);
-            label45 = AddLabel(labels);
-            label1 = AddLabel(labels);
-            label12 = AddLabel(labels);
-            label13 = AddLabel(labels);
-            label14 = AddLabel(labels);
-            label15 = AddLabel(labels);
-            label16 = AddLabel(labels);
-            label21 = AddLabel(labels);
-            label17 = AddLabel(labels);
-            label18 = AddLabel(labels);
-            label19 = AddLabel(labels);
-            label20 = AddLabel(labels);
-            label46 = AddLabel(labels);
-            label22 = AddLabel(labels);
-            label23 = AddLabel(labels);
-            label24 = AddLabel(labels);
-            label25 = AddLabel(labels);
-            label28 = AddLabel(labels);
-            label29 = AddLabel(labels);
-            label30 = AddLabel(labels);
-            label39 = AddLabel(labels);
-            label26 = AddLabel(labels);
-            label27 = AddLabel(labels);
-            label40 = AddLabel(labels);
-            label31 = AddLabel(labels);
-            label32 = AddLabel(labels);
-            label41 = AddLabel(labels);
-            label33 = AddLabel(labels);
-            label34 = AddLabel(labels);
-            label35 = AddLabel(labels);
-            label36 = AddLabel(labels);
-            label37 = AddLabel(labels);
-            label38 = AddLabel(labels);
+            labelPaziente = AddLabel(labels, "Scheda di Follow-up");
 
             var dates = AddRow(content);
+            label8 = AddLabel(dates, "Data Compilazione");
             textBoxDataCompilazione = AddTextBox(dates);
+            label10 = AddLabel(dates, "Data Consenso G.I. e Tratt. dati");
             textBoxDataConsenso = AddTextBox(dates);
 
+            var mesi = AddRow(content);
+            AddLabel(mesi, string.Empty);
+            label2 = AddLabel(mesi, "3 mesi");
+            label3 = AddLabel(mesi, "6 mesi");
+            label4 = AddLabel(mesi, "9 mesi");
+            label5 = AddLabel(mesi, "12 mesi");
+            label6 = AddLabel(mesi, "15 mesi");
+            label7 = AddLabel(mesi, "18 mesi");
+            label47 = AddLabel(mesi, "24 mesi");
+
             var row = AddRow(content);
+            label42 = AddLabel(row, "Fumo");
             textBoxFumo_3mesi = AddTextBox(row);
             textBoxFumo_6mesi = AddTextBox(row);
             textBoxFumo_9mesi = AddTextBox(row);
@@ -214,6 +184,7 @@ namespace Quick_Diabete_2
             textBoxFumo_24mesi = AddTextBox(row);
 
             row = AddRow(content);
+            label43 = AddLabel(row, "BMI");
             textBoxBMI_3mesi = AddTextBox(row);
             textBoxBMI_6mesi = AddTextBox(row);
             textBoxBMI_9mesi = AddTextBox(row);
@@ -223,6 +194,7 @@ namespace Quick_Diabete_2
             textBoxBMI_24mesi = AddTextBox(row);
 
             row = AddRow(content);
+            label44 = AddLabel(row, "Circonferenza Vita");
             textBoxCirconferenzaVita_3mesi = AddTextBox(row);
             textBoxCirconferenzaVita_6mesi = AddTextBox(row);
             textBoxCirconferenzaVita_9mesi = AddTextBox(row);
@@ -232,6 +204,7 @@ namespace Quick_Diabete_2
             textBoxCirconferenzaVita_24mesi = AddTextBox(row);
 
             row = AddRow(content);
+            label45 = AddLabel(row, "HbA1c");
             textBoxHbA1c_3mesi = AddTextBox(row);
             textBoxHbA1c_6mesi = AddTextBox(row);
             textBoxHbA1c_9mesi = AddTextBox(row);
@@ -241,6 +214,7 @@ namespace Quick_Diabete_2
             textBoxHbA1c_24mesi = AddTextBox(row);
 
             row = AddRow(content);
+            label1 = AddLabel(row, "Pressione Sistolica");
             textBoxPAS_3mesi = AddTextBox(row);
             textBoxPAS_6mesi = AddTextBox(row);
             textBoxPAS_9mesi = AddTextBox(row);
@@ -250,6 +224,7 @@ namespace Quick_Diabete_2
             textBoxPAS_24mesi = AddTextBox(row);
 
             row = AddRow(content);
+            label12 = AddLabel(row, "Pressione Diastolica");
             textBoxPAD_3mesi = AddTextBox(row);
             textBoxPAD_6mesi = AddTextBox(row);
             textBoxPAD_9mesi = AddTextBox(row);
@@ -259,6 +234,7 @@ namespace Quick_Diabete_2
             textBoxPAD_24mesi = AddTextBox(row);
 
             row = AddRow(content);
+            label13 = AddLabel(row, "Glicemia");
             textBoxGlicemia_3mesi = AddTextBox(row);
             textBoxGlicemia_6mesi = AddTextBox(row);
             textBoxGlicemia_9mesi = AddTextBox(row);
@@ -268,6 +244,7 @@ namespace Quick_Diabete_2
             textBoxGlicemia_24mesi = AddTextBox(row);
 
             row = AddRow(content);
+            label14 = AddLabel(row, "Esame Urine");
             textBoxEsameUrine_3mesi = AddTextBox(row);
             textBoxEsameUrine_6mesi = AddTextBox(row);
             textBoxEsameUrine_9mesi = AddTextBox(row);
@@ -277,6 +254,7 @@ namespace Quick_Diabete_2
             textBoxEsameUrine_24mesi = AddTextBox(row);
 
             row = AddRow(content);
+            label15 = AddLabel(row, "Autocontrollo Glicemico");
             textBoxAutocontrolloGlicemico_3mesi = AddTextBox(row);
             textBoxAutocontrolloGlicemico_6mesi = AddTextBox(row);
             textBoxAutocontrolloGlicemico_9mesi = AddTextBox(row);
@@ -286,6 +264,7 @@ namespace Quick_Diabete_2
             textBoxAutocontrolloGlicemico_24mesi = AddTextBox(row);
 
             row = AddRow(content);
+            label16 = AddLabel(row, "Disassuefazione Fumo");
             textBoxDisassuefazioneFumo_3mesi = AddTextBox(row);
             textBoxDisassuefazioneFumo_6mesi = AddTextBox(row);
             textBoxDisassuefazioneFumo_9mesi = AddTextBox(row);
@@ -295,6 +274,7 @@ namespace Quick_Diabete_2
             textBoxDisassuefazioneFumo_24mesi = AddTextBox(row);
 
             row = AddRow(content);
+            label21 = AddLabel(row, "Promoz. Attività Fisica");
             textBoxPromozioneAttivitaFisica_3mesi = AddTextBox(row);
             textBoxPromozioneAttivitaFisica_6mesi = AddTextBox(row);
             textBoxPromozioneAttivitaFisica_9mesi = AddTextBox(row);
@@ -304,6 +284,7 @@ namespace Quick_Diabete_2
             textBoxPromozioneAttivitaFisica_24mesi = AddTextBox(row);
 
             row = AddRow(content);
+            label17 = AddLabel(row, "Corretta Assunz. Alcool");
             textBoxCorrettaAssunzioneAlcool_3mesi = AddTextBox(row);
             textBoxCorrettaAssunzioneAlcool_6mesi = AddTextBox(row);
             textBoxCorrettaAssunzioneAlcool_9mesi = AddTextBox(row);
@@ -313,6 +294,7 @@ namespace Quick_Diabete_2
             textBoxCorrettaAssunzioneAlcool_24mesi = AddTextBox(row);
 
             row = AddRow(content);
+            label18 = AddLabel(row, "Consigli Alimentari");
             textBoxConsigliAlimentari_3mesi = AddTextBox(row);
             textBoxConsigliAlimentari_6mesi = AddTextBox(row);
             textBoxConsigliAlimentari_9mesi = AddTextBox(row);
@@ -322,6 +304,7 @@ namespace Quick_Diabete_2
             textBoxConsigliAlimentari_24mesi = AddTextBox(row);
 
             row = AddRow(content);
+            label19 = AddLabel(row, "Compliance Terapia");
             textBoxComplianceTerapia_3mesi = AddTextBox(row);
             textBoxComplianceTerapia_6mesi = AddTextBox(row);
             textBoxComplianceTerapia_9mesi = AddTextBox(row);
@@ -330,110 +313,147 @@ namespace Quick_Diabete_2
             textBoxComplianceTerapia_18mesi = AddTextBox(row);
             textBoxComplianceTerapia_24mesi = AddTextBox(row);
 
+            mesi = AddRow(content);
+            AddLabel(mesi, string.Empty);
+            AddLabel(mesi, "6 mesi");
+            AddLabel(mesi, "12 mesi");
+            AddLabel(mesi, "18 mesi");
+            AddLabel(mesi, "24 mesi");
+
             row = AddRow(content);
+            label20 = AddLabel(row, "Piede Diabetico");
             textBoxPiedeDiabetico_6mesi = AddTextBox(row);
             textBoxPiedeDiabetico_12mesi = AddTextBox(row);
             textBoxPiedeDiabetico_18mesi = AddTextBox(row);
             textBoxPiedeDiabetico_24mesi = AddTextBox(row);
 
             row = AddRow(content);
+            label46 = AddLabel(row, "Neuropatia Diabetica");
             textBoxNeuropatia_6mesi = AddTextBox(row);
             textBoxNeuropatia_12mesi = AddTextBox(row);
             textBoxNeuropatia_18mesi = AddTextBox(row);
             textBoxNeuropatia_24mesi = AddTextBox(row);
 
             row = AddRow(content);
+            label22 = AddLabel(row, "EO Cardiovascolare");
             textBoxEOCardiovascolare_6mesi = AddTextBox(row);
             textBoxEOCardiovascolare_12mesi = AddTextBox(row);
             textBoxEOCardiovascolare_18mesi = AddTextBox(row);
             textBoxEOCardiovascolare_24mesi = AddTextBox(row);
 
             row = AddRow(content);
+            label23 = AddLabel(row, "EO Neurologico");
             textBoxEONeurologico_6mesi = AddTextBox(row);
             textBoxEONeurologico_12mesi = AddTextBox(row);
             textBoxEONeurologico_18mesi = AddTextBox(row);
             textBoxEONeurologico_24mesi = AddTextBox(row);
 
+            mesi = AddRow(content);
+            AddLabel(mesi, string.Empty);
+            AddLabel(mesi, "12 mesi");
+            AddLabel(mesi, "24 mesi");
+
             row = AddRow(content);
+            label24 = AddLabel(row, "Colesterolo Totale");
             textBoxColesteroloTotale_12mesi = AddTextBox(row);
             textBoxColesteroloTotale_24mesi = AddTextBox(row);
 
             row = AddRow(content);
+            label25 = AddLabel(row, "Colesterolo HDL");
             textBoxColesteroloHDL_12mesi = AddTextBox(row);
             textBoxColesteroloHDL_24mesi = AddTextBox(row);
 
             row = AddRow(content);
+            label28 = AddLabel(row, "Trigliceridi");
             textBoxTrigliceridi_12mesi = AddTextBox(row);
             textBoxTrigliceridi_24mesi = AddTextBox(row);
 
             row = AddRow(content);
+            label29 = AddLabel(row, "Colesterolo LDL");
             textBoxColesteroloLDL_12mesi = AddTextBox(row);
             textBoxColesteroloLDL_24mesi = AddTextBox(row);
 
             row = AddRow(content);
+            label30 = AddLabel(row, "Microalbuminuria");
             textBoxMicroalbuminuria_12mesi = AddTextBox(row);
             textBoxMicroalbuminuria_24mesi = AddTextBox(row);
 
             row = AddRow(content);
+            label39 = AddLabel(row, "Creatininemia");
             textBoxCreatininemia_12mesi = AddTextBox(row);
             textBoxCreatininemia_24mesi = AddTextBox(row);
 
             row = AddRow(content);
+            label26 = AddLabel(row, "Creatinina Clearance");
             textBoxCockroft_12mesi = AddTextBox(row);
             textBoxCockroft_24mesi = AddTextBox(row);
 
             row = AddRow(content);
+            label27 = AddLabel(row, "Uricemia");
             textBoxUricemia_12mesi = AddTextBox(row);
             textBoxUricemia_24mesi = AddTextBox(row);
 
             row = AddRow(content);
+            label40 = AddLabel(row, "ECG");
             textBoxECG_12mesi = AddTextBox(row);
             textBoxECG_24mesi = AddTextBox(row);
 
             row = AddRow(content);
+            label31 = AddLabel(row, "Winsor");
             textBoxWinsor_12mesi = AddTextBox(row);
             textBoxWinsor_24mesi = AddTextBox(row);
 
             row = AddRow(content);
+            label32 = AddLabel(row, "AST");
             textBoxAST_12mesi = AddTextBox(row);
             textBoxAST_24mesi = AddTextBox(row);
 
             row = AddRow(content);
+            label41 = AddLabel(row, "ALT");
             textBoxALT_12mesi = AddTextBox(row);
             textBoxALT_24mesi = AddTextBox(row);
 
             row = AddRow(content);
+            label33 = AddLabel(row, "GGT");
             textBoxGGT_12mesi = AddTextBox(row);
             textBoxGGT_24mesi = AddTextBox(row);
 
             row = AddRow(content);
+            label34 = AddLabel(row, "Emocromo + F");
             textBoxEmocromo_12mesi = AddTextBox(row);
             textBoxEmocromo_24mesi = AddTextBox(row);
 
             row = AddRow(content);
+            label35 = AddLabel(row, "Calcolo Rischio CV");
             textBoxCalcoloRCV_12mesi = AddTextBox(row);
             textBoxCalcoloRCV_24mesi = AddTextBox(row);
 
             row = AddRow(content);
+            label36 = AddLabel(row, "Target C-LDL");
             textBoxTargetCLDL_12mesi = AddTextBox(row);
             textBoxTargetCLDL_24mesi = AddTextBox(row);
 
             row = AddRow(content);
+            label37 = AddLabel(row, "Fondo Oculare");
             textBoxFondoOculare_12mesi = AddTextBox(row);
             textBoxFondoOculare_24mesi = AddTextBox(row);
 
             row = AddRow(content);
+            label38 = AddLabel(row, "Ecocardiografia");
             textBoxEcocardiografia_12mesi = AddTextBox(row);
             textBoxEcocardiografia_24mesi = AddTextBox(row);
 
             row = AddRow(content);
+            AddLabel(row, "Ecodoppler Placche");
             textBoxEcodopplerPlacche_12mesi = AddTextBox(row);
             textBoxEcodopplerPlacche_24mesi = AddTextBox(row);
 
             row = AddRow(content);
+            AddLabel(row, "Epoca Insorgenza Diabete");
             comboBoxInsorgenza = AddComboBox(row);
 
             row = AddRow(content);
+            AddLabel(row, "Terapie in corso");
             textBoxTerapia1 = AddTextBox(row);
             textBoxTerapia2 = AddTextBox(row);
             textBoxTerapia3 = AddTextBox(row);
@@ -446,6 +466,7 @@ namespace Quick_Diabete_2
             textBoxTerapia10 = AddTextBox(row);
 
             row = AddRow(content);
+            AddLabel(row, "n.");
             textBoxTerapia1Numero = AddTextBox(row);
             textBoxTerapia2Numero = AddTextBox(row);
             textBoxTerapia3Numero = AddTextBox(row);
@@ -458,6 +479,7 @@ namespace Quick_Diabete_2
             textBoxTerapia10Numero = AddTextBox(row);
 
             row = AddRow(content);
+            AddLabel(row, "prescritta il");
             textBoxTerapia1Data = AddTextBox(row);
             textBoxTerapia2Data = AddTextBox(row);
             textBoxTerapia3Data = AddTextBox(row);
@@ -470,15 +492,22 @@ namespace Quick_Diabete_2
             textBoxTerapia10Data = AddTextBox(row);
 
             row = AddRow(content);
+            AddLabel(row, "Note");
             textBoxNote = AddTextBox(row);
+            AddLabel(row, "Indirizzo");
             textBoxIndirizzo = AddTextBox(row);
+            AddLabel(row, "E-mail");
             textBoxEmail = AddTextBox(row);
+            AddLabel(row, "Telefono");
             textBoxTelefono = AddTextBox(row);
+            AddLabel(row, "Orario");
             textBoxOrari = AddTextBox(row);
 
             row = AddRow(content);
-            comboBoxConsenso = AddComboBox(row);
-            comboBoxTrattamentoDati = AddComboBox(row);
+            AddLabel(row, "Consenso informato alla gestione integrata");
+            comboBoxConsenso = AddComboBox(row, "Sì", "No");
+            AddLabel(row, "Autorizzazione al trattamento dei dati");
+            comboBoxTrattamentoDati = AddComboBox(row, "Sì", "No");
 
             Content = root;
         }
@@ -507,12 +536,16 @@ namespace Quick_Diabete_2
         }
 
         /// <summary>
-        /// Creates the label empty. The returned reference is the only handle to it, so the caller
-        /// must keep it in a field to fill the text later.
+        /// Creates the label with its caption. The first label of a row is the row's caption and is
+        /// wider; the following ones are at least as wide as a box, so the month headings line up
+        /// with the boxes below them.
         /// </summary>
-        private static Label AddLabel(Panel parent)
+        private static Label AddLabel(Panel parent, string caption)
         {
             var label = new Label();
+            label.Content = caption;
+            label.MinWidth = parent.Children.Count == 0 ? 200 : 90;
+            label.Padding = new Thickness(5, 2, 5, 2);
             parent.Children.Add(label);
             return label;
         }
@@ -524,17 +557,21 @@ namespace Quick_Diabete_2
         private static TextBox AddTextBox(Panel parent)
         {
             var textBox = new TextBox();
+            textBox.MinWidth = 90;
             parent.Children.Add(textBox);
             return textBox;
         }
 
         /// <summary>
-        /// The combo box is created with no items. Any choices must be added later through the
-        /// returned field.
+        /// The combo box is editable, so a value set in code or loaded from a file shows even when
+        /// it is not one of the choices.
         /// </summary>
-        private static ComboBox AddComboBox(Panel parent)
+        private static ComboBox AddComboBox(Panel parent, params string[] choices)
         {
             var comboBox = new ComboBox();
+            comboBox.IsEditable = true;
+            comboBox.MinWidth = 90;
+            foreach (var choice in choices) comboBox.Items.Add(choice);
             parent.Children.Add(comboBox);
             return comboBox;
         }
