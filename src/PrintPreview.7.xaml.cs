@@ -35,14 +35,14 @@ namespace Quick_Diabete_2
                 subDir.CreateSubdirectory("belraRio\\QuickDiabete 2");
 
                 Microsoft.Win32.SaveFileDialog dlg = new Microsoft.Win32.SaveFileDialog();
-                dlg.Filter = "Scheda Follow-up Diabete (*.xml)|*.xml";
+                dlg.Filter = "Scheda Follow-up Diabete (*.xls)|*.xls";
                 // The dialog opens in the Documents folder itself, not in the subfolder created
                 // above.
                 dlg.InitialDirectory = System.Environment.GetFolderPath(Environment.SpecialFolder.Personal);
                 // Slashes in the date typed by the user are turned into dashes, because a slash
                 // cannot appear in a Windows file name. The suggested name joins the patient, the
-                // compilation date and the .xml extension, separated by spaces.
-                dlg.FileName = "SchedaFollowUpDiabete " + paziente + " " + textBoxDataCompilazione.Text.Replace("/", "-") + ".xml";
+                // compilation date and the .xls extension, separated by spaces.
+                dlg.FileName = "SchedaFollowUpDiabete " + paziente + " " + textBoxDataCompilazione.Text.Replace("/", "-") + ".xls";
 
                 // ShowDialog returns a nullable bool, and cancelling gives false, so the workbook
                 // is only built after the user confirms a file name.

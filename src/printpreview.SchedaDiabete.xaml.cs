@@ -15,7 +15,7 @@ namespace Quick_Diabete_2
     {
         /// <summary>
         /// This loads a saved follow-up form from XML into the controls. It warns first when the
-        /// file's patient name differs from the newest visit record in elencoSchede.
+        /// file's patient name differs from the sheet's own patient.
         /// </summary>
         private void menuItemCarica_Click(object sender, RoutedEventArgs e)
         {
@@ -31,19 +31,9 @@ namespace Quick_Diabete_2
             // so relative paths used elsewhere are not moved.
             openFileDialog.RestoreDirectory = true;
 
-            // Records without a Cognome element, or with an empty one, are skipped so that the
-            // name built below never starts with a blank surname.
-            var listaAssistiti = from scheda in elencoSchede.Elements("SchedeDiabete").Elements("SchedaDiabete")
-                                 where (scheda.Element("Cognome") != null) && (scheda.Element("Cognome").Value != string.Empty)
-                                 select new Assistito(scheda) into a
-                                 orderby a.DataVisita descending
-                                 select a;
-
-            // Both calls to First() re-run the deferred query, so the visit list is read twice.
-            // The name comes from the record with the latest DataVisita, among records with a
-            // non-empty Cognome. With no such record, First() throws InvalidOperationException;
-            // that happens here, outside the try block, before the dialog opens.
-            String assistitoCorrente = listaAssistiti.First().Cognome + ' ' + listaAssistiti.First().Nome;
+            // The sheet's own patient, "Cognome Nome" as CalcolaInformazioni set it for CF (or as
+            // an earlier load left it).
+            String assistitoCorrente = paziente;
  
                         
             // ShowDialog returns bool?. The cast assumes a value is always returned, which is true
@@ -65,7 +55,7 @@ namespace Quick_Diabete_2
                     paziente = em.Element("Paziente").Value;
 
                     // This is an exact, case-sensitive comparison with the "Cognome Nome" string
-                    // built above, joined by one space. A file holding "Rossi  Mario" or "ROSSI
+                    // kept above, joined by one space. A file holding "Rossi  Mario" or "ROSSI
                     // MARIO" still counts as another patient and brings up the prompt.
                     if (paziente != assistitoCorrente)
                         result = MessageBox.Show("Stai caricando la scheda follow-up di un altro paziente. Vuoi proseguire?",
