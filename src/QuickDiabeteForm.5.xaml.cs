@@ -279,20 +279,20 @@ namespace Quick_Diabete_2
                 // ContentControls whose content is exactly "M" or "F".
                 if (Convert.ToString(((ContentControl)comboBoxSesso.Items.GetItemAt(comboBoxSesso.SelectedIndex)).Content) == "M")
                 {
-                    UpdateControlStyle(sender, TypeCode.Int32, new ArrayList{Config.MIN_VALUE_CIRCONFERENZA_ADDOME, Config.MAX_VALUE_CIRCONFERENZA_ADDOME_UOMO}, new ArrayList{Brushes.Red, Brushes.CadetBlue, Brushes.Red}, new ArrayList{Brushes.CadetBlue, Brushes.CadetBlue});
+                    UpdateControlStyle(sender, TypeCode.Double, new ArrayList{Config.MIN_VALUE_CIRCONFERENZA_ADDOME, Config.MAX_VALUE_CIRCONFERENZA_ADDOME_UOMO}, new ArrayList{Brushes.Red, Brushes.CadetBlue, Brushes.Red}, new ArrayList{Brushes.CadetBlue, Brushes.CadetBlue});
                 }
                 else if (Convert.ToString(((ContentControl)comboBoxSesso.Items.GetItemAt(comboBoxSesso.SelectedIndex)).Content) == "F")
                 {
-                    UpdateControlStyle(sender, TypeCode.Int32, new ArrayList{Config.MIN_VALUE_CIRCONFERENZA_ADDOME, Config.MAX_VALUE_CIRCONFERENZA_ADDOME_DONNA}, new ArrayList{Brushes.Red, Brushes.CadetBlue, Brushes.Red}, new ArrayList{Brushes.CadetBlue, Brushes.CadetBlue});
+                    UpdateControlStyle(sender, TypeCode.Double, new ArrayList{Config.MIN_VALUE_CIRCONFERENZA_ADDOME, Config.MAX_VALUE_CIRCONFERENZA_ADDOME_DONNA}, new ArrayList{Brushes.Red, Brushes.CadetBlue, Brushes.Red}, new ArrayList{Brushes.CadetBlue, Brushes.CadetBlue});
                 }
                 else
                 {
-                    UpdateControlStyle(sender, TypeCode.Int32, new ArrayList{Config.MIN_VALUE_CIRCONFERENZA_ADDOME, Config.MAX_VALUE_CIRCONFERENZA_ADDOME_UOMO}, new ArrayList{Brushes.Red, Brushes.CadetBlue, Brushes.Red}, new ArrayList{Brushes.CadetBlue, Brushes.CadetBlue});
+                    UpdateControlStyle(sender, TypeCode.Double, new ArrayList{Config.MIN_VALUE_CIRCONFERENZA_ADDOME, Config.MAX_VALUE_CIRCONFERENZA_ADDOME_UOMO}, new ArrayList{Brushes.Red, Brushes.CadetBlue, Brushes.Red}, new ArrayList{Brushes.CadetBlue, Brushes.CadetBlue});
                 }
             }
             else
             {
-                UpdateControlStyle(sender, TypeCode.Int32, new ArrayList{Config.MIN_VALUE_CIRCONFERENZA_ADDOME, Config.MAX_VALUE_CIRCONFERENZA_ADDOME_UOMO}, new ArrayList{Brushes.Red, Brushes.CadetBlue, Brushes.Red}, new ArrayList{Brushes.CadetBlue, Brushes.CadetBlue});
+                UpdateControlStyle(sender, TypeCode.Double, new ArrayList{Config.MIN_VALUE_CIRCONFERENZA_ADDOME, Config.MAX_VALUE_CIRCONFERENZA_ADDOME_UOMO}, new ArrayList{Brushes.Red, Brushes.CadetBlue, Brushes.Red}, new ArrayList{Brushes.CadetBlue, Brushes.CadetBlue});
             }
         }
 
