@@ -39,6 +39,8 @@ namespace Quick_Diabete_2
                 if (regex.IsMatch(textBox1.Text))
                 {
                     App.CodiceRegionaleMedico = textBox1.Text;
+                    Quick_Diabete_2.Properties.Settings.Default.RegionalCode = textBox1.Text;
+                    Quick_Diabete_2.Properties.Settings.Default.Save();
                     // When the window is shown with ShowDialog, setting DialogResult closes it and
                     // ShowDialog returns this value.
                     this.DialogResult = true;

@@ -387,7 +387,7 @@ namespace Quick_Diabete_2
 
         }
 
-        private bool ControlloUtenteValtavia(string username, string codice)
+        internal static bool ControlloUtenteValtavia(string username, string codice)
         {
             UtentiPiemonte UtentiPiemonte = new UtentiPiemonte();
             UtentePiemonte UtentePiemonte = new UtentePiemonte(username, codice, System.DateTime.Now);

@@ -6,7 +6,6 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Linq;
 
-using Ini;
 using Quick_Diabete_2.PriviRo;
 
 namespace Quick_Diabete_2

@@ -490,7 +490,7 @@ namespace Quick_Diabete_2
         /// unparsable file it returns an empty XDocument with no Root, so callers must check Root
         /// before using it.
         /// </summary>
-        private XDocument LoadXML(string document)
+        internal XDocument LoadXML(string document)
         {
             XDocument xDocXML = new XDocument();
 

@@ -15,7 +15,7 @@ namespace Quick_Diabete_2
         /// Builds one paragraph per visit, in list order. An empty or null list leaves the document
         /// empty, and codice is printed on every block.
         /// </summary>
-        public StampaRegistroPatologia(List<RegistroPatologia> registro, string codice)
+        public StampaRegistroPatologia(List<RegistroPatologiaA1> registro, string codice)
         {
             InitializeComponent();
 
@@ -23,7 +23,7 @@ namespace Quick_Diabete_2
 
             try
             {
-                foreach (RegistroPatologia registro_patologia in registro)
+                foreach (RegistroPatologiaA1 registro_patologia in registro)
                 {
                     // Fields are separated by "\n" within one paragraph, so each visit stays a
                     // single block.

@@ -1,0 +1,53 @@
+using System;
+using System.Collections.Generic;
+using System.Windows;
+using System.Windows.Controls;
+
+namespace Quick_Diabete_2
+{
+    /// <summary>
+    /// Logica di interazione per ImportazioneSchedeValtavia.xaml: pick one of the cards received
+    /// from the regional portal, as ImportazioneSchede does for the Quick service.
+    /// </summary>
+    public partial class ImportazioneSchedeValtavia : Window
+    {
+        public ImportazioneSchedeValtavia(List<AssistitoConFarmaci> schede)
+        {
+            InitializeComponent();
+            listViewElencoSchede.ItemsSource = schede;
+            listViewElencoSchede.Focus();
+        }
+
+        private void buttonImporta_Click(object sender, RoutedEventArgs e)
+        {
+            AssistitoConFarmaci scheda = listViewElencoSchede.SelectedItem as AssistitoConFarmaci;
+            if (scheda != null)
+            {
+                App.ImportScheda = scheda.CodiceFiscale;
+                App.ImportData = scheda.DataVisita;
+                App.ImportAutore = scheda.Autore;
+
+                DialogResult = true;
+            }
+        }
+
+        private void textBox1_TextChanged(object sender, TextChangedEventArgs e)
+        {
+            if (textBox1.Text != string.Empty)
+                listViewElencoSchede.Items.Filter = Contains;
+            else
+                listViewElencoSchede.Items.Filter = null;
+        }
+
+        /// <summary>
+        /// Matches "surname name" case-insensitively, as in ImportazioneSchede.
+        /// </summary>
+        public bool Contains(Object de)
+        {
+            AssistitoConFarmaci scheda = de as AssistitoConFarmaci;
+            string nomeCognome = scheda.Cognome + " " + scheda.Nome;
+
+            return (nomeCognome.ToLower().Contains(textBox1.Text.ToLower()));
+        }
+    }
+}
