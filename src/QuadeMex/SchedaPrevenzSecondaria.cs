@@ -1,0 +1,1284 @@
+namespace Quick_Diabete_2.QuadeMex {
+    using System.Xml.Serialization;
+
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "2.0.50727.3053")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.quademex.it")]
+    public class SchedaPrevenzSecondaria {
+        
+        private string diagnosiStadiazioneField;
+        
+        private decimal glicemiaFPGField;
+        
+        private bool glicemiaFPGFieldSpecified;
+        
+        private decimal glicemiapstcaricoField;
+        
+        private bool glicemiapstcaricoFieldSpecified;
+        
+        private bool sintomiField;
+        
+        private bool glicosuriaField;
+        
+        private decimal glicemiaRandomField;
+        
+        private bool glicemiaRandomFieldSpecified;
+        
+        private bool diabete1aDiagnosiField;
+        
+        private string terapiaInCorsoField;
+        
+        private string tipoprescrizioneField;
+        
+        private string motivazionePrescrittivaField;
+        
+        private decimal circonferenzaAddomeField;
+        
+        private bool circonferenzaAddomeFieldSpecified;
+        
+        private decimal bMIField;
+        
+        private bool bMIFieldSpecified;
+        
+        private decimal emoglobinaGlicataHbA1cField;
+        
+        private bool emoglobinaGlicataHbA1cFieldSpecified;
+        
+        private bool mCVIschemiaField;
+        
+        private string automonitoraggioDiabeteField;
+        
+        private string disassuefazioneFumoField;
+        
+        private string promozioneAttivitaFisicaField;
+        
+        private string correttaAssunzioneAlcoolField;
+        
+        private int pASField;
+        
+        private bool pASFieldSpecified;
+        
+        private int pADField;
+        
+        private bool pADFieldSpecified;
+        
+        private int colesteroloHDLField;
+        
+        private bool colesteroloHDLFieldSpecified;
+        
+        private int colesteroloTotaleField;
+        
+        private bool colesteroloTotaleFieldSpecified;
+        
+        private int trigliceridemiaField;
+        
+        private bool trigliceridemiaFieldSpecified;
+        
+        private decimal colesteroloLDLField;
+        
+        private bool colesteroloLDLFieldSpecified;
+        
+        private decimal uricemiaField;
+        
+        private bool uricemiaFieldSpecified;
+        
+        private bool terapiaIpocolesterolemizzanteField;
+        
+        private string livelloRCVField;
+        
+        private int livelloCLDLpreField;
+        
+        private bool livelloCLDLpreFieldSpecified;
+        
+        private int targetCLDLField;
+        
+        private bool targetCLDLFieldSpecified;
+        
+        private string ridCLDLRaggTargetField;
+        
+        private decimal creatininemiaField;
+        
+        private bool creatininemiaFieldSpecified;
+        
+        private decimal creatininaClearanceCockroftField;
+        
+        private bool creatininaClearanceCockroftFieldSpecified;
+        
+        private decimal microalbuminuriaField;
+        
+        private bool microalbuminuriaFieldSpecified;
+        
+        private string retinopatiaDiabeticaField;
+        
+        private string placcheEcodopplerField;
+        
+        private decimal winsorField;
+        
+        private bool winsorFieldSpecified;
+        
+        private string neuropatiaDiabeticaField;
+        
+        private string ecocardiografiaField;
+        
+        private string eCGField;
+        
+        private string piedeDiabeticoField;
+        
+        private string cognomeField;
+        
+        private string nomeField;
+        
+        private int etaField;
+        
+        private bool etaFieldSpecified;
+        
+        private string sessoField;
+        
+        private decimal pesoField;
+        
+        private bool pesoFieldSpecified;
+        
+        private int altezzaField;
+        
+        private bool altezzaFieldSpecified;
+        
+        private bool fumoField;
+        
+        private string codicePazienteField;
+        
+        private string codiceFiscaleField;
+        
+        private System.DateTime dataVisitaField;
+        
+        private string autoreField;
+        
+        private string reportField;
+        
+        private bool dannoOrganoField;
+        
+        private bool iperlipidemiaIRCField;
+        
+        private bool ricoveroOspedalieroField;
+        
+        private bool terapiaAntipertensivaField;
+        
+        private string fumatoreField;
+        
+        private int numeroSigaretteDieField;
+        
+        private bool numeroSigaretteDieFieldSpecified;
+        
+        private int anniField;
+        
+        private bool anniFieldSpecified;
+        
+        private decimal packYearsField;
+        
+        private bool packYearsFieldSpecified;
+        
+        private string consensoGestioneIntegrataField;
+        
+        private string farmacoConsigliato1Field;
+        
+        private string farmacoConsigliato2Field;
+        
+        private string farmacoConsigliato3Field;
+        
+        private string esameUrineField;
+        
+        private string eOCardiovascolareField;
+        
+        private string eONeurologicoField;
+        
+        private decimal aSTField;
+        
+        private bool aSTFieldSpecified;
+        
+        private decimal aLTField;
+        
+        private bool aLTFieldSpecified;
+        
+        private decimal gGTField;
+        
+        private bool gGTFieldSpecified;
+        
+        private string emocromoField;
+        
+        private string consigliAlimentariField;
+        
+        private string complianceTerapiaField;
+        
+        private System.DateTime dataArruolamentoField;
+        
+        private bool dataArruolamentoFieldSpecified;
+        
+        private Farmaco[] farmacoField;
+        
+        private string versioneField;
+        
+        private string noteField;
+        
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string DiagnosiStadiazione {
+            get {
+                return this.diagnosiStadiazioneField;
+            }
+            set {
+                this.diagnosiStadiazioneField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public decimal GlicemiaFPG {
+            get {
+                return this.glicemiaFPGField;
+            }
+            set {
+                this.glicemiaFPGField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool GlicemiaFPGSpecified {
+            get {
+                return this.glicemiaFPGFieldSpecified;
+            }
+            set {
+                this.glicemiaFPGFieldSpecified = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public decimal Glicemiapstcarico {
+            get {
+                return this.glicemiapstcaricoField;
+            }
+            set {
+                this.glicemiapstcaricoField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool GlicemiapstcaricoSpecified {
+            get {
+                return this.glicemiapstcaricoFieldSpecified;
+            }
+            set {
+                this.glicemiapstcaricoFieldSpecified = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public bool Sintomi {
+            get {
+                return this.sintomiField;
+            }
+            set {
+                this.sintomiField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public bool Glicosuria {
+            get {
+                return this.glicosuriaField;
+            }
+            set {
+                this.glicosuriaField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public decimal GlicemiaRandom {
+            get {
+                return this.glicemiaRandomField;
+            }
+            set {
+                this.glicemiaRandomField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool GlicemiaRandomSpecified {
+            get {
+                return this.glicemiaRandomFieldSpecified;
+            }
+            set {
+                this.glicemiaRandomFieldSpecified = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public bool Diabete1aDiagnosi {
+            get {
+                return this.diabete1aDiagnosiField;
+            }
+            set {
+                this.diabete1aDiagnosiField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string TerapiaInCorso {
+            get {
+                return this.terapiaInCorsoField;
+            }
+            set {
+                this.terapiaInCorsoField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string Tipoprescrizione {
+            get {
+                return this.tipoprescrizioneField;
+            }
+            set {
+                this.tipoprescrizioneField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string MotivazionePrescrittiva {
+            get {
+                return this.motivazionePrescrittivaField;
+            }
+            set {
+                this.motivazionePrescrittivaField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public decimal CirconferenzaAddome {
+            get {
+                return this.circonferenzaAddomeField;
+            }
+            set {
+                this.circonferenzaAddomeField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool CirconferenzaAddomeSpecified {
+            get {
+                return this.circonferenzaAddomeFieldSpecified;
+            }
+            set {
+                this.circonferenzaAddomeFieldSpecified = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public decimal BMI {
+            get {
+                return this.bMIField;
+            }
+            set {
+                this.bMIField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool BMISpecified {
+            get {
+                return this.bMIFieldSpecified;
+            }
+            set {
+                this.bMIFieldSpecified = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public decimal EmoglobinaGlicataHbA1c {
+            get {
+                return this.emoglobinaGlicataHbA1cField;
+            }
+            set {
+                this.emoglobinaGlicataHbA1cField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool EmoglobinaGlicataHbA1cSpecified {
+            get {
+                return this.emoglobinaGlicataHbA1cFieldSpecified;
+            }
+            set {
+                this.emoglobinaGlicataHbA1cFieldSpecified = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public bool MCVIschemia {
+            get {
+                return this.mCVIschemiaField;
+            }
+            set {
+                this.mCVIschemiaField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string AutomonitoraggioDiabete {
+            get {
+                return this.automonitoraggioDiabeteField;
+            }
+            set {
+                this.automonitoraggioDiabeteField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string DisassuefazioneFumo {
+            get {
+                return this.disassuefazioneFumoField;
+            }
+            set {
+                this.disassuefazioneFumoField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string PromozioneAttivitaFisica {
+            get {
+                return this.promozioneAttivitaFisicaField;
+            }
+            set {
+                this.promozioneAttivitaFisicaField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string CorrettaAssunzioneAlcool {
+            get {
+                return this.correttaAssunzioneAlcoolField;
+            }
+            set {
+                this.correttaAssunzioneAlcoolField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public int PAS {
+            get {
+                return this.pASField;
+            }
+            set {
+                this.pASField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool PASSpecified {
+            get {
+                return this.pASFieldSpecified;
+            }
+            set {
+                this.pASFieldSpecified = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public int PAD {
+            get {
+                return this.pADField;
+            }
+            set {
+                this.pADField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool PADSpecified {
+            get {
+                return this.pADFieldSpecified;
+            }
+            set {
+                this.pADFieldSpecified = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public int ColesteroloHDL {
+            get {
+                return this.colesteroloHDLField;
+            }
+            set {
+                this.colesteroloHDLField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool ColesteroloHDLSpecified {
+            get {
+                return this.colesteroloHDLFieldSpecified;
+            }
+            set {
+                this.colesteroloHDLFieldSpecified = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public int ColesteroloTotale {
+            get {
+                return this.colesteroloTotaleField;
+            }
+            set {
+                this.colesteroloTotaleField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool ColesteroloTotaleSpecified {
+            get {
+                return this.colesteroloTotaleFieldSpecified;
+            }
+            set {
+                this.colesteroloTotaleFieldSpecified = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public int Trigliceridemia {
+            get {
+                return this.trigliceridemiaField;
+            }
+            set {
+                this.trigliceridemiaField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool TrigliceridemiaSpecified {
+            get {
+                return this.trigliceridemiaFieldSpecified;
+            }
+            set {
+                this.trigliceridemiaFieldSpecified = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public decimal ColesteroloLDL {
+            get {
+                return this.colesteroloLDLField;
+            }
+            set {
+                this.colesteroloLDLField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool ColesteroloLDLSpecified {
+            get {
+                return this.colesteroloLDLFieldSpecified;
+            }
+            set {
+                this.colesteroloLDLFieldSpecified = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public decimal Uricemia {
+            get {
+                return this.uricemiaField;
+            }
+            set {
+                this.uricemiaField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool UricemiaSpecified {
+            get {
+                return this.uricemiaFieldSpecified;
+            }
+            set {
+                this.uricemiaFieldSpecified = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public bool TerapiaIpocolesterolemizzante {
+            get {
+                return this.terapiaIpocolesterolemizzanteField;
+            }
+            set {
+                this.terapiaIpocolesterolemizzanteField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string LivelloRCV {
+            get {
+                return this.livelloRCVField;
+            }
+            set {
+                this.livelloRCVField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public int LivelloCLDLpre {
+            get {
+                return this.livelloCLDLpreField;
+            }
+            set {
+                this.livelloCLDLpreField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool LivelloCLDLpreSpecified {
+            get {
+                return this.livelloCLDLpreFieldSpecified;
+            }
+            set {
+                this.livelloCLDLpreFieldSpecified = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public int TargetCLDL {
+            get {
+                return this.targetCLDLField;
+            }
+            set {
+                this.targetCLDLField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool TargetCLDLSpecified {
+            get {
+                return this.targetCLDLFieldSpecified;
+            }
+            set {
+                this.targetCLDLFieldSpecified = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string RidCLDLRaggTarget {
+            get {
+                return this.ridCLDLRaggTargetField;
+            }
+            set {
+                this.ridCLDLRaggTargetField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public decimal Creatininemia {
+            get {
+                return this.creatininemiaField;
+            }
+            set {
+                this.creatininemiaField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool CreatininemiaSpecified {
+            get {
+                return this.creatininemiaFieldSpecified;
+            }
+            set {
+                this.creatininemiaFieldSpecified = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public decimal CreatininaClearanceCockroft {
+            get {
+                return this.creatininaClearanceCockroftField;
+            }
+            set {
+                this.creatininaClearanceCockroftField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool CreatininaClearanceCockroftSpecified {
+            get {
+                return this.creatininaClearanceCockroftFieldSpecified;
+            }
+            set {
+                this.creatininaClearanceCockroftFieldSpecified = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public decimal Microalbuminuria {
+            get {
+                return this.microalbuminuriaField;
+            }
+            set {
+                this.microalbuminuriaField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool MicroalbuminuriaSpecified {
+            get {
+                return this.microalbuminuriaFieldSpecified;
+            }
+            set {
+                this.microalbuminuriaFieldSpecified = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string RetinopatiaDiabetica {
+            get {
+                return this.retinopatiaDiabeticaField;
+            }
+            set {
+                this.retinopatiaDiabeticaField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string PlaccheEcodoppler {
+            get {
+                return this.placcheEcodopplerField;
+            }
+            set {
+                this.placcheEcodopplerField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public decimal Winsor {
+            get {
+                return this.winsorField;
+            }
+            set {
+                this.winsorField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool WinsorSpecified {
+            get {
+                return this.winsorFieldSpecified;
+            }
+            set {
+                this.winsorFieldSpecified = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string NeuropatiaDiabetica {
+            get {
+                return this.neuropatiaDiabeticaField;
+            }
+            set {
+                this.neuropatiaDiabeticaField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string Ecocardiografia {
+            get {
+                return this.ecocardiografiaField;
+            }
+            set {
+                this.ecocardiografiaField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string ECG {
+            get {
+                return this.eCGField;
+            }
+            set {
+                this.eCGField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string PiedeDiabetico {
+            get {
+                return this.piedeDiabeticoField;
+            }
+            set {
+                this.piedeDiabeticoField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string Cognome {
+            get {
+                return this.cognomeField;
+            }
+            set {
+                this.cognomeField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string Nome {
+            get {
+                return this.nomeField;
+            }
+            set {
+                this.nomeField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public int Eta {
+            get {
+                return this.etaField;
+            }
+            set {
+                this.etaField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool EtaSpecified {
+            get {
+                return this.etaFieldSpecified;
+            }
+            set {
+                this.etaFieldSpecified = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string Sesso {
+            get {
+                return this.sessoField;
+            }
+            set {
+                this.sessoField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public decimal Peso {
+            get {
+                return this.pesoField;
+            }
+            set {
+                this.pesoField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool PesoSpecified {
+            get {
+                return this.pesoFieldSpecified;
+            }
+            set {
+                this.pesoFieldSpecified = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public int Altezza {
+            get {
+                return this.altezzaField;
+            }
+            set {
+                this.altezzaField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool AltezzaSpecified {
+            get {
+                return this.altezzaFieldSpecified;
+            }
+            set {
+                this.altezzaFieldSpecified = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public bool Fumo {
+            get {
+                return this.fumoField;
+            }
+            set {
+                this.fumoField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string CodicePaziente {
+            get {
+                return this.codicePazienteField;
+            }
+            set {
+                this.codicePazienteField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string CodiceFiscale {
+            get {
+                return this.codiceFiscaleField;
+            }
+            set {
+                this.codiceFiscaleField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, DataType="date")]
+        public System.DateTime DataVisita {
+            get {
+                return this.dataVisitaField;
+            }
+            set {
+                this.dataVisitaField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string Autore {
+            get {
+                return this.autoreField;
+            }
+            set {
+                this.autoreField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string Report {
+            get {
+                return this.reportField;
+            }
+            set {
+                this.reportField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public bool DannoOrgano {
+            get {
+                return this.dannoOrganoField;
+            }
+            set {
+                this.dannoOrganoField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public bool IperlipidemiaIRC {
+            get {
+                return this.iperlipidemiaIRCField;
+            }
+            set {
+                this.iperlipidemiaIRCField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public bool RicoveroOspedaliero {
+            get {
+                return this.ricoveroOspedalieroField;
+            }
+            set {
+                this.ricoveroOspedalieroField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public bool TerapiaAntipertensiva {
+            get {
+                return this.terapiaAntipertensivaField;
+            }
+            set {
+                this.terapiaAntipertensivaField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string Fumatore {
+            get {
+                return this.fumatoreField;
+            }
+            set {
+                this.fumatoreField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public int NumeroSigaretteDie {
+            get {
+                return this.numeroSigaretteDieField;
+            }
+            set {
+                this.numeroSigaretteDieField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool NumeroSigaretteDieSpecified {
+            get {
+                return this.numeroSigaretteDieFieldSpecified;
+            }
+            set {
+                this.numeroSigaretteDieFieldSpecified = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public int Anni {
+            get {
+                return this.anniField;
+            }
+            set {
+                this.anniField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool AnniSpecified {
+            get {
+                return this.anniFieldSpecified;
+            }
+            set {
+                this.anniFieldSpecified = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public decimal PackYears {
+            get {
+                return this.packYearsField;
+            }
+            set {
+                this.packYearsField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool PackYearsSpecified {
+            get {
+                return this.packYearsFieldSpecified;
+            }
+            set {
+                this.packYearsFieldSpecified = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string ConsensoGestioneIntegrata {
+            get {
+                return this.consensoGestioneIntegrataField;
+            }
+            set {
+                this.consensoGestioneIntegrataField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string FarmacoConsigliato1 {
+            get {
+                return this.farmacoConsigliato1Field;
+            }
+            set {
+                this.farmacoConsigliato1Field = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string FarmacoConsigliato2 {
+            get {
+                return this.farmacoConsigliato2Field;
+            }
+            set {
+                this.farmacoConsigliato2Field = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string FarmacoConsigliato3 {
+            get {
+                return this.farmacoConsigliato3Field;
+            }
+            set {
+                this.farmacoConsigliato3Field = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string EsameUrine {
+            get {
+                return this.esameUrineField;
+            }
+            set {
+                this.esameUrineField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string EOCardiovascolare {
+            get {
+                return this.eOCardiovascolareField;
+            }
+            set {
+                this.eOCardiovascolareField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string EONeurologico {
+            get {
+                return this.eONeurologicoField;
+            }
+            set {
+                this.eONeurologicoField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public decimal AST {
+            get {
+                return this.aSTField;
+            }
+            set {
+                this.aSTField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool ASTSpecified {
+            get {
+                return this.aSTFieldSpecified;
+            }
+            set {
+                this.aSTFieldSpecified = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public decimal ALT {
+            get {
+                return this.aLTField;
+            }
+            set {
+                this.aLTField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool ALTSpecified {
+            get {
+                return this.aLTFieldSpecified;
+            }
+            set {
+                this.aLTFieldSpecified = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public decimal GGT {
+            get {
+                return this.gGTField;
+            }
+            set {
+                this.gGTField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool GGTSpecified {
+            get {
+                return this.gGTFieldSpecified;
+            }
+            set {
+                this.gGTFieldSpecified = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string Emocromo {
+            get {
+                return this.emocromoField;
+            }
+            set {
+                this.emocromoField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string ConsigliAlimentari {
+            get {
+                return this.consigliAlimentariField;
+            }
+            set {
+                this.consigliAlimentariField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string ComplianceTerapia {
+            get {
+                return this.complianceTerapiaField;
+            }
+            set {
+                this.complianceTerapiaField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, DataType="date")]
+        public System.DateTime DataArruolamento {
+            get {
+                return this.dataArruolamentoField;
+            }
+            set {
+                this.dataArruolamentoField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool DataArruolamentoSpecified {
+            get {
+                return this.dataArruolamentoFieldSpecified;
+            }
+            set {
+                this.dataArruolamentoFieldSpecified = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute("Farmaco", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public Farmaco[] Farmaco {
+            get {
+                return this.farmacoField;
+            }
+            set {
+                this.farmacoField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string versione {
+            get {
+                return this.versioneField;
+            }
+            set {
+                this.versioneField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string Note {
+            get {
+                return this.noteField;
+            }
+            set {
+                this.noteField = value;
+            }
+        }
+    }
+}
