@@ -1,7 +1,5 @@
-using System;
 using System.Collections.Generic;
 using System.Windows;
-using System.Windows.Controls;
 
 namespace Quick_Diabete_2
 {
@@ -29,25 +27,6 @@ namespace Quick_Diabete_2
 
                 DialogResult = true;
             }
-        }
-
-        private void textBox1_TextChanged(object sender, TextChangedEventArgs e)
-        {
-            if (textBox1.Text != string.Empty)
-                listViewElencoSchede.Items.Filter = Contains;
-            else
-                listViewElencoSchede.Items.Filter = null;
-        }
-
-        /// <summary>
-        /// Matches "surname name" case-insensitively, as in ImportazioneSchede.
-        /// </summary>
-        public bool Contains(Object de)
-        {
-            AssistitoConFarmaci scheda = de as AssistitoConFarmaci;
-            string nomeCognome = scheda.Cognome + " " + scheda.Nome;
-
-            return (nomeCognome.ToLower().Contains(textBox1.Text.ToLower()));
         }
     }
 }
