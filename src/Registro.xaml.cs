@@ -57,7 +57,7 @@ namespace Quick_Diabete_2
 		/// One row per distinct patient, built once in EndInit. It is shared with the list view and
 		/// with the print windows, so it must not be replaced after binding.
 		/// </summary>
-		private List<RegistroPatologia> registroPazientiQuick;
+		private List<RegistroPatologiaA1> registroPazientiQuick;
 		private String medico = string.Empty;
         public Registro()
         {
@@ -457,7 +457,7 @@ namespace Quick_Diabete_2
         /// different visits: BMI from one date and HbA1c from an earlier one. The medico argument
         /// is not read here.
         /// </summary>
-        private void RiempiRegistro(List<RegistroPatologia> registro, XDocument schede, String medico)
+        private void RiempiRegistro(List<RegistroPatologiaA1> registro, XDocument schede, String medico)
         {
             double resultTryDouble = double.NaN;
             bool resultTryBoolean = false;
@@ -469,7 +469,7 @@ namespace Quick_Diabete_2
                 Select(scheda => new Assistito(scheda)).OrderByDescending(scheda => scheda.DataVisita).Distinct(new AssistitiComparer());
             foreach (var assistito in pazientiDistinti)
             {
-                RegistroPatologia pazienteDistinto = new RegistroPatologia();
+                RegistroPatologiaA1 pazienteDistinto = new RegistroPatologiaA1();
                 pazienteDistinto.Cognome = assistito.Cognome;
                 pazienteDistinto.Nome = assistito.Nome;
                 pazienteDistinto.CodiceFiscale = assistito.CodiceFiscale;
@@ -660,12 +660,11 @@ namespace Quick_Diabete_2
         {
             XDocument schedeDiabete = new XDocument();
             DirectoryInfo Cartella = new DirectoryInfo(Environment.GetFolderPath(Environment.SpecialFolder.Personal));
-            // This creates a folder under Documents; the file itself is read from the path built
-            // below.
+            // This creates the folder under Documents that the file is read from.
             Cartella.CreateSubdirectory(@"belraRio\QuickDiabete 2");
             try
             {
-                schedeDiabete = XDocument.Load(ClearUpXML(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\opeNETica\QuickDiabete 2\" + document + ".xml"));
+                schedeDiabete = XDocument.Load(ClearUpXML(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\belraRio\QuickDiabete 2\" + document + ".xml"));
             }
             catch
             {
@@ -688,7 +687,7 @@ namespace Quick_Diabete_2
                 if (this.registroPazienti.Root.Attribute("medico") != null)
                 {
                     this.medico = this.registroPazienti.Root.Attribute("medico").Value;
-                    this.registroPazientiQuick = new System.Collections.Generic.List<RegistroPatologia>();
+                    this.registroPazientiQuick = new System.Collections.Generic.List<RegistroPatologiaA1>();
                     this.RiempiRegistro(this.registroPazientiQuick, this.registroPazienti, this.medico);
                     // The list view shows the same list object that the exports read. The text and
                     // Excel exports go through listView.Items, so they follow the same order.
@@ -714,7 +713,7 @@ namespace Quick_Diabete_2
 
             xmlRegistro.AddFirst(new XElement("RegistroPazienti"));
             XElement registro = xmlRegistro.Root;
-            foreach (RegistroPatologia paziente in this.registroPazientiQuick)
+            foreach (RegistroPatologiaA1 paziente in this.registroPazientiQuick)
             {
                 registro.Add(new XElement("Paziente",
                     new XElement("Patologia", paziente.DiagnosiStadiazione),
@@ -780,7 +779,7 @@ namespace Quick_Diabete_2
                 {
                     // The file is written with StreamWriter's default encoding.
                     StreamWriter writeRegistro = new StreamWriter(dialogFile.FileName);
-                    foreach (RegistroPatologia paziente in this.listView.Items)
+                    foreach (RegistroPatologiaA1 paziente in this.listView.Items)
                     {
                         writeRegistro.WriteLine(paziente.DiagnosiStadiazione +
                             ";" + paziente.Cognome + ";" + paziente.Nome +
@@ -843,7 +842,7 @@ namespace Quick_Diabete_2
                     titleRow.Cells.Add(new WorksheetCell("Età", "HeaderStyle"));
                     titleRow.Cells.Add(new WorksheetCell("Sesso", "HeaderStyle"));
 
-                    foreach (RegistroPatologia paziente in this.listView.Items)
+                    foreach (RegistroPatologiaA1 paziente in this.listView.Items)
                     {
                         WorksheetRow row = sheet1.Table.Rows.Add();
                         row.Cells.Add(new WorksheetCell(paziente.DiagnosiStadiazione, "Default"));
@@ -911,7 +910,7 @@ namespace Quick_Diabete_2
 
                 xmlRegistro.AddFirst(new XElement("RegistroPatologia"));
                 XElement registro = xmlRegistro.Root;
-                foreach (RegistroPatologia paziente in this.registroPazientiQuick)
+                foreach (RegistroPatologiaA1 paziente in this.registroPazientiQuick)
                 {
                     registro.Add(new XElement("Paziente",
                         new XElement("CodicePaziente", paziente.CodicePaziente),
@@ -996,7 +995,7 @@ namespace Quick_Diabete_2
                     if (dialogFile.ShowDialog().Value)
                     {
                         StreamWriter writeRegistro = new StreamWriter(dialogFile.FileName);
-                        foreach (RegistroPatologia paziente in this.listView.Items)
+                        foreach (RegistroPatologiaA1 paziente in this.listView.Items)
                         {
                             writeRegistro.WriteLine(paziente.CodicePaziente +
                                 ";" + codiceRegionale +
@@ -1127,7 +1126,7 @@ namespace Quick_Diabete_2
                         titleRow.Cells.Add(new WorksheetCell("Livello C-LDL pre-tratt.", "HeaderStyle"));
                         titleRow.Cells.Add(new WorksheetCell("Target C-LDL", "HeaderStyle"));
 
-                        foreach (RegistroPatologia paziente in this.listView.Items)
+                        foreach (RegistroPatologiaA1 paziente in this.listView.Items)
                         {
                             WorksheetRow row = sheet1.Table.Rows.Add();
                             row.Cells.Add(new WorksheetCell(paziente.CodicePaziente, "Default"));
@@ -1196,7 +1195,7 @@ namespace Quick_Diabete_2
 
                 xmlRegistro.AddFirst(new XElement("RegistroPatologia"));
                 XElement registro = xmlRegistro.Root;
-                foreach (RegistroPatologia paziente in this.registroPazientiQuick)
+                foreach (RegistroPatologiaA1 paziente in this.registroPazientiQuick)
                 {
                     registro.Add(new XElement("Paziente",
                         new XElement("CodicePaziente", paziente.CodicePaziente),
@@ -1280,7 +1279,7 @@ namespace Quick_Diabete_2
                     if (dialogFile.ShowDialog().Value)
                     {
                         StreamWriter writeRegistro = new StreamWriter(dialogFile.FileName);
-                        foreach (RegistroPatologia paziente in this.listView.Items)
+                        foreach (RegistroPatologiaA1 paziente in this.listView.Items)
                         {
                             writeRegistro.WriteLine(paziente.CodicePaziente +
                                 ";" + codiceRegionale +
@@ -1405,7 +1404,7 @@ namespace Quick_Diabete_2
                         titleRow.Cells.Add(new WorksheetCell("Livello C-LDL pre-tratt.", "HeaderStyle"));
                         titleRow.Cells.Add(new WorksheetCell("Target C-LDL", "HeaderStyle"));
 
-                        foreach (RegistroPatologia paziente in this.listView.Items)
+                        foreach (RegistroPatologiaA1 paziente in this.listView.Items)
                         {
                             WorksheetRow row = sheet1.Table.Rows.Add();
                             row.Cells.Add(new WorksheetCell(paziente.CodicePaziente, "Default"));
@@ -1458,7 +1457,7 @@ namespace Quick_Diabete_2
         }
 
         /// <summary>
-        /// Only one print window of type StampaMaschera is kept open. If one is already owned by
+        /// Only one print window of type StampaRegistroPazienti is kept open. If one is already owned by
         /// this window, it is restored and given focus, and no new one is created.
         /// </summary>
         private void menuItemStampaRegistroPazienti_Click(object sender, RoutedEventArgs e)
@@ -1466,7 +1465,7 @@ namespace Quick_Diabete_2
             Boolean stampaPaziente = false;
             foreach (Window w in this.OwnedWindows)
             {
-                if (w is StampaMaschera)
+                if (w is StampaRegistroPazienti)
                 {
                     w.WindowState = WindowState.Normal;
                     w.Focus();
@@ -1492,7 +1491,7 @@ namespace Quick_Diabete_2
             Boolean stampaPaziente = false;
             foreach (Window w in this.OwnedWindows)
             {
-                if (w is StampaMaschera)
+                if (w is StampaRegistroPatologia)
                 {
                     w.WindowState = WindowState.Normal;
                     w.Focus();

@@ -656,13 +656,13 @@ namespace Quick_Diabete_2
 			XDocument schede = new XDocument();
 
 			DirectoryInfo di = new DirectoryInfo(Environment.GetFolderPath(System.Environment.SpecialFolder.Personal));
-			// Makes sure the folder exists under the user's Documents folder. The input file
-			// itself is read from the path built below.
+			// Makes sure the folder the input file is read from exists under the user's
+			// Documents folder.
 			di.CreateSubdirectory("belraRio\\QuickDiabete 2");
 
 			try
 			{
-				schede = XDocument.Load(ClearUpXML(Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + @"\opeNETica\QuickDiabete 2\" + document + ".xml"));
+				schede = XDocument.Load(ClearUpXML(Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + @"\belraRio\QuickDiabete 2\" + document + ".xml"));
 			}
 			catch
 			{
