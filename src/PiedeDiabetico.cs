@@ -223,5 +223,50 @@ namespace Quick_Diabete_2
 			{
 			}
 		}
+
+		// Properties for the bindings of QuickLightPiedeDiabetico.xaml; each reads and writes its field.
+		public bool CuteSeccaDx { get { return cuteSeccaDx; } set { cuteSeccaDx = value; } }
+		public bool DistrofiaUnghieDx { get { return distrofiaUnghieDx; } set { distrofiaUnghieDx = value; } }
+		public bool InfezioniDx { get { return infezioniDx; } set { infezioniDx = value; } }
+		public bool UlcereDx { get { return ulcereDx; } set { ulcereDx = value; } }
+		public bool UlcereCicatrizzateDx { get { return ulcereCicatrizzateDx; } set { ulcereCicatrizzateDx = value; } }
+		public bool AmputazioniDx { get { return amputazioniDx; } set { amputazioniDx = value; } }
+		public string AltroCuteDx { get { return altroCuteDx; } set { altroCuteDx = value; } }
+		public bool CallositaDx { get { return callositaDx; } set { callositaDx = value; } }
+		public bool PiedePiattoDx { get { return piedePiattoDx; } set { piedePiattoDx = value; } }
+		public bool PiedeCavoDx { get { return piedeCavoDx; } set { piedeCavoDx = value; } }
+		public bool DeformitaDitaDx { get { return deformitaDitaDx; } set { deformitaDitaDx = value; } }
+		public bool AlluceValgoDx { get { return alluceValgoDx; } set { alluceValgoDx = value; } }
+		public bool ProminenzeDx { get { return ProminenzeMetatarsaliDx; } set { ProminenzeMetatarsaliDx = value; } }
+		public string AltroDeformitaDx { get { return altroDeformitaDx; } set { altroDeformitaDx = value; } }
+		public bool MonofilamentoDx { get { return monofilamentoDx; } set { monofilamentoDx = value; } }
+		public string DiapasonDx { get { return diapasonDx; } set { diapasonDx = value; } }
+		public string RiflessoAchilleoDx { get { return riflessoAchilleoDx; } set { riflessoAchilleoDx = value; } }
+		public bool ArteriaTibialeDx { get { return arteriaTibialeDx; } set { arteriaTibialeDx = value; } }
+		public bool ArteriaPedidiaDx { get { return arteriaPedidiaDx; } set { arteriaPedidiaDx = value; } }
+		public string AbiDx { get { return abiDx; } set { abiDx = value; } }
+		public bool CuteSeccaSx { get { return cuteSeccaSx; } set { cuteSeccaSx = value; } }
+		public bool DistrofiaUnghieSx { get { return distrofiaUnghieSx; } set { distrofiaUnghieSx = value; } }
+		public bool InfezioniSx { get { return infezioniSx; } set { infezioniSx = value; } }
+		public bool UlcereSx { get { return ulcereSx; } set { ulcereSx = value; } }
+		public bool UlcereCicatrizzateSx { get { return ulcereCicatrizzateSx; } set { ulcereCicatrizzateSx = value; } }
+		public bool AmputazioniSx { get { return amputazioniSx; } set { amputazioniSx = value; } }
+		public string AltroCuteSx { get { return altroCuteSx; } set { altroCuteSx = value; } }
+		public bool CallositaSx { get { return callositaSx; } set { callositaSx = value; } }
+		public bool PiedePiattoSx { get { return piedePiattoSx; } set { piedePiattoSx = value; } }
+		public bool PiedeCavoSx { get { return piedeCavoSx; } set { piedeCavoSx = value; } }
+		public bool DeformitaDitaSx { get { return deformitaDitaSx; } set { deformitaDitaSx = value; } }
+		public bool AlluceValgoSx { get { return alluceValgoSx; } set { alluceValgoSx = value; } }
+		public bool ProminenzeSx { get { return ProminenzeMetatarsaliSx; } set { ProminenzeMetatarsaliSx = value; } }
+		public string AltroDeformitaSx { get { return altroDeformitaSx; } set { altroDeformitaSx = value; } }
+		public bool MonofilamentoSx { get { return monofilamentoSx; } set { monofilamentoSx = value; } }
+		public string DiapasonSx { get { return diapasonSx; } set { diapasonSx = value; } }
+		public string RiflessoAchilleoSx { get { return riflessoAchilleoSx; } set { riflessoAchilleoSx = value; } }
+		public bool ArteriaTibialeSx { get { return arteriaTibialeSx; } set { arteriaTibialeSx = value; } }
+		public bool ArteriaPedidiaSx { get { return arteriaPedidiaSx; } set { arteriaPedidiaSx = value; } }
+		public string AbiSx { get { return abiSx; } set { abiSx = value; } }
+		public string Calzature { get { return calzature; } set { calzature = value; } }
+		public bool PrecedentiIstruzioni { get { return precedentiIstruzioni; } set { precedentiIstruzioni = value; } }
+		public bool IstruzionePreventiva { get { return istruzionePreventiva; } set { istruzionePreventiva = value; } }
 	}
 }

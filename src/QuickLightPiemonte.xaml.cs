@@ -37,8 +37,8 @@ namespace Quick_Diabete_2
             string autore,
             string consenso,
             string fumatore,
-            string anni,
             string sigarette,
+            string anni,
             string packyears,
             bool arruolato
         )
@@ -67,7 +67,7 @@ namespace Quick_Diabete_2
             if (result == MessageBoxResult.Yes)
             {
                 App.MainWindow.UpdateFromLightPiemonte(textBoxEta.Text, comboBoxSesso.Text, textBoxPeso.Text, textBoxAltezza.Text, textBoxCirconferenzaAddome.Text, textBoxEmoglobinaGlicataHbA1c.Text, textBoxPAS.Text, textBoxPAD.Text, textBoxCreatininemia.Text, textBoxMicroalbuminuria.Text, textBoxColesteroloHDL.Text, textBoxColesteroloTotale.Text, textBoxTrigliceridemia.Text,
-                datePickerDataVisita.Text != string.Empty ? datePickerDataVisita.Value.Value : DateTime.Today, textBoxCognome.Text, textBoxNome.Text, textBoxCodicePaziente.Text, textBoxCodiceFiscale.Text, textBoxAutore.Text, comboBoxGestioneIntegrata.Text, comboBoxFumo.Text, textBoxNumeroSigaretteDie.Text, textBoxAnni.Text, textBlockPackYears.Text, checkBoxArruolatoSpiga.IsChecked.Value);
+                datePickerDataVisita.Text != string.Empty ? datePickerDataVisita.Value.Value : DateTime.Today, textBoxCognome.Text, textBoxNome.Text, textBoxCodicePaziente.Text, textBoxCodiceFiscale.Text, textBoxAutore.Text, comboBoxGestioneIntegrata.Text, comboBoxFumo.Text, textBoxAnni.Text, textBoxNumeroSigaretteDie.Text, textBlockPackYears.Text, checkBoxArruolatoSpiga.IsChecked.Value);
             }
             else
             {
@@ -1084,10 +1084,10 @@ namespace Quick_Diabete_2
 
                             //effettuiamo la connessione al webservice
 
-                            Quick_Diabete_2.Valtavia.SetDiabete quickWS = new Quick_Diabete_2.Valtavia.SetDiabete();
+                            Quick_Diabete_2.it.milaro.regport.SetDiabete quickWS = new Quick_Diabete_2.it.milaro.regport.SetDiabete();
                             quickWS.Url = "http://203.0.113.10/webservices_server_diabete.php";
                             quickWS.UserAgent = "belraRio srl";
-                            quickWS.CallSetDiabeteCompleted += new Quick_Diabete_2.Valtavia.CallSetDiabeteCompletedEventHandler(Valtavia_CallSetDiabeteCompleted);
+                            quickWS.CallSetDiabeteCompleted += new Quick_Diabete_2.it.milaro.regport.CallSetDiabeteCompletedEventHandler(Valtavia_CallSetDiabeteCompleted);
                             ServicePointManager.Expect100Continue = false;
 
                             processingControl.IsContentProcessing = true;
@@ -1114,7 +1114,7 @@ namespace Quick_Diabete_2
             }
         }
 
-        private void Valtavia_CallSetDiabeteCompleted(object sender, Quick_Diabete_2.Valtavia.CallSetDiabeteCompletedEventArgs e)
+        private void Valtavia_CallSetDiabeteCompleted(object sender, Quick_Diabete_2.it.milaro.regport.CallSetDiabeteCompletedEventArgs e)
         {
             try
             {
