@@ -1,4 +1,3 @@
-using Quick_Diabete_2.Data.Images;
 using System;
 using System.Linq;
 using System.Windows;
