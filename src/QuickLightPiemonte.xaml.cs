@@ -1147,6 +1147,7 @@ namespace Quick_Diabete_2
 
         private void ChiudiLight_Click(object sender, RoutedEventArgs e)
         {
+            Close();
         }
     }
 }

@@ -573,6 +573,7 @@ namespace Quick_Diabete_2
 
         private void ChiudiLight_Click(object sender, RoutedEventArgs e)
         {
+            Close();
         }
     }
 }
