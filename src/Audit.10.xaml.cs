@@ -11,7 +11,7 @@ using System.Collections;
 using System.Net;
 using System.Windows.Forms.Integration;
 using System.Windows.Forms;
-using it.milaro.regport.stat;
+using Quick_Diabete_2.it.milaro.regport.stat;
 using System.Linq;
 
 using ZedGraph;

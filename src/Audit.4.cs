@@ -3,7 +3,6 @@ using System.Data.SQLite;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
-using Quick_Diabete_2.CustomControls;
 using Quick_Diabete_2.QuadeMex_Test;
 
 namespace Quick_Diabete_2;

@@ -2,23 +2,18 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Forms;
-using Excel = Microsoft.Office.Interop.Excel;
 using Quick_Diabete_2.Properties;
 using System.Windows.Xps.Packaging;
 using System.Data.SQLite;
-using Quick_Diabete_2.ExtTab;
 using ZedGraph;
 using Quick_Diabete_2.QuadeMex;
 using System.Net;
 using System.Xml.Serialization;
 using CarlosAg.ExcelXmlWriter;
-using AxAcroPDFLib;
-using Microsoft.Office.Interop.Excel;
 using System.Windows.Markup;
 using MessageBox = System.Windows.MessageBox;
 using Page = System.Windows.Controls.Page;
 using System.Net.NetworkInformation;
-using GossamerCryptoLib;
 
 namespace Quick_Diabete_2
 {

@@ -21,8 +21,6 @@ using System.Web.Services.Protocols;
 using System.Collections;
 using System.Security.Cryptography.X509Certificates;
 using System.Windows.Forms.Integration;
-using AxAcroPDFLib;
-using AcroPDFLib;
 using System.Security.Cryptography;
 using System.Data.SQLite;
 using System.Collections.Concurrent;
