@@ -201,6 +201,12 @@ namespace Quick_Diabete_2
             listOfAllButtons.Add(btnFiltraPercentualePazientiTrattatiConInsulinaLenta);
             listOfAllButtons.Add(btnFiltraPercentualePazientiTrattatiConInsulinaRapida);
             listOfAllButtons.Add(btnFiltraPercentualePazientiTrattatiConMetforminaInsulinaIntermediaSera);
+            listOfAllButtons.Add(btnFiltraTotalePazientiRischioDiabete);
+            listOfAllButtons.Add(btnFiltraPercentualePazientiPAD80);
+            listOfAllButtons.Add(btnFiltraPercentualePazientiPAD81_85);
+            listOfAllButtons.Add(btnFiltraPercentualePazientiPAD86_90);
+            listOfAllButtons.Add(btnFiltraPercentualePazientiPAD91_100);
+            listOfAllButtons.Add(btnFiltraPercentualePazientiPAD100);
         }
 
         private void comboBoxFiltroAutori_SelectionChanged(object sender, System.Windows.Controls.SelectionChangedEventArgs e)
