@@ -21,8 +21,6 @@ using System.Web.Services.Protocols;
 using System.Collections;
 using System.Security.Cryptography.X509Certificates;
 using System.Windows.Forms.Integration;
-using AxAcroPDFLib;
-using AcroPDFLib;
 using System.Security.Cryptography;
 using System.Data.SQLite;
 using System.Collections.Concurrent;
@@ -203,6 +201,12 @@ namespace Quick_Diabete_2
             listOfAllButtons.Add(btnFiltraPercentualePazientiTrattatiConInsulinaLenta);
             listOfAllButtons.Add(btnFiltraPercentualePazientiTrattatiConInsulinaRapida);
             listOfAllButtons.Add(btnFiltraPercentualePazientiTrattatiConMetforminaInsulinaIntermediaSera);
+            listOfAllButtons.Add(btnFiltraTotalePazientiRischioDiabete);
+            listOfAllButtons.Add(btnFiltraPercentualePazientiPAD80);
+            listOfAllButtons.Add(btnFiltraPercentualePazientiPAD81_85);
+            listOfAllButtons.Add(btnFiltraPercentualePazientiPAD86_90);
+            listOfAllButtons.Add(btnFiltraPercentualePazientiPAD91_100);
+            listOfAllButtons.Add(btnFiltraPercentualePazientiPAD100);
         }
 
         private void comboBoxFiltroAutori_SelectionChanged(object sender, System.Windows.Controls.SelectionChangedEventArgs e)
