@@ -214,17 +214,17 @@ namespace Quick_Diabete_2
                         new XDeclaration("1.0", "utf-8", "yes"),
                         //Elementi
                         new XElement("Settings",
-                            new XElement("Address", Properties.Settings.Default.Address),
-                            new XElement("Availability", Properties.Settings.Default.Availability),
-                            new XElement("Surname", Properties.Settings.Default.Surname),
-                            new XElement("Email", Properties.Settings.Default.Email),
-                            new XElement("Expiration", Properties.Settings.Default.Expiration.ToShortDateString()),
-                            new XElement("Phone", Properties.Settings.Default.Phone),
-                            new XElement("RegionalCode", Properties.Settings.Default.RegionalCode),
-                            new XElement("Serial", Properties.Settings.Default.Serial),
-                            new XElement("Name", Properties.Settings.Default.Name),
-                            new XElement("Password", Properties.Settings.Default.Password),
-                            new XElement("PasswordTO3", Properties.Settings.Default.PasswordTO3),
+                            new XElement("Address", Quick_Diabete_2.Properties.Settings.Default.Address),
+                            new XElement("Availability", Quick_Diabete_2.Properties.Settings.Default.Availability),
+                            new XElement("Surname", Quick_Diabete_2.Properties.Settings.Default.Surname),
+                            new XElement("Email", Quick_Diabete_2.Properties.Settings.Default.Email),
+                            new XElement("Expiration", Quick_Diabete_2.Properties.Settings.Default.Expiration.ToShortDateString()),
+                            new XElement("Phone", Quick_Diabete_2.Properties.Settings.Default.Phone),
+                            new XElement("RegionalCode", Quick_Diabete_2.Properties.Settings.Default.RegionalCode),
+                            new XElement("Serial", Quick_Diabete_2.Properties.Settings.Default.Serial),
+                            new XElement("Name", Quick_Diabete_2.Properties.Settings.Default.Name),
+                            new XElement("Password", Quick_Diabete_2.Properties.Settings.Default.Password),
+                            new XElement("PasswordTO3", Quick_Diabete_2.Properties.Settings.Default.PasswordTO3),
                             new XElement("ProgramFile", _dir + @"Quick_Diabete_2.exe"),
                             new XElement("InstallDir", _dir)
                             )
@@ -239,8 +239,8 @@ namespace Quick_Diabete_2
 
                     #endregion
 
-                    Properties.Settings.Default.LastCheckForUpdate = DateTime.Now;
-                    Properties.Settings.Default.Save();
+                    Quick_Diabete_2.Properties.Settings.Default.LastCheckForUpdate = DateTime.Now;
+                    Quick_Diabete_2.Properties.Settings.Default.Save();
 
                     CreateOutputFile();
 
@@ -254,8 +254,8 @@ namespace Quick_Diabete_2
                 {
                     MessageBox.Show("Errore durante l'operazione di aggiornamento (" + ex.Message + "). Contattare il supporto tecnico di belraRio.", "Errore", MessageBoxButton.OK, MessageBoxImage.Error);
 
-                    Properties.Settings.Default.LastCheckForUpdate = DateTime.MinValue;
-                    Properties.Settings.Default.Save();
+                    Quick_Diabete_2.Properties.Settings.Default.LastCheckForUpdate = DateTime.MinValue;
+                    Quick_Diabete_2.Properties.Settings.Default.Save();
                 }
             }
         }
@@ -361,18 +361,18 @@ namespace Quick_Diabete_2
                             );
                         XElement nodeRoot = xdoc.Root;
 
-                        Properties.Settings.Default.Address = nodeRoot.Element("Address").Value;
-                        Properties.Settings.Default.Availability = nodeRoot.Element("Availability").Value;
-                        Properties.Settings.Default.Surname = nodeRoot.Element("Surname") != null ? nodeRoot.Element("Surname").Value : String.Empty;
-                        Properties.Settings.Default.Email = nodeRoot.Element("Email").Value;
-                        Properties.Settings.Default.Expiration = Convert.ToDateTime(nodeRoot.Element("Expiration").Value);
-                        Properties.Settings.Default.Phone = nodeRoot.Element("Phone").Value;
-                        Properties.Settings.Default.RegionalCode = nodeRoot.Element("RegionalCode").Value;
-                        Properties.Settings.Default.Serial = nodeRoot.Element("Serial").Value;
-                        Properties.Settings.Default.Name = nodeRoot.Element("Name") != null ? nodeRoot.Element("Name").Value : String.Empty;
-                        Properties.Settings.Default.Password = nodeRoot.Element("Password") != null ? nodeRoot.Element("Password").Value : String.Empty;
-                        Properties.Settings.Default.PasswordTO3 = nodeRoot.Element("PasswordTO3") != null ? nodeRoot.Element("PasswordTO3").Value : String.Empty;
-                        Properties.Settings.Default.Save();
+                        Quick_Diabete_2.Properties.Settings.Default.Address = nodeRoot.Element("Address").Value;
+                        Quick_Diabete_2.Properties.Settings.Default.Availability = nodeRoot.Element("Availability").Value;
+                        Quick_Diabete_2.Properties.Settings.Default.Surname = nodeRoot.Element("Surname") != null ? nodeRoot.Element("Surname").Value : String.Empty;
+                        Quick_Diabete_2.Properties.Settings.Default.Email = nodeRoot.Element("Email").Value;
+                        Quick_Diabete_2.Properties.Settings.Default.Expiration = Convert.ToDateTime(nodeRoot.Element("Expiration").Value);
+                        Quick_Diabete_2.Properties.Settings.Default.Phone = nodeRoot.Element("Phone").Value;
+                        Quick_Diabete_2.Properties.Settings.Default.RegionalCode = nodeRoot.Element("RegionalCode").Value;
+                        Quick_Diabete_2.Properties.Settings.Default.Serial = nodeRoot.Element("Serial").Value;
+                        Quick_Diabete_2.Properties.Settings.Default.Name = nodeRoot.Element("Name") != null ? nodeRoot.Element("Name").Value : String.Empty;
+                        Quick_Diabete_2.Properties.Settings.Default.Password = nodeRoot.Element("Password") != null ? nodeRoot.Element("Password").Value : String.Empty;
+                        Quick_Diabete_2.Properties.Settings.Default.PasswordTO3 = nodeRoot.Element("PasswordTO3") != null ? nodeRoot.Element("PasswordTO3").Value : String.Empty;
+                        Quick_Diabete_2.Properties.Settings.Default.Save();
 
                         _installDir = nodeRoot.Element("InstallDir") != null ? nodeRoot.Element("InstallDir").Value : string.Empty;
 
@@ -421,15 +421,15 @@ namespace Quick_Diabete_2
                 //o se non siamo in patch, 
                 //allora esegui il controllo della licenza
 
-                if (firstRun || Properties.Settings.Default.Expiration.ToShortDateString() == "01/01/01")
+                if (firstRun || Quick_Diabete_2.Properties.Settings.Default.Expiration == DateTime.MinValue)
                 {
                     //Cerco il seriale corrispondente al numero di identificazione attuale
                     Licenses licenze = new Licenses();
                     foreach (License licenza in licenze.Listing)
                     {
-                        if (licenza.StrippedCode == Properties.Settings.Default.Serial)
+                        if (licenza.StrippedCode == Quick_Diabete_2.Properties.Settings.Default.Serial)
                         {
-                            Properties.Settings.Default.Expiration = licenza.Expiration;
+                            Quick_Diabete_2.Properties.Settings.Default.Expiration = licenza.Expiration;
                         }
                     }
                 }
@@ -438,7 +438,7 @@ namespace Quick_Diabete_2
                 {
                     //Controlli su licenza
                     DateTime _current_date = DateTime.Now;
-                    TimeSpan span = Properties.Settings.Default.Expiration.Subtract(_current_date);
+                    TimeSpan span = Quick_Diabete_2.Properties.Settings.Default.Expiration.Subtract(_current_date);
 
                     if (span.TotalDays < 0)
                     {
@@ -447,11 +447,11 @@ namespace Quick_Diabete_2
                     }
                     else if (span.TotalDays < 15)
                     {
-                        System.Windows.MessageBox.Show("La licenza scadrà il " + Properties.Settings.Default.Expiration.ToShortDateString() + ". Si prega di contattare belraRio srl per il rinnovo.", "Licenza in scadenza", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Information);
+                        System.Windows.MessageBox.Show("La licenza scadrà il " + Quick_Diabete_2.Properties.Settings.Default.Expiration.ToShortDateString() + ". Si prega di contattare belraRio srl per il rinnovo.", "Licenza in scadenza", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Information);
                     }
                     else if (span.TotalDays < 30)
                     {
-                        System.Windows.MessageBox.Show("La licenza scadrà il " + Properties.Settings.Default.Expiration.ToShortDateString() + ". Si prega di contattare belraRio srl per il rinnovo.", "Licenza in scadenza", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Information);
+                        System.Windows.MessageBox.Show("La licenza scadrà il " + Quick_Diabete_2.Properties.Settings.Default.Expiration.ToShortDateString() + ". Si prega di contattare belraRio srl per il rinnovo.", "Licenza in scadenza", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Information);
                     }
                 }
 
@@ -464,9 +464,9 @@ namespace Quick_Diabete_2
 
                     //Verifica aggiornamenti solo ed esclusivamente se l'ultima verifica risale a più di 24 ore fa
                     if (DateTime.Now.Subtract(
-                            Properties.Settings.Default.LastCheckForUpdate.ToShortDateString() == "01/01/01"
+                            Quick_Diabete_2.Properties.Settings.Default.LastCheckForUpdate.ToShortDateString() == "01/01/01"
                             ? DateTime.MinValue
-                            : Properties.Settings.Default.LastCheckForUpdate
+                            : Quick_Diabete_2.Properties.Settings.Default.LastCheckForUpdate
                             ).TotalHours > 24)
                     {
                         try

@@ -102,7 +102,7 @@ namespace Quick_Diabete_2
 			// Audit takes precedence, so when both flags are set the Light chart is not opened.
 			if (App.ShowAudit)
 			{
-				QuickAudit.Audit batch = new QuickAudit.Audit() { Owner = quickDiabeteForm };
+				Audit batch = new Audit() { Owner = quickDiabeteForm };
 				batch.Show();
 			}
 			else if (App.ShowLight)
@@ -357,7 +357,7 @@ namespace Quick_Diabete_2
 				// had.
 				foreach (Statin s in statins.Elenco)
 				{
-					if (s.Name == c.Content.ToString() && ridRaggTarget != Double.NaN)
+					if (s.Name == c.Content.ToString() && !Double.IsNaN(ridRaggTarget))
 					{
 						if (ridRaggTarget > 55 && s.Efficacy >= 56)//estende consiglio del documento della SIE per alcuni farmaci
 						{

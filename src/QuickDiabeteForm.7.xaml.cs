@@ -10,7 +10,6 @@ using System.Windows.Documents;
 using System.Windows.Threading;
 using System.Xml.Linq;
 using CarlosAg.ExcelXmlWriter;
-using CoreSystem.Connector.KMR;
 using Microsoft.Win32;
 
 namespace Quick_Diabete_2
@@ -291,7 +290,7 @@ namespace Quick_Diabete_2
                        new XElement("InstallDir", path)
                       )
                   );
-               doc.Save(Environment.GetFolderPath(Environment.SpecialFolder.Personal).EndsWith(@"\")? Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"belraRio\QuickDiabete 2\Updates\update.dat": Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\opeNETica\QuickDiabete 2\Updates\update.dat");
+               doc.Save(Environment.GetFolderPath(Environment.SpecialFolder.Personal).EndsWith(@"\")? Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"belraRio\QuickDiabete 2\Updates\update.dat": Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\belraRio\QuickDiabete 2\Updates\update.dat");
                 Quick_Diabete_2.Properties.Settings.Default.LastCheckForUpdate = DateTime.Now;
                 Quick_Diabete_2.Properties.Settings.Default.Save();
                 Process execProcess = new Process();

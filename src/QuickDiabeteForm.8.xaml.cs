@@ -98,9 +98,8 @@ namespace Quick_Diabete_2
                     new XElement("FarmacoConsigliato1", scheda.FarmacoConsigliato1),
                     new XElement("FarmacoConsigliato2", scheda.FarmacoConsigliato2),
                     new XElement("FarmacoConsigliato3", scheda.FarmacoConsigliato3),
-                    new XElement("TipoPrescrizione", scheda.Tipoprescrizione),
-                    new XElement("MotivazionePrescrittiva", scheda.MotivazionePrescrittiva),
                     new XElement("Note", scheda.Note),
+                    new XElement("DataArruolamento", string.Empty),
                     new XElement("EsameUrine", string.Empty),
                     new XElement("EOCardiovascolare", string.Empty),
                     new XElement("EONeurologico", string.Empty),
@@ -119,8 +118,10 @@ namespace Quick_Diabete_2
                     new XElement("CodiceFiscale", scheda.CodiceFiscale),
                     new XElement("DataVisita", scheda.DataVisita.ToShortDateString()),
                     new XElement("Autore", scheda.Autore),
+                    new XElement("Telefono", string.Empty),
                     new XElement("Report", scheda.Report),
-                    new XElement("ConsensoGestioneIntegrata", scheda.ConsensoGestioneIntegrata)
+                    new XElement("ConsensoGestioneIntegrata", scheda.ConsensoGestioneIntegrata),
+                    new XElement("InsorgenzaDiabete", string.Empty)
                         
                  )
              );

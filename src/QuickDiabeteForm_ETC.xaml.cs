@@ -4,7 +4,6 @@ using System.Linq;
 using System.Xml.Linq;
 using System.Windows;
 using System.Windows.Forms.Integration;
-using QuadeMex;
 using System.Windows.Controls;
 using System.Web;
 using Microsoft.Win32;
@@ -18,7 +17,6 @@ using ZedGraph;
 using Quick_Diabete_2.it.milaro.regport.ricevi;
 using System.Windows.Documents;
 using System.Windows.Controls.Primitives;
-using Quick_Diabete_2.it.milaro.regport.invia;
 
 namespace Quick_Diabete_2
 {
@@ -220,10 +218,9 @@ namespace Quick_Diabete_2
 
                         //mostro la finestra di attesa
                         processingControl.IsContentProcessing = true;
-                        // DateTime.ToShortDateString never returns an empty string, so this
-                        // condition is always true and the dated call always runs; an unset date
-                        // is sent as 0001-01-01 rather than as an empty range.
-                        if (wsCredentials.wsInizio.ToShortDateString() != "" || wsCredentials.wsFine.ToShortDateString() != "")
+                        // An unset date is DateTime.MinValue; with both unset the call asks for
+                        // an empty range.
+                        if (wsCredentials.wsInizio != DateTime.MinValue || wsCredentials.wsFine != DateTime.MinValue)
                         {
                             // The call is asynchronous: this handler returns at once and the
                             // result arrives in client_richiediSchedeValtaviaCompleted, which also

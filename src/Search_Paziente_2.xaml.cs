@@ -21,6 +21,9 @@ namespace Quick_Diabete_2
             // The base initialization must complete before the named controls and DataContext are
             // used below.
             base.EndInit();
+            // The controls get their handlers before the card below fills them, so the checks of
+            // their TextChanged handlers also run on the loaded values.
+            ConnectLayoutEvents();
             CheckForConfigurationFile();
             XDocument schedaDiabeteInput;
 
@@ -244,6 +247,43 @@ namespace Quick_Diabete_2
             catch (Exception)
             {
             }
+        }
+
+        /// <summary>
+        /// Fills the card's empty fields with the values of the patient's earlier visits in
+        /// ListaSchedeDiabete.xml (same CodiceFiscale), taking each from the newest visit that has
+        /// it. The visit date is never taken. A card without a root or a fiscal code is returned
+        /// as it is.
+        /// </summary>
+        private XDocument RecuperaValoriPrecedenti(XDocument schedaDiabete)
+        {
+            try
+            {
+                XElement scheda = schedaDiabete.Root;
+                string cf = scheda.Element("CodiceFiscale") != null ? scheda.Element("CodiceFiscale").Value : string.Empty;
+                if (cf == string.Empty)
+                {
+                    return schedaDiabete;
+                }
+
+                var schedePrecedenti = (from profilo in LoadXML("ListaSchedeDiabete").Elements("SchedeDiabete").Elements("SchedaDiabete")
+                                        where profilo.Element("CodiceFiscale") != null && profilo.Element("CodiceFiscale").Value == cf
+                                        orderby new Assistito(profilo).DataVisita descending
+                                        select profilo).ToList();
+
+                foreach (XElement campo in scheda.Elements().Where(campo => !campo.HasElements && campo.Value == string.Empty && campo.Name != "DataVisita"))
+                {
+                    XElement precedente = schedePrecedenti.Select(profilo => profilo.Element(campo.Name)).FirstOrDefault(valore => valore != null && !valore.HasElements && valore.Value != string.Empty);
+                    if (precedente != null)
+                    {
+                        campo.Value = precedente.Value;
+                    }
+                }
+            }
+            catch
+            {
+            }
+            return schedaDiabete;
         }
 
         /// <summary>
