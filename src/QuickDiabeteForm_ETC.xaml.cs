@@ -55,9 +55,7 @@ namespace Quick_Diabete_2
                 }
             }
             // The root is marked salvata=false because this record comes from a form and has not
-            // been saved yet. ArruolatoELL is always true for records built here. TipoPrescrizione
-            // and MotivazionePrescrittiva appear twice, so a reader using Element() gets only the
-            // first copy.
+            // been saved yet. ArruolatoELL is always true for records built here.
             xmlQD = new XDocument(
                 new XDeclaration("1.0", "utf-8", "yes"),
                 new XElement("SchedaDiabete",
@@ -106,8 +104,6 @@ namespace Quick_Diabete_2
                     new XElement("FarmacoConsigliato1", scheda.FarmacoConsigliato1),
                     new XElement("FarmacoConsigliato2", scheda.FarmacoConsigliato2),
                     new XElement("FarmacoConsigliato3", scheda.FarmacoConsigliato3),
-                    new XElement("TipoPrescrizione", scheda.Tipoprescrizione),
-                    new XElement("MotivazionePrescrittiva", scheda.MotivazionePrescrittiva),
                     new XElement("Note", scheda.Note),
                     nodoFarmaci,
                     new XElement("DataArruolamento", scheda.DataArruolamento.ToShortDateString()),
