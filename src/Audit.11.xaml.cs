@@ -76,8 +76,8 @@ namespace Quick_Diabete_2
                             client_test.Credentials = myCreds;
                             client_test.PreAuthenticate = true;
 
-                            // This client reports to the Test handler, which shows the counts but
-                            // never calls InviaRisultatiAudit. A new client is created on every
+                            // This client reports to the Test handler, which shows the counts and
+                            // goes on to InviaRisultatiAuditTest. A new client is created on every
                             // click, so the handler is never subscribed twice to the same client.
                             client_test.inviaMessaggioCompleted += new QuadeMex_Test.inviaMessaggioCompletedEventHandler(client_inviaMessaggioSchedeAuditCompletedTest);
                             #endregion
@@ -393,8 +393,8 @@ namespace Quick_Diabete_2
         }
         
         /// <summary>
-        /// This is the test-endpoint counterpart of the handler above, with the same branches,
-        /// except that success does not call InviaRisultatiAudit.
+        /// This is the test-endpoint counterpart of the handler above, with the same branches;
+        /// success goes on to InviaRisultatiAuditTest.
         /// </summary>
         private void client_inviaMessaggioSchedeAuditCompletedTest(object sender, QuadeMex_Test.inviaMessaggioCompletedEventArgs e)
         {
@@ -418,6 +418,8 @@ namespace Quick_Diabete_2
                 else
                 {
                     System.Windows.MessageBox.Show("Schede Inviate: " + e.Result.ToString() + "\nSchede correttamente registrate: " + e.quickRegistratiCorrettamente.ToString() + "\nConsulta il portale www.portale-schede.example per l'elenco delle schede inviate.", "Invio Schede");
+
+                    InviaRisultatiAuditTest();
                 }               
             }
             catch (Exception exc)

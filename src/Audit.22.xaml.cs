@@ -11,6 +11,8 @@ namespace Quick_Diabete_2
     {
         private sealed partial class bc
         {
+            public aa<string, string, string, int> scheda;
+
             /// <summary>
             /// Each child element is read without a null check, so an assistito missing Nome,
             /// Cognome or CodicePaziente throws NullReferenceException instead of returning false.
@@ -180,5 +182,17 @@ namespace Quick_Diabete_2
                 return assistito.Element("Nome").Value == scheda.nome && assistito.Element("Cognome").Value == scheda.cognome && assistito.Element("CodicePaziente").Value == scheda.codicePaziente;
             }
         }
+    }
+
+    /// <summary>
+    /// The record of CalcolaPerformanceSIMG's grouping (new { nome, cognome, codicePaziente, count }),
+    /// under the name the filters give it.
+    /// </summary>
+    internal sealed class aa<TNome, TCognome, TCodicePaziente, TCount>
+    {
+        public TNome nome;
+        public TCognome cognome;
+        public TCodicePaziente codicePaziente;
+        public TCount count;
     }
 }

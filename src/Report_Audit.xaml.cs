@@ -31,6 +31,13 @@ namespace Quick_Diabete_2
     /// </summary>
     public partial class Audit : Window
     {
+        // What the predicates below read: the patient being filtered, the grouped record of
+        // CalcolaPerformanceSIMG and the TryParse targets (medico is the field of Audit.cs).
+        private Assistito assistito;
+        private aa<string, string, string, int> scheda;
+        private bool resultTryBoolean;
+        private double resultTryDouble;
+
         #region funzioni di utilita'
             #region funzioni scheda base
             /// <summary>
