@@ -130,8 +130,9 @@ namespace Quick_Diabete_2
                                                            select new { assistito.Key.nome, assistito.Key.cognome, assistito.Key.codicePaziente, count = assistito.Count() });
 
                     // The list is rebuilt on every call, so repeated recalculations never add to
-                    // earlier counts.
-                    listAssistitiRegistrazioniEmoglobinaGlicata = new List<Assistito>();
+                    // earlier counts. It is local: the window's list of the same name is the one
+                    // the three-HbA1c-records button shows.
+                    List<Assistito> listAssistitiRegistrazioniEmoglobinaGlicata = new List<Assistito>();
                     foreach (var scheda in assistitiConEmglicataRegistrata)
                     {
                         if (scheda.count >= 1)

@@ -109,7 +109,13 @@ namespace Quick_Diabete_2
             listAssistitiTrigliceridemia = UltimaSchedaPerAssistito(schedeUltimoAnno.Where(scheda => !double.IsNaN(scheda.Trigliceridemia)));
             listAssistitiColesteroloLDL = UltimaSchedaPerAssistito(schedeUltimoAnno.Where(scheda => !double.IsNaN(scheda.ColesteroloLDL)));
             listAssistitiUricemia = UltimaSchedaPerAssistito(schedeUltimoAnno.Where(scheda => !double.IsNaN(scheda.Uricemia)));
+            // Almeno tre registrazioni di emoglobina glicata nell'ultimo anno: l'ultima scheda di
+            // chi ha almeno tre schede con HbA1c.
+            List<Assistito> schedeEmoglobinaGlicata = schedeUltimoAnno.Where(scheda => !double.IsNaN(scheda.HbA1c)).ToList();
+            listAssistitiRegistrazioniEmoglobinaGlicata = UltimaSchedaPerAssistito(schedeEmoglobinaGlicata)
+                .Where(assistito => schedeEmoglobinaGlicata.Count(scheda => new AssistitiComparer().Equals(scheda, assistito)) >= 3).ToList();
 
+            ImpostaRisultato(labelPercentualePazientiTreRegistrazioniEmoglobinaGlicata, listAssistitiRegistrazioniEmoglobinaGlicata.Count, totale);
             ImpostaRisultato(labelPercentualePazientiUnaRegistrazioneBMI, listAssistitiRegistrazioneBMI.Count, totale);
             ImpostaRisultato(labelPercentualePazientiConUnaRegistrazioneCirconferenzaAddome, listAssistitiCirconferenzaAddome.Count, totale);
             ImpostaRisultato(labelPercentualePazientiFumatori, listAssistitiFumatori.Count, totale);
@@ -288,22 +294,23 @@ namespace Quick_Diabete_2
             #endregion
 
             // Le performance SIMG e Piemonte leggono elencoPazientiMedico, appena cambiato dai filtri.
+            // Ognuna nel proprio try, come nei gestori TextChanged: un errore del calcolo SIMG
+            // (schede senza elementi che legge) non lascia le performance Piemonte del filtro
+            // precedente.
             try
             {
                 CalcolaPerformanceSIMG();
+            }
+            catch
+            {
+            }
+            try
+            {
                 CalcolaPerformancePiemonte();
             }
             catch
             {
-                // come nei gestori TextChanged: i totali non sono ancora validi
             }
-
-            // Almeno tre registrazioni di emoglobina glicata nell'ultimo anno. Va dopo
-            // CalcolaPerformanceSIMG, che usa lo stesso elenco per il proprio conteggio.
-            List<Assistito> schedeEmoglobinaGlicata = schedeUltimoAnno.Where(scheda => !double.IsNaN(scheda.HbA1c)).ToList();
-            listAssistitiRegistrazioniEmoglobinaGlicata = UltimaSchedaPerAssistito(schedeEmoglobinaGlicata)
-                .Where(assistito => schedeEmoglobinaGlicata.Count(scheda => new AssistitiComparer().Equals(scheda, assistito)) >= 3).ToList();
-            ImpostaRisultato(labelPercentualePazientiTreRegistrazioniEmoglobinaGlicata, listAssistitiRegistrazioniEmoglobinaGlicata.Count, totale);
         }
 
         /// <summary>
