@@ -405,7 +405,7 @@ namespace Quick_Diabete_2
 
                     bool? _serial_response = _serial.DialogResult;
 
-                    if (_serial_response.HasValue && _serial_response == false)
+                    if (_serial_response != true)
                     {
                         _serial.Close();
                         CreateOutputFile();

@@ -801,8 +801,11 @@ namespace Quick_Diabete_2
                 }
                 else
                 {
-                    // A menu exit writes an empty record with no prompt, then notifies the caller
-                    // and shuts down.
+                    // A menu exit has written its own record (the card, or an empty one); with an
+                    // expired licence an empty record replaces it, as on the Yes path above. Then
+                    // the caller is notified and the program shuts down.
+                    if (Quick_Diabete_2.Properties.Settings.Default.Expiration.Subtract(DateTime.Now).TotalDays < 0)
+                    {
                     XDocument xDocScheda = CreaSchedaDiabeteXMLVuota();
                     try
                     {
@@ -812,6 +815,7 @@ namespace Quick_Diabete_2
                     }
                     catch
                     {
+                    }
                     }
                     if (App.WindowHandle != IntPtr.Zero)
                     {
