@@ -16,7 +16,7 @@ namespace Quick_Diabete_2.PriviRo {
         
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("", RequestNamespace="http://www.quademex.it", ResponseElementName="risultatoRichiestaSchede", ResponseNamespace="http://www.quademex.it", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         [return: System.Xml.Serialization.XmlElementAttribute("schedeTrovate")]
-        public int richiediSchede(string tipoScheda, string versione, string codiceAssistito, [System.Xml.Serialization.XmlElementAttribute(DataType="date")] System.DateTime dataInizio, [System.Xml.Serialization.XmlIgnoreAttribute()] bool dataInizioSpecified, [System.Xml.Serialization.XmlElementAttribute(DataType="date")] System.DateTime dataFine, [System.Xml.Serialization.XmlIgnoreAttribute()] bool dataFineSpecified, [System.Xml.Serialization.XmlIgnoreAttribute()] out bool schedeTrovateSpecified, out int schedeInviate, [System.Xml.Serialization.XmlIgnoreAttribute()] out bool schedeInviateSpecified, out risultatoRichiestaSchedeSchede schede, out ErroreQuick erroreQuick) {
+        public int richiediSchede(string tipoScheda, string versione, string codiceAssistito, [System.Xml.Serialization.XmlElementAttribute(DataType="date")] System.DateTime dataInizio, [System.Xml.Serialization.XmlIgnoreAttribute()] bool dataInizioSpecified, [System.Xml.Serialization.XmlElementAttribute(DataType="date")] System.DateTime dataFine, [System.Xml.Serialization.XmlIgnoreAttribute()] bool dataFineSpecified, [System.Xml.Serialization.XmlIgnoreAttribute()] out bool schedeTrovateSpecified, out int schedeInviate, [System.Xml.Serialization.XmlIgnoreAttribute()] out bool schedeInviateSpecified, out risultatoRichiestaSchedeSchede schede, out QuadeMex.ErroreQuick erroreQuick) {
             object[] results = this.Invoke("richiediSchede", new object[] {
                         tipoScheda,
                         versione,
@@ -29,7 +29,7 @@ namespace Quick_Diabete_2.PriviRo {
             schedeInviate = ((int)(results[2]));
             schedeInviateSpecified = ((bool)(results[3]));
             schede = ((risultatoRichiestaSchedeSchede)(results[4]));
-            erroreQuick = ((ErroreQuick)(results[5]));
+            erroreQuick = ((QuadeMex.ErroreQuick)(results[5]));
             return ((int)(results[0]));
         }
         

@@ -48,10 +48,10 @@ namespace Quick_Diabete_2.PriviRo {
             }
         }
         
-        public ErroreQuick erroreQuick {
+        public QuadeMex.ErroreQuick erroreQuick {
             get {
                 this.RaiseExceptionIfNecessary();
-                return ((ErroreQuick)(this.results[5]));
+                return ((QuadeMex.ErroreQuick)(this.results[5]));
             }
         }
     }
