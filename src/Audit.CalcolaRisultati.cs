@@ -25,19 +25,18 @@ namespace Quick_Diabete_2
             #region Schede filtrate
             // "Tutti" non filtra. Il progetto "Gestione Diabete" tiene, come CalcoloAudit, le schede
             // non arruolate né in E.L.L. né in S.Pi.G.A. e quelle con diagnosi di diabete mellito.
-            var schedeFiltrate = from scheda in elencoPazienti.Elements("SchedeDiabete").Elements("SchedaDiabete")
+            var schedeFiltrate = (from scheda in elencoPazienti.Elements("SchedeDiabete").Elements("SchedaDiabete")
                                  let assistito = new Assistito(scheda)
                                  where (autore == "Tutti" || assistito.Autore == autore)
                                  && (consenso == "Tutti" || assistito.ConsensoInformato == consenso)
                                  && (progetto == "Studio E.L.L." ? assistito.ArruolatoELL
                                     : progetto == "Progetto S.Pi.G.A." ? assistito.ArruolatoSpiga
                                     : (!assistito.ArruolatoELL && !assistito.ArruolatoSpiga) || assistito.DiagnosiStadiazione.ToUpper() == "DIABETE MELLITO")
-                                 select scheda;
+                                 select new { scheda, assistito }).ToList();
 
-            elencoPazientiMedico = new XDocument(new XElement("SchedeDiabete", elencoPazienti.Root.Attributes(), schedeFiltrate));
+            elencoPazientiMedico = new XDocument(new XElement("SchedeDiabete", elencoPazienti.Root.Attributes(), schedeFiltrate.Select(filtrata => filtrata.scheda)));
 
-            List<Assistito> schede = (from scheda in elencoPazientiMedico.Elements("SchedeDiabete").Elements("SchedaDiabete")
-                                      select new Assistito(scheda)).ToList();
+            List<Assistito> schede = schedeFiltrate.Select(filtrata => filtrata.assistito).ToList();
             // Registrazioni dell'ultimo anno: visita a meno di 365 giorni da oggi, come nella
             // performance Piemonte.
             List<Assistito> schedeUltimoAnno = schede.Where(scheda => DateTime.Now.Subtract(scheda.DataVisita).TotalDays < 365).ToList();
