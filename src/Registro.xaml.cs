@@ -407,7 +407,7 @@ namespace Quick_Diabete_2
         /// that is not well-formed XML, then returns a reader over the repaired text. The order of
         /// the replacements matters; see each step.
         /// </summary>
-        private static XmlReader ClearUpXML(string fileXML)
+        internal static XmlReader ClearUpXML(string fileXML)
         {
             // A digit followed by a line feed is turned into the digit followed by a comma, so
             // "7\n5" becomes "7,5". Line feeds after any other character are left alone.

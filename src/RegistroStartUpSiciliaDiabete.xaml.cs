@@ -21,14 +21,15 @@ namespace Quick_Diabete_2
 
         /// <summary>
         /// Lists the patients of the audit file whose visit cards hold the given StartUp Sicilia
-        /// section, one row per patient with the section of the newest such visit. Also used by
+        /// section, one row per patient with the section of the newest such visit. The file is read
+        /// through Registro.ClearUpXML, as the other registers read it. Also used by
         /// RegistroStartUpSiciliaScompenso.
         /// </summary>
         internal static void Riempi(ListView listView, StatusBarItem statusBarItem, string sezione)
         {
             try
             {
-                XDocument schede = XDocument.Load(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\belraRio\QuickDiabete 2\SchedeDiabeteAudit.xml");
+                XDocument schede = XDocument.Load(Registro.ClearUpXML(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\belraRio\QuickDiabete 2\SchedeDiabeteAudit.xml"));
                 List<Assistito> registro = schede.Elements("SchedeDiabete").Elements("SchedaDiabete").
                     Where(scheda => scheda.Element("CodiceFiscale") != null && scheda.Element(sezione) != null).
                     Select(scheda => new Assistito(scheda)).OrderByDescending(scheda => scheda.DataVisita).Distinct(new AssistitiComparer()).ToList();
