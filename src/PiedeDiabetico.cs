@@ -224,6 +224,58 @@ namespace Quick_Diabete_2
 			}
 		}
 
+		/// <summary>
+		/// Writes the exam under the element names that the XML constructor reads, for the card
+		/// builders of QuickDiabeteForm.
+		/// </summary>
+		public XElement CreaEsameObiettivoPiedeXML()
+		{
+			return new XElement("EsameObiettivoPiede",
+				new XElement("CuteSeccaPiedeDx", cuteSeccaDx),
+				new XElement("DistrofiaUnghiePiedeDx", distrofiaUnghieDx),
+				new XElement("InfezioniPiedeDx", infezioniDx),
+				new XElement("UlcerePiedeDx", ulcereDx),
+				new XElement("UlcereCicatrizzatePiedeDx", ulcereCicatrizzateDx),
+				new XElement("AmputazionePiedeDx", amputazioniDx),
+				new XElement("AltroCutePiedeDx", altroCuteDx),
+				new XElement("CallositaPiedeDx", callositaDx),
+				new XElement("PiedePiattoDx", piedePiattoDx),
+				new XElement("PiedeCavoDx", piedeCavoDx),
+				new XElement("DeformitaDitaPiedeDx", deformitaDitaDx),
+				new XElement("AlluceValgoPiedeDx", alluceValgoDx),
+				new XElement("ProminenzeMetatarsaliPiedeDx", ProminenzeMetatarsaliDx),
+				new XElement("AltroDeformitaPiedeDx", altroDeformitaDx),
+				new XElement("NeuropatiaMonofilamentoPiedeDx", monofilamentoDx),
+				new XElement("DiapasonPiedeDx", diapasonDx),
+				new XElement("RiflessoAchilleoPiedeDx", riflessoAchilleoDx),
+				new XElement("PolsiArteriaTibialePiedeDx", arteriaTibialeDx),
+				new XElement("PolsiArteriaPedidiaPiedeDx", arteriaPedidiaDx),
+				new XElement("AbiPiedeDx", abiDx),
+				new XElement("CuteSeccaPiedeSx", cuteSeccaSx),
+				new XElement("DistrofiaUnghiePiedeSx", distrofiaUnghieSx),
+				new XElement("InfezioniPiedeSx", infezioniSx),
+				new XElement("UlcerePiedeSx", ulcereSx),
+				new XElement("UlcereCicatrizzatePiedeSx", ulcereCicatrizzateSx),
+				new XElement("AmputazionePiedeSx", amputazioniSx),
+				new XElement("AltroCutePiedeSx", altroCuteSx),
+				new XElement("CallositaPiedeSx", callositaSx),
+				new XElement("PiedePiattoSx", piedePiattoSx),
+				new XElement("PiedeCavoSx", piedeCavoSx),
+				new XElement("DeformitaDitaPiedeSx", deformitaDitaSx),
+				new XElement("AlluceValgoPiedeSx", alluceValgoSx),
+				new XElement("ProminenzeMetatarsaliPiedeSx", ProminenzeMetatarsaliSx),
+				new XElement("AltroDeformitaPiedeSx", altroDeformitaSx),
+				new XElement("NeuropatiaMonofilamentoPiedeSx", monofilamentoSx),
+				new XElement("DiapasonPiedeSx", diapasonSx),
+				new XElement("RiflessoAchilleoPiedeSx", riflessoAchilleoSx),
+				new XElement("PolsiArteriaTibialePiedeSx", arteriaTibialeSx),
+				new XElement("PolsiArteriaPedidiaPiedeSx", arteriaPedidiaSx),
+				new XElement("AbiPiedeSx", abiSx),
+				new XElement("Calzature", calzature),
+				new XElement("PrecedentiIstruzioniCuraPiedi", precedentiIstruzioni),
+				new XElement("IstruzioniCuraPreventivaPiedi", istruzionePreventiva));
+		}
+
 		// Properties for the bindings of QuickLightPiedeDiabetico.xaml; each reads and writes its field.
 		public bool CuteSeccaDx { get { return cuteSeccaDx; } set { cuteSeccaDx = value; } }
 		public bool DistrofiaUnghieDx { get { return distrofiaUnghieDx; } set { distrofiaUnghieDx = value; } }

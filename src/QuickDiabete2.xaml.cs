@@ -398,6 +398,7 @@ namespace Quick_Diabete_2
                     // This path must match the folder created just above, or Save throws and only
                     // the warning is shown.
                     schedaPaziente.Save(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + "\\belraRio\\QuickDiabete 2\\SchedaDiabeteOutput.xml");
+                    this.schedaSalvata = true;
                 }
                 catch (Exception ex)
                 {

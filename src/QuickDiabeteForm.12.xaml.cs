@@ -277,14 +277,16 @@ namespace Quick_Diabete_2
 			{
 				QuickLightPiedeDiabetico quickLightPiedeDiabetico;
 				// A previously captured foot examination is handed back so the window reopens with
-				// those values.
+				// those values. With none in the card, a new one is kept in eoPiede so what the user
+				// ticks reaches the saved card.
 				if (eoPiede != null)
 				{
 					quickLightPiedeDiabetico = new QuickLightPiedeDiabetico(eoPiede);
 				}
 				else
 				{
-					quickLightPiedeDiabetico = new QuickLightPiedeDiabetico();
+					eoPiede = new PiedeDiabetico();
+					quickLightPiedeDiabetico = new QuickLightPiedeDiabetico(eoPiede);
 				}
 				quickLightPiedeDiabetico.Owner = quickDiabeteForm;
 				quickLightPiedeDiabetico.ShowDialog();

@@ -595,10 +595,19 @@ namespace Quick_Diabete_2
 
         public void UpdateFromCeSI(XDocument scheda)
         {
+            // CeSI's card has no SPIGA values: they are taken from the window before the swap and
+            // set again after it, as UpdateFromLightPiemonte sets them.
+            bool? arruolato = this.checkBoxArruolatoSpiga.IsChecked;
+            string fumatore = this.comboBoxFumo.Text, sigarette = this.textBoxNumeroSigaretteDie.Text, anni = this.textBoxAnni.Text, packyears = this.textBoxPackYears.Text;
             // Clearing DataContext first forces every binding to refresh, even when the same
             // XDocument instance is passed again.
             this.quickDiabeteForm.DataContext = null;
             this.quickDiabeteForm.DataContext = scheda;
+            this.comboBoxFumo.Text = fumatore;
+            this.textBoxAnni.Text = anni;
+            this.textBoxNumeroSigaretteDie.Text = sigarette;
+            this.textBoxPackYears.Text = packyears;
+            this.checkBoxArruolatoSpiga.IsChecked = arruolato;
             // The document must have a root with a DiagnosiStadiazione element. Otherwise this
             // line throws a NullReferenceException. The check compares the exact uppercase text
             // only.
@@ -801,21 +810,22 @@ namespace Quick_Diabete_2
                 }
                 else
                 {
-                    // A menu exit has written its own record (the card, or an empty one); with an
-                    // expired licence an empty record replaces it, as on the Yes path above. Then
-                    // the caller is notified and the program shuts down.
-                    if (Quick_Diabete_2.Properties.Settings.Default.Expiration.Subtract(DateTime.Now).TotalDays < 0)
+                    // A menu exit or a self-close (/firstrun, /patch, after an update download). The
+                    // card that Salva ed esci has saved stays unless the licence has expired; every
+                    // other exit leaves the empty record, as on the No path above. Then the caller is
+                    // notified and the program shuts down.
+                    if (!schedaSalvata || Quick_Diabete_2.Properties.Settings.Default.Expiration.Subtract(DateTime.Now).TotalDays < 0)
                     {
-                    XDocument xDocScheda = CreaSchedaDiabeteXMLVuota();
-                    try
-                    {
-                        var myLocalAppFolder = new DirectoryInfo(System.Environment.GetFolderPath(Environment.SpecialFolder.Personal));
-                        myLocalAppFolder.CreateSubdirectory(@"belraRio\QuickDiabete 2");
-                        xDocScheda.Save(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\belraRio\\QuickDiabete 2\\SchedaDiabeteOutput.xml");
-                    }
-                    catch
-                    {
-                    }
+                        XDocument xDocScheda = CreaSchedaDiabeteXMLVuota();
+                        try
+                        {
+                            var myLocalAppFolder = new DirectoryInfo(System.Environment.GetFolderPath(Environment.SpecialFolder.Personal));
+                            myLocalAppFolder.CreateSubdirectory(@"belraRio\QuickDiabete 2");
+                            xDocScheda.Save(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\belraRio\\QuickDiabete 2\\SchedaDiabeteOutput.xml");
+                        }
+                        catch
+                        {
+                        }
                     }
                     if (App.WindowHandle != IntPtr.Zero)
                     {

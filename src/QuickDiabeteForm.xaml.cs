@@ -41,6 +41,11 @@ namespace Quick_Diabete_2
 
 		private bool exitFromMenu;
 
+		/// <summary>
+		/// Set once Salva ed esci has written the card to SchedaDiabeteOutput.xml.
+		/// </summary>
+		private bool schedaSalvata;
+
 		private StartUpSiciliaDiabete tagStartUpSiciliaDiabete;
 
 		private StartUpSiciliaScompenso tagStartUpSiciliaScompenso;

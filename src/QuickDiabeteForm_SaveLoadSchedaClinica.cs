@@ -345,6 +345,8 @@ namespace Quick_Diabete_2
                                  elementFarmaci,
                                  elementStartUpSiciliaDiabete,
                                  elementStartUpSiciliaScompenso,
+                                 // The foot exam, like the StartUp sections, stays out of the anonymous card.
+                                 (eoPiede == null || anonima) ? null : eoPiede.CreaEsameObiettivoPiedeXML(),
                                     anonima ? null : new XElement("Cognome", textBoxCognome.Text),
                                     anonima ? null : new XElement("Nome", textBoxNome.Text),
                                     new XElement("Eta", textBoxEta.Text),

@@ -24,6 +24,14 @@ namespace Quick_Diabete_2.Tests
             Assert.Equal("0,9", piede.AbiDx);
             Assert.Equal("micosi", piede.AltroCuteSx);
 
+            // The card builders write the exam back; the next load reads every item again.
+            PiedeDiabetico compilato = new PiedeDiabetico();
+            foreach (var p in typeof(PiedeDiabetico).GetProperties())
+                p.SetValue(compilato, p.PropertyType == typeof(bool) ? (object)true : p.Name);
+            PiedeDiabetico riletto = new PiedeDiabetico(XElement.Parse(compilato.CreaEsameObiettivoPiedeXML().ToString()));
+            foreach (var p in typeof(PiedeDiabetico).GetProperties())
+                Assert.Equal(p.GetValue(compilato), p.GetValue(riletto));
+
             PiedeDiabetico vuoto = new PiedeDiabetico(new XElement("EsameObiettivoPiede"));
             PiedeDiabetico nuovo = new PiedeDiabetico();
             foreach (var p in typeof(PiedeDiabetico).GetProperties())
