@@ -184,7 +184,7 @@ namespace Quick_Diabete_2
                             {
                                 command.ExecuteNonQuery();
                             }
-                            catch { }
+                            catch { command.Reset(); }
                             transaction.Commit();
                         }
                     }

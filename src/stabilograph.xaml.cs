@@ -83,14 +83,14 @@ namespace Quick_Diabete_2
                 try
                 {
                     // Each row is committed in its own transaction. A row that fails is skipped by
-                    // the empty catch, and the loop goes on with the next reading.
+                    // the catch, which resets the command, and the loop goes on with the next reading.
                     using (SQLiteTransaction transaction = cn.BeginTransaction())
                     {
                         cm.ExecuteNonQuery();
                         transaction.Commit();
                     }
                 }
-                catch { }
+                catch { cm.Reset(); }
             }
 
             cm.Dispose();
@@ -641,8 +641,9 @@ namespace Quick_Diabete_2
             cn.Open();
             SQLiteCommand cm = new SQLiteCommand(cn);
 
-            // Rows already stored are inserted again if saved twice. Only SQLite errors are
-            // swallowed per row, while other exceptions end the loop.
+            // Rows already stored are refused by the unique index, and the command is reset for
+            // the next row. Only SQLite errors are swallowed per row, while other exceptions end
+            // the loop.
             foreach (PAMeas p in comm.listPAMeas)
             {
                 string dataGG = p.DateMeas.ToString("dd/MM/yy HH:mm:ss");
@@ -667,7 +668,7 @@ namespace Quick_Diabete_2
                         transaction.Commit();
                     }
                 }
-                catch (SQLiteException) { }
+                catch (SQLiteException) { cm.Reset(); }
             }
 
             cm.Dispose();
