@@ -15,8 +15,8 @@ namespace Quick_Diabete_2
         /// </summary>
         XDocument elencoPazienti;
         /// <summary>
-        /// A second patient list kept separately from elencoPazienti; the shown code does not tie
-        /// either one to a particular group.
+        /// The cards of elencoPazienti that pass the window's author, consent and project filters,
+        /// set by CalcolaRisultati; the SIMG and Piemonte performances and the audit dates read it.
         /// </summary>
         XDocument elencoPazientiMedico;
         /// <summary>

@@ -179,7 +179,8 @@ namespace Quick_Diabete_2
             textBoxAltezza.TextChanged += textBoxAltezza_TextChanged;
 
             // The extra-exams button is the only control in the clinical area wired to Click. The
-            // checkboxes and most ComboBoxes declared above get no handlers in this method.
+            // check boxes and most combo boxes of QuickDiabeteForm.xaml get no handlers in this
+            // method.
             buttonAltriEsami.Click += buttonAltriEsami_Click;
         }
     }

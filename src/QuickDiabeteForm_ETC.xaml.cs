@@ -214,8 +214,9 @@ namespace Quick_Diabete_2
 
                         //mostro la finestra di attesa
                         processingControl.IsContentProcessing = true;
-                        // An unset date is DateTime.MinValue; with both unset the call asks for
-                        // an empty range.
+                        // wsCredentials starts both dates at the last two years and the
+                        // credentials window only replaces them with picked dates, so neither is
+                        // ever DateTime.MinValue and this check always holds.
                         if (wsCredentials.wsInizio != DateTime.MinValue || wsCredentials.wsFine != DateTime.MinValue)
                         {
                             // The call is asynchronous: this handler returns at once and the

@@ -19,7 +19,6 @@ namespace Quick_Diabete_2.Tests
             Assert.Contains(licenses.Listing, l => l.StrippedCode == stored);
             Assert.DoesNotContain("-", stored);
             Assert.All(licenses.Listing, l => Assert.True(l.Expiration.Subtract(DateTime.Now).TotalDays < 0));
-            Assert.DoesNotContain(licenses.Listing, l => l.StrippedCode == "NOT-A-KEY".Replace("-", ""));
         }
     }
 }

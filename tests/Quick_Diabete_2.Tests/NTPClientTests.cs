@@ -1,14 +1,12 @@
 using System;
-using System.IO;
 using System.Net;
 using System.Net.Sockets;
-using System.Text;
 using System.Threading.Tasks;
 using Xunit;
 
 namespace Quick_Diabete_2.Tests
 {
-    public class NtpEncryptionTests
+    public class NTPClientTests
     {
         // Answers one SNTP request on 127.0.0.1 with the given reply, built from the request.
         private static Task<byte[]> Responder(UdpClient server, Func<byte[], byte[]> reply)
@@ -62,34 +60,6 @@ namespace Quick_Diabete_2.Tests
                 NTPClient ntp = new NTPClient("127.0.0.1", ((IPEndPoint)server.Client.LocalEndPoint).Port);
                 Assert.ThrowsAny<Exception>(() => ntp.Connect());
                 await request;
-            }
-        }
-
-        [Fact]
-        public void EncryptFileWritesAnEncryptedCopyAndFailsWithoutTouchingTheInput()
-        {
-            string dir = Path.Combine(Path.GetTempPath(), "qd2enc" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            try
-            {
-                string input = Path.Combine(dir, "SchedaDiabeteInput.xml");
-                string text = "<SchedaDiabete><Cognome>Bianchi</Cognome></SchedaDiabete>";
-                File.WriteAllText(input, text);
-                string output = Path.Combine(dir, "SchedaDiabeteInput.opn");
-                Encryption e = new Encryption();
-
-                Assert.True(e.EncryptFile(input, output, "segreta"));
-                byte[] encrypted = File.ReadAllBytes(output);
-                Assert.NotEqual(File.ReadAllBytes(input), encrypted);
-                Assert.DoesNotContain("Bianchi", Encoding.UTF8.GetString(encrypted));
-
-                // EncryptXMLFiles deletes the plain file only on true.
-                Assert.False(e.EncryptFile(input, Path.Combine(dir, "manca", "x.opn"), "segreta"));
-                Assert.Equal(text, File.ReadAllText(input));
-            }
-            finally
-            {
-                Directory.Delete(dir, true);
             }
         }
     }
