@@ -48,6 +48,8 @@ namespace Quick_Diabete_2
         private static QuickDiabeteForm mainWindow;
         private static ProgressWindow progressWindow;
 
+        private static Mutex instanceMutex;
+
         #endregion
 
         #region "Funzioni private"
@@ -337,6 +339,7 @@ namespace Quick_Diabete_2
 
                 bool _running;
                 Mutex _mutex = new Mutex(false, _quick_diabete_mutex_name, out _running);
+                instanceMutex = _mutex;
 
                 if (_running == false)
                 {
@@ -522,8 +525,10 @@ namespace Quick_Diabete_2
 
                 #endregion
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show("Errore durante l'avvio dell'applicazione (" + ex.Message + ").", "Errore", MessageBoxButton.OK, MessageBoxImage.Error);
+                Shutdown();
             }
         }
 
