@@ -120,11 +120,8 @@ namespace Quick_Diabete_2
         /// </summary>
         public Assistito(XElement xElement)
         {
-            // Any exception silently stops the rest of the parsing, and the object is still
-            // returned. Fields assigned before the failure keep their values. The rest stay at
-            // their defaults, which for doubles is 0 rather than NaN, so their ...String
-            // properties show "0" instead of "". With a null xElement, for example, only patologia
-            // ends up set.
+            // Any exception stops the rest of the parsing and is passed on to the caller, so no
+            // partly filled record is returned.
             try
             {
                 //per convertire lo stringa con il il valore con virgola in un number
@@ -263,6 +260,7 @@ namespace Quick_Diabete_2
             }
             catch
             {
+                throw;
             }
         }
 
