@@ -62,7 +62,7 @@ namespace Quick_Diabete_2
                     // body type is put into mqb, change this string with it.
                     head.tipoMessaggioQuick = "RisultatiPrevenzSecondaria";
                     // .Value.Value throws InvalidOperationException when no date is picked. The
-                    // catch below then reports it as a connection problem and clears the stored
+                    // catch below then reports it as invalid input and keeps the stored
                     // credentials.
                     head.dataInizio = datePickerDataInizio.Value.Value;
                     // Same rule as dataInizio: an empty end-date picker aborts the whole send
@@ -353,13 +353,20 @@ namespace Quick_Diabete_2
             catch (Exception ex)
             {
                 // Any exception in the build or start-up ends up here, including a parse error or
-                // an empty date picker. It is always shown to the user as the server connection
-                // being unavailable.
-                MessageBox.Show("La connessione verso il server non è disponibile. (Dettaglio errore: " + ex.Message + ")", "Attenzione");
-                // Both stored credential fields are reset to empty strings after any failure here,
-                // whatever its cause.
-                wsCredentials.wsUsername = string.Empty;
-                wsCredentials.wsPassword = string.Empty;
+                // an empty date picker. Those local input errors are reported as invalid data;
+                // anything else is shown to the user as the server connection being unavailable.
+                if (ex is FormatException || ex is OverflowException || ex is InvalidOperationException)
+                {
+                    MessageBox.Show("I dati inseriti non sono validi. (Dettaglio errore: " + ex.Message + ")", "Attenzione");
+                }
+                else
+                {
+                    MessageBox.Show("La connessione verso il server non è disponibile. (Dettaglio errore: " + ex.Message + ")", "Attenzione");
+                    // Both stored credential fields are reset to empty strings after any other
+                    // failure here.
+                    wsCredentials.wsUsername = string.Empty;
+                    wsCredentials.wsPassword = string.Empty;
+                }
                 // The indicator is switched off here because no completion event will arrive when
                 // the call never started.
                 processingControl.IsContentProcessing = false;
