@@ -297,7 +297,7 @@ namespace Quick_Diabete_2
 
 
             }
-            catch { }
+            catch { throw; }
 
             XDocument xDoc = new XDocument(
                          new XDeclaration("1.0", "utf-8", "yes"),
