@@ -34,7 +34,7 @@ namespace Quick_Diabete_2 {
                     else
                     if (
 Convert.ToInt32(textBoxTotalePazientiDiabete.Text) < 
-                        Convert.ToInt32(labelRisultatoTotalePazienti.Tag.ToString()))
+                        Convert.ToInt32(labelTotalePazientiDiabete.Tag.ToString()))
                     {System.Windows.MessageBox.Show("Il numero di pazienti diabetici immesso risulta minore del numero di pazienti diabetici gestiti col Quick. Si prega di verificare nel proprio gestionale il numero in questione.", "Attenzione", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Hand);}
                     else
                     {
@@ -123,8 +123,8 @@ Convert.ToInt32(textBoxTotalePazientiDiabete.Text) <
                             }
                             // This Tag may hold a different figure from
                             // labelRisultatoTotalePazienti. That label feeds
-                            // TotalePazientiGestitiQuick above and is the one used in the earlier
-                            // comparison.
+                            // TotalePazientiGestitiQuick above, while this one is used in the
+                            // earlier comparison.
                             diagnosi.TotalePazientiDiabeticiQuick = labelTotalePazientiDiabete.Tag != null ? Convert.ToInt32(labelTotalePazientiDiabete.Tag.ToString()) : 0;;
                             diagnosi.TotaleAlterataGlicemiaDigiuno = labelTotalePazientiAlterataGlicemiaADigiuno.Tag != null ? Convert.ToInt32(labelTotalePazientiAlterataGlicemiaADigiuno.Tag.ToString()) : 0;;
                             diagnosi.TotaleRidottaTolleranzaGlucosio = labelTotalePazientiRidottaTolleranzaAlGlucosio.Tag != null ? Convert.ToInt32(labelTotalePazientiRidottaTolleranzaAlGlucosio.Tag.ToString()) : 0;;
