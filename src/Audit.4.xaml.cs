@@ -22,6 +22,11 @@ namespace Quick_Diabete_2
             char[] percentualeTrimEnd = new Char[] { '%' };
             // Both date pickers must hold a date, since reading Value on an empty nullable throws.
             // Dates and totals are written as text in the current culture's format.
+            if (!datePickerDataInizio.Value.HasValue || !datePickerDataFine.Value.HasValue)
+            {
+                MessageBox.Show("Selezionare la data di inizio e di fine periodo.", this.Title, MessageBoxButton.OK, MessageBoxImage.Warning);
+                return;
+            }
             XDocument risultatiPerformancePiemonte = new XDocument(
                 new XDeclaration("1.0", "utf-8", "yes"),
                 new XElement("RisultatiPerformancePiemonteDiabete",
