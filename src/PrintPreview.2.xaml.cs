@@ -471,11 +471,10 @@ namespace Quick_Diabete_2
 
                 if (CF != String.Empty)
                 {
-                    // This filter reads CodiceFiscale without a null check, so a record that has a
-                    // surname but no CodiceFiscale throws. The outer catch then skips every field
-                    // below, including the practice contact details.
+                    // This filter skips any record that has no surname or no CodiceFiscale
+                    // element.
                     var ptelencoassistiti = from ut in elencoSchede.Elements("SchedeDiabete").Elements("SchedaDiabete")
-                                            where ut.Element("Cognome") != null && ut.Element("Cognome").Value != String.Empty && ut.Element("CodiceFiscale").Value != String.Empty && ut.Element("CodiceFiscale").Value == CF
+                                            where ut.Element("Cognome") != null && ut.Element("Cognome").Value != String.Empty && ut.Element("CodiceFiscale") != null && ut.Element("CodiceFiscale").Value != String.Empty && ut.Element("CodiceFiscale").Value == CF
                                             select new Assistito(ut);
 
                     // The newest visit comes first, so First() gives the most recent name.
