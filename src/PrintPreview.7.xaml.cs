@@ -22,8 +22,8 @@ namespace Quick_Diabete_2
         /// <summary>
         /// Builds the follow-up sheet as an Excel XML workbook from the preview's current field
         /// values and saves it where the user picks. Nothing is written unless the save dialog is
-        /// confirmed. Any exception raised while building or saving ends the method with no message
-        /// to the user.
+        /// confirmed. Any exception raised while building or saving ends the method and is shown
+        /// to the user in a message box.
         /// </summary>
         private void menuItemEsportaInExcel_Click(object sender, RoutedEventArgs e)
         {
@@ -685,9 +685,9 @@ namespace Quick_Diabete_2
                     wb.Save(dlg.FileName);
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                MessageBox.Show("Non è possibile salvare il file: " + ex.Message, this.Title, MessageBoxButton.OK, MessageBoxImage.Warning);
             }
         }
     }
