@@ -12,7 +12,7 @@ namespace Quick_Diabete_2
         private void menuItemConsensoInExcel_Click(object sender, RoutedEventArgs e)
         {
             // Any exception thrown while creating the folder, showing the dialog, building the
-            // workbook or saving ends the handler here without a message to the user.
+            // workbook or saving ends the handler here and its message is shown to the user.
             try
             {
                 // Creo la sottocartella del programma
@@ -428,8 +428,9 @@ namespace Quick_Diabete_2
                     wb.Save(dialog.FileName);
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show("Non è possibile salvare il file: " + ex.Message, this.Title, MessageBoxButton.OK, MessageBoxImage.Warning);
             }
         }
     }
