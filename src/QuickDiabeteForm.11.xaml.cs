@@ -101,13 +101,14 @@ namespace Quick_Diabete_2
 
                                     oHeaderSchedaSingola.tipoMessaggioQuick = "SchedaPrevenzSecondaria";
 
-                                    // The TryParse result is ignored. If the picker value does not
-                                    // round-trip through ToString and TryParse, dataVisita becomes
-                                    // DateTime.MinValue, and that value goes to dataInizio,
-                                    // dataFine and DataVisita. If datePickerDataVisita.Value is
-                                    // null, .Value throws, and the outer catch reports it as a
-                                    // send error.
-                                    DateTime.TryParse(datePickerDataVisita.Value.ToString(), out dataVisita);
+                                    // An empty picker gives an empty string from ToString, so it
+                                    // fails TryParse like any value that does not round-trip: an
+                                    // error is shown and nothing is sent.
+                                    if (!DateTime.TryParse(datePickerDataVisita.Value.ToString(), out dataVisita))
+                                    {
+                                        MessageBox.Show("La data della visita non è valida. Si prega di inserire la data della visita prima di inviare i dati.", "Errore", MessageBoxButton.OK, MessageBoxImage.Hand);
+                                        return;
+                                    }
                                     // The header covers a single visit, so the start and end of
                                     // the period are both the visit date.
                                     oHeaderSchedaSingola.dataInizio = dataVisita;
