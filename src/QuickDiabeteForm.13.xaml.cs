@@ -512,16 +512,23 @@ namespace Quick_Diabete_2
       {
         XDocument xml_document_load = new XDocument();
 
-        // The file is read on every conversion from the user's Personal folder. Any failure to
-        // load or query it falls into the catch below and yields an empty level, not an error.
-        xml_document_load = XDocument.Load(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\belraRio" + "\\QuickDiabete 2" + "\\" + "SchedaDiabeteInput.xml");
+        // The file is read on every conversion from the user's Personal folder. A failure to
+        // load or query it counts as no prescriptions, so the other risk signs still apply.
+        try
+        {
+          xml_document_load = XDocument.Load(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\belraRio" + "\\QuickDiabete 2" + "\\" + "SchedaDiabeteInput.xml");
+        }
+        catch
+        {
+          xml_document_load = new XDocument();
+        }
 
         // Only prescriptions whose codice_atc_significativo element text contains "C10" are kept,
         // newest prescription date first, so First() below is always the latest such prescription.
         // The query is deferred and runs again on each Count() and First().
         IOrderedEnumerable<Farmaco> farmaci_paziente_anti_chol =
           from farmaco in xml_document_load.Elements("SchedaDiabete").Elements("Farmaci").Elements("Farmaco")
-          where farmaco.Element("codice_atc_significativo").ToString().Contains("C10")
+          where farmaco.Element("codice_atc_significativo") != null && farmaco.Element("codice_atc_significativo").ToString().Contains("C10")
           select new Farmaco(farmaco) into farmaco
           orderby farmaco.DataPrescrizioneDateTime descending
           select farmaco;
