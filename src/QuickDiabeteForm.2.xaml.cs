@@ -744,11 +744,18 @@ namespace Quick_Diabete_2
                                 {
                                     flagSalva = true;
                                 }
+                                else if (mbox == MessageBoxResult.Cancel)
+                                {
+                                    // Cancel in this second box keeps the window open.
+                                    e.Cancel = true;
+                                    return;
+                                }
                                 else
                                 {
-                                    // Both No and Cancel in this second box skip the save. The
-                                    // application still shuts down either way.
-                                    flagSalva = false;
+                                    // No skips the form data. An empty record is written instead,
+                                    // so the caller never reads a previous visit's output.
+                                    xDocScheda = CreaSchedaDiabeteXMLVuota();
+                                    flagSalva = true;
                                 }
                             }
                             else
