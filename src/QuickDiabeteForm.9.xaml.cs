@@ -4,6 +4,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Interop;
 using System.Net;
+using System.Globalization;
 using ZedGraph;
 using System.Data.SQLite;
 
@@ -169,13 +170,13 @@ namespace Quick_Diabete_2 {
                                         singoloFarmaco.quantita = Convert.ToDecimal(((Farmaco)o).Quantita);
                                         singoloFarmaco.quantitaSpecified = true;
 
-                                        // Prezzo is held as text; every dot is swapped for a comma
-                                        // before Convert.ToDecimal, which parses with the current
-                                        // culture. With a culture that uses the comma as decimal
-                                        // separator, "12.50" becomes "12,50" and parses as 12.50.
-                                        // If the text contains a thousands dot, it also becomes a
-                                        // comma.
-                                        singoloFarmaco.prezzo = Convert.ToDecimal(((Farmaco)o).Prezzo.Replace(".", ","));
+                                        // Prezzo is held as text; every comma is swapped for a dot
+                                        // before Convert.ToDecimal, which parses with the invariant
+                                        // culture. On any machine, "12,50" and "12.50" both parse
+                                        // as 12.50.
+                                        // If the text contains a thousands separator, it also
+                                        // becomes a dot.
+                                        singoloFarmaco.prezzo = Convert.ToDecimal(((Farmaco)o).Prezzo.Replace(",", "."), CultureInfo.InvariantCulture);
                                         singoloFarmaco.prezzoSpecified = true;
 
                                         tmpNoseSeni.Farmaco[i] = singoloFarmaco;
