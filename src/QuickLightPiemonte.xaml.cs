@@ -784,19 +784,19 @@ namespace Quick_Diabete_2
 
                         if (textBoxColesteroloTotale.Text != string.Empty)
                         {
-                            wsBody.ColesteroloTotale = Convert.ToInt32(textBoxColesteroloTotale.Text);
+                            wsBody.ColesteroloTotale = Convert.ToInt32(Convert.ToDecimal(textBoxColesteroloTotale.Text));
                             wsBody.ColesteroloTotaleSpecified = true;
                         }
 
                         if (textBoxColesteroloHDL.Text != string.Empty)
                         {
-                            wsBody.ColesteroloHDL = Convert.ToInt32(textBoxColesteroloHDL.Text);
+                            wsBody.ColesteroloHDL = Convert.ToInt32(Convert.ToDecimal(textBoxColesteroloHDL.Text));
                             wsBody.ColesteroloHDLSpecified = true;
                         }
 
                         if (textBoxTrigliceridemia.Text != string.Empty)
                         {
-                            wsBody.Trigliceridemia = Convert.ToInt32(textBoxTrigliceridemia.Text);
+                            wsBody.Trigliceridemia = Convert.ToInt32(Convert.ToDecimal(textBoxTrigliceridemia.Text));
                             wsBody.TrigliceridemiaSpecified = true;
                         }
 
@@ -811,7 +811,7 @@ namespace Quick_Diabete_2
 
                         if (textBoxAltezza.Text != string.Empty)
                         {
-                            wsBody.Altezza = Convert.ToInt32(textBoxAltezza.Text);
+                            wsBody.Altezza = Convert.ToInt32(Convert.ToDecimal(textBoxAltezza.Text));
                             wsBody.AltezzaSpecified = true;
                         }
 
