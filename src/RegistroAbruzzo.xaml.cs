@@ -503,7 +503,7 @@ namespace Quick_Diabete_2
 				// grow with the square of the card count. Count() and then First() also enumerate
 				// each query twice.
 				a = from scheda in schede.Elements("SchedeDiabete").Elements("SchedaDiabete")
-					where scheda.Element("DiagnosiStadiazione") != null && scheda.Element("DiagnosiStadiazione").Value != string.Empty && scheda.Element("CodiceFiscale").Value == assistito.CodiceFiscale
+					where scheda.Element("DiagnosiStadiazione") != null && scheda.Element("DiagnosiStadiazione").Value != string.Empty && (string)scheda.Element("CodiceFiscale") == assistito.CodiceFiscale
 					select new Assistito(scheda) into scheda
 					orderby scheda.DataVisita descending
 					select scheda;
@@ -518,7 +518,7 @@ namespace Quick_Diabete_2
 				// culture. ClearUpXML has already rewritten decimals with a comma, so whether
 				// "24,5" passes depends on the machine's culture.
 				b = from scheda in schede.Elements("SchedeDiabete").Elements("SchedaDiabete")
-					where scheda.Element("BMI") != null && double.TryParse(scheda.Element("BMI").Value, out resultTryDouble) && scheda.Element("CodiceFiscale").Value == assistito.CodiceFiscale
+					where scheda.Element("BMI") != null && double.TryParse(scheda.Element("BMI").Value, out resultTryDouble) && (string)scheda.Element("CodiceFiscale") == assistito.CodiceFiscale
 					select new Assistito(scheda) into scheda
 					orderby scheda.DataVisita descending
 					select scheda;
@@ -534,7 +534,7 @@ namespace Quick_Diabete_2
 
 				IEnumerable<Assistito> c;
 				c = from scheda in schede.Elements("SchedeDiabete").Elements("SchedaDiabete")
-					where scheda.Element("EmoglobinaGlicataHbA1c") != null && double.TryParse(scheda.Element("EmoglobinaGlicataHbA1c").Value, out resultTryDouble) && scheda.Element("CodiceFiscale").Value == assistito.CodiceFiscale
+					where scheda.Element("EmoglobinaGlicataHbA1c") != null && double.TryParse(scheda.Element("EmoglobinaGlicataHbA1c").Value, out resultTryDouble) && (string)scheda.Element("CodiceFiscale") == assistito.CodiceFiscale
 					select new Assistito(scheda) into scheda
 					orderby scheda.DataVisita descending
 					select scheda;
@@ -549,7 +549,7 @@ namespace Quick_Diabete_2
 
 				IEnumerable<Assistito> d;
 				d = from scheda in schede.Elements("SchedeDiabete").Elements("SchedaDiabete")
-					where scheda.Element("TerapiaInCorso") != null && scheda.Element("TerapiaInCorso").Value != string.Empty && scheda.Element("CodiceFiscale").Value == assistito.CodiceFiscale
+					where scheda.Element("TerapiaInCorso") != null && scheda.Element("TerapiaInCorso").Value != string.Empty && (string)scheda.Element("CodiceFiscale") == assistito.CodiceFiscale
 					select new Assistito(scheda) into scheda
 					orderby scheda.DataVisita descending
 					select scheda;
@@ -560,7 +560,7 @@ namespace Quick_Diabete_2
 
 				IEnumerable<Assistito> e;
 				e = from scheda in schede.Elements("SchedeDiabete").Elements("SchedaDiabete")
-					where scheda.Element("CirconferenzaAddome") != null && double.TryParse(scheda.Element("CirconferenzaAddome").Value, out resultTryDouble) && scheda.Element("CodiceFiscale").Value == assistito.CodiceFiscale
+					where scheda.Element("CirconferenzaAddome") != null && double.TryParse(scheda.Element("CirconferenzaAddome").Value, out resultTryDouble) && (string)scheda.Element("CodiceFiscale") == assistito.CodiceFiscale
 					select new Assistito(scheda) into scheda
 					orderby scheda.DataVisita descending
 					select scheda;
@@ -575,7 +575,7 @@ namespace Quick_Diabete_2
 
 				IEnumerable<Assistito> f;
 				f = from scheda in schede.Elements("SchedeDiabete").Elements("SchedaDiabete")
-					where scheda.Element("GlicemiaFPG") != null && double.TryParse(scheda.Element("GlicemiaFPG").Value, out resultTryDouble) && scheda.Element("CodiceFiscale").Value == assistito.CodiceFiscale
+					where scheda.Element("GlicemiaFPG") != null && double.TryParse(scheda.Element("GlicemiaFPG").Value, out resultTryDouble) && (string)scheda.Element("CodiceFiscale") == assistito.CodiceFiscale
 					select new Assistito(scheda) into scheda
 					orderby scheda.DataVisita descending
 					select scheda;
@@ -590,7 +590,7 @@ namespace Quick_Diabete_2
 
 				IEnumerable<Assistito> g;
 				g = from scheda in schede.Elements("SchedeDiabete").Elements("SchedaDiabete")
-					where scheda.Element("Glicemiapstcarico") != null && double.TryParse(scheda.Element("Glicemiapstcarico").Value, out resultTryDouble) && scheda.Element("CodiceFiscale").Value == assistito.CodiceFiscale
+					where scheda.Element("Glicemiapstcarico") != null && double.TryParse(scheda.Element("Glicemiapstcarico").Value, out resultTryDouble) && (string)scheda.Element("CodiceFiscale") == assistito.CodiceFiscale
 					select new Assistito(scheda) into scheda
 					orderby scheda.DataVisita descending
 					select scheda;
@@ -605,7 +605,7 @@ namespace Quick_Diabete_2
 
 				IEnumerable<Assistito> h;
 				h = from scheda in schede.Elements("SchedeDiabete").Elements("SchedaDiabete")
-					where scheda.Element("Sintomi") != null && bool.TryParse(scheda.Element("Sintomi").Value, out resultTryBoolean) && scheda.Element("CodiceFiscale").Value == assistito.CodiceFiscale
+					where scheda.Element("Sintomi") != null && bool.TryParse(scheda.Element("Sintomi").Value, out resultTryBoolean) && (string)scheda.Element("CodiceFiscale") == assistito.CodiceFiscale
 					select new Assistito(scheda) into scheda
 					orderby scheda.DataVisita descending
 					select scheda;
@@ -618,7 +618,7 @@ namespace Quick_Diabete_2
 
 				IEnumerable<Assistito> i;
 				i = from scheda in schede.Elements("SchedeDiabete").Elements("SchedaDiabete")
-					where scheda.Element("Glicosuria") != null && bool.TryParse(scheda.Element("Glicosuria").Value, out resultTryBoolean) && scheda.Element("CodiceFiscale").Value == assistito.CodiceFiscale
+					where scheda.Element("Glicosuria") != null && bool.TryParse(scheda.Element("Glicosuria").Value, out resultTryBoolean) && (string)scheda.Element("CodiceFiscale") == assistito.CodiceFiscale
 					select new Assistito(scheda) into scheda
 					orderby scheda.DataVisita descending
 					select scheda;
@@ -629,7 +629,7 @@ namespace Quick_Diabete_2
 
 				IEnumerable<Assistito> l;
 				l = from scheda in schede.Elements("SchedeDiabete").Elements("SchedaDiabete")
-					where scheda.Element("GlicemiaRandom") != null && double.TryParse(scheda.Element("GlicemiaRandom").Value, out resultTryDouble) && scheda.Element("CodiceFiscale").Value == assistito.CodiceFiscale
+					where scheda.Element("GlicemiaRandom") != null && double.TryParse(scheda.Element("GlicemiaRandom").Value, out resultTryDouble) && (string)scheda.Element("CodiceFiscale") == assistito.CodiceFiscale
 					select new Assistito(scheda) into scheda
 					orderby scheda.DataVisita descending
 					select scheda;
@@ -740,6 +740,7 @@ namespace Quick_Diabete_2
 		/// </summary>
 		private void menuItemSalvaRegistroXML_Click(object sender, RoutedEventArgs e)
 		{
+			if (registroPazientiQuick == null) return;
 			string codiceMedico = string.Empty;
 			codiceMedico = chiediCodiceRegionale();
 
@@ -940,6 +941,7 @@ namespace Quick_Diabete_2
 		/// </summary>
 		private void menuItemSalvaRegistroXMLAnonimo_Click(object sender, RoutedEventArgs e)
 		{
+			if (registroPazientiQuick == null) return;
 			string codiceMedico = string.Empty;
 			codiceMedico = chiediCodiceRegionale();
 
