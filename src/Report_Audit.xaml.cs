@@ -93,7 +93,7 @@ namespace Quick_Diabete_2
                 {
                     // Any() stops at the first matching drug. With an empty Farmaci list, or no
                     // Farmaci element at all, the result is false.
-                    return (scheda.Elements("Farmaci").Elements("Farmaco").Any(farmaco => farmaco.Element("codice_atc_significativo").ToString().Contains("C09A") || farmaco.Element("codice_atc_significativo").ToString().Contains("C09B")));
+                    return (scheda.Elements("Farmaci").Elements("Farmaco").Any(farmaco => farmaco.Element("codice_atc_significativo") != null && (farmaco.Element("codice_atc_significativo").Value.Contains("C09A") || farmaco.Element("codice_atc_significativo").Value.Contains("C09B"))));
                 }
                 return false;
             }
