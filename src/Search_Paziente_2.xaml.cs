@@ -171,7 +171,7 @@ namespace Quick_Diabete_2
                 }
 
                 // These reads are not guarded like the ones above. A missing Nome or Cognome
-                // throws here and lands in the empty catch at the end. That skips the title, the
+                // throws here and lands in the catch at the end. That skips the title, the
                 // output file, the drug list and the foot and StartUp sections together.
                 string nome = scheda.Element("Nome").Value;
                 string cognome = scheda.Element("Cognome").Value;
@@ -244,8 +244,9 @@ namespace Quick_Diabete_2
                 }
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, "Quick Diabete 2", MessageBoxButton.OK, MessageBoxImage.Warning);
             }
         }
 
