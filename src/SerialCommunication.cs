@@ -201,6 +201,7 @@ namespace Quick_Diabete_2
             _displayWindow = null;
             // No display window is set here, so the scan runs silently.
             _portName = FindComPort();
+            listPAMeas = new List<PAMeas>();
             ClosePort();
         }
 
