@@ -113,7 +113,7 @@ namespace Quick_Diabete_2
                 // A FlowDocument splits into several narrow columns by default, so setting the
                 // column width to the printable width keeps the sheet to one column.
                 flowDocRdr.Document.ColumnWidth = pd.PrintableAreaWidth;
-                flowDocRdr.Document.PageWidth = 1000;
+                flowDocRdr.Document.PageWidth = pd.PrintableAreaWidth;
                 flowDocRdr.Document.PageHeight = pd.PrintableAreaHeight;
                 // The padding is in device-independent units (1/96 inch), so 50 is about half an
                 // inch on every side.
