@@ -75,14 +75,15 @@ namespace Quick_Diabete_2
                         // section as it was.
                         XDocument schede = XDocument.Load( fileListaSchedeDiabete );
 
-                        // Only records of the same patient that already contain a
-                        // StartUpSiciliaScompenso section qualify. Descending DataVisita puts the
-                        // latest first. OrderByDescending is stable, so for equal dates the record
-                        // earlier in the file wins. The query is deferred: Count() and every
+                        // Only records of the same patient dated before this visit that already
+                        // contain a StartUpSiciliaScompenso section qualify. Descending DataVisita
+                        // puts the latest first. OrderByDescending is stable, so for equal dates
+                        // the record earlier in the file wins. The query is deferred: Count() and every
                         // First() below run it again and rebuild each Assistito.
                         var listSchede = (from scheda1 in schede.Elements( "SchedeDiabete" ).Elements( "SchedaDiabete" )
                                           where ( scheda1.Element( "CodiceFiscale" ) != null && scheda1.Element( "CodiceFiscale" ).Value == CF && ( scheda1.Element( "StartUpSiciliaScompenso" ) != null ) )
                                           select new Assistito( scheda1 ) into scheda1
+                                          where scheda1.DataVisita < dataVisita
                                           orderby scheda1.DataVisita descending
                                           select scheda1);
 
@@ -178,6 +179,7 @@ namespace Quick_Diabete_2
                         var listSchede = (from scheda1 in schede.Elements( "SchedeDiabete" ).Elements( "SchedaDiabete" )
                                           where ( scheda1.Element( "CodiceFiscale" ) != null && scheda1.Element( "CodiceFiscale" ).Value == CF && ( scheda1.Element( "StartUpSiciliaScompenso" ) != null ) )
                                           select new Assistito( scheda1 ) into scheda1
+                                          where scheda1.DataVisita < dataVisita
                                           orderby scheda1.DataVisita descending
                                           select scheda1);
 
