@@ -419,7 +419,7 @@ namespace Quick_Diabete_2
                 // is selected the same way.
                 var schedaRiferimentoBMI =
                     from scheda in schede.Elements("SchedeDiabete").Elements("SchedaDiabete")
-                    where (scheda.Element("BMI") != null && Double.TryParse(scheda.Element("BMI").Value, out resultTryDouble) && scheda.Element("CodiceFiscale").Value == assistito.CodiceFiscale)
+                    where (scheda.Element("BMI") != null && Double.TryParse(scheda.Element("BMI").Value, out resultTryDouble) && (string)scheda.Element("CodiceFiscale") == assistito.CodiceFiscale)
                     select new Assistito(scheda);
 
                 var assistitiOrdinatiBMI = schedaRiferimentoBMI.OrderByDescending(scheda => scheda.DataVisita).Select(scheda => scheda);
@@ -436,7 +436,7 @@ namespace Quick_Diabete_2
 
                 var schedaRiferimentoHbA1c =
                     from scheda in schede.Elements("SchedeDiabete").Elements("SchedaDiabete")
-                    where (scheda.Element("EmoglobinaGlicataHbA1c") != null && Double.TryParse(scheda.Element("EmoglobinaGlicataHbA1c").Value, out resultTryDouble) && scheda.Element("CodiceFiscale").Value == assistito.CodiceFiscale)
+                    where (scheda.Element("EmoglobinaGlicataHbA1c") != null && Double.TryParse(scheda.Element("EmoglobinaGlicataHbA1c").Value, out resultTryDouble) && (string)scheda.Element("CodiceFiscale") == assistito.CodiceFiscale)
                     select new Assistito(scheda);
 
                 var assistitiOrdinatiHbA1c = schedaRiferimentoHbA1c.OrderByDescending(scheda => scheda.DataVisita).Select(scheda => scheda);
@@ -462,7 +462,7 @@ namespace Quick_Diabete_2
                 }
                 var schedaRiferimentoCirconferenzaAddome =
                     from scheda in schede.Elements("SchedeDiabete").Elements("SchedaDiabete")
-                    where (scheda.Element("CirconferenzaAddome") != null && Double.TryParse(scheda.Element("CirconferenzaAddome").Value, out resultTryDouble) && scheda.Element("CodiceFiscale").Value == assistito.CodiceFiscale)
+                    where (scheda.Element("CirconferenzaAddome") != null && Double.TryParse(scheda.Element("CirconferenzaAddome").Value, out resultTryDouble) && (string)scheda.Element("CodiceFiscale") == assistito.CodiceFiscale)
                     select new Assistito(scheda);
 
                 var assistitiOrdinatiCirconferenzaAddome = schedaRiferimentoCirconferenzaAddome.OrderByDescending(scheda => scheda.DataVisita).Select(scheda => scheda);
@@ -477,7 +477,7 @@ namespace Quick_Diabete_2
 
                 var schedaRiferimentoPAS =
                     from scheda in schede.Elements("SchedeDiabete").Elements("SchedaDiabete")
-                    where (scheda.Element("PAS") != null && Double.TryParse(scheda.Element("PAS").Value, out resultTryDouble) && scheda.Element("CodiceFiscale").Value == assistito.CodiceFiscale)
+                    where (scheda.Element("PAS") != null && Double.TryParse(scheda.Element("PAS").Value, out resultTryDouble) && (string)scheda.Element("CodiceFiscale") == assistito.CodiceFiscale)
                     select new Assistito(scheda);
 
                 var assistitiOrdinatiPAS = schedaRiferimentoPAS.OrderByDescending(scheda => scheda.DataVisita).Select(scheda => scheda);
@@ -503,7 +503,7 @@ namespace Quick_Diabete_2
 
                 var schedaRiferimentoPAD =
                     from scheda in schede.Elements("SchedeDiabete").Elements("SchedaDiabete")
-                    where (scheda.Element("PAD") != null && Double.TryParse(scheda.Element("PAD").Value, out resultTryDouble) && scheda.Element("CodiceFiscale").Value == assistito.CodiceFiscale)
+                    where (scheda.Element("PAD") != null && Double.TryParse(scheda.Element("PAD").Value, out resultTryDouble) && (string)scheda.Element("CodiceFiscale") == assistito.CodiceFiscale)
                     select new Assistito(scheda);
 
                 var assistitiOrdinatiPAD = schedaRiferimentoPAD.OrderByDescending(scheda => scheda.DataVisita).Select(scheda => scheda);
@@ -529,7 +529,7 @@ namespace Quick_Diabete_2
 
                 var schedaRiferimentoColesteroloLDL =
                     from scheda in schede.Elements("SchedeDiabete").Elements("SchedaDiabete")
-                    where (scheda.Element("ColesteroloLDL") != null && Double.TryParse(scheda.Element("ColesteroloLDL").Value, out resultTryDouble) && scheda.Element("CodiceFiscale").Value == assistito.CodiceFiscale)
+                    where (scheda.Element("ColesteroloLDL") != null && Double.TryParse(scheda.Element("ColesteroloLDL").Value, out resultTryDouble) && (string)scheda.Element("CodiceFiscale") == assistito.CodiceFiscale)
                     select new Assistito(scheda);
 
                 var assistitiOrdinatiColesteroloLDL = schedaRiferimentoColesteroloLDL.OrderByDescending(scheda => scheda.DataVisita).Select(scheda => scheda);
@@ -555,7 +555,7 @@ namespace Quick_Diabete_2
 
                 var schedaRiferimentoMicroalbuminuria =
                     from scheda in schede.Elements("SchedeDiabete").Elements("SchedaDiabete")
-                    where (scheda.Element("Microalbuminuria") != null && Double.TryParse(scheda.Element("Microalbuminuria").Value, out resultTryDouble) && scheda.Element("CodiceFiscale").Value == assistito.CodiceFiscale)
+                    where (scheda.Element("Microalbuminuria") != null && Double.TryParse(scheda.Element("Microalbuminuria").Value, out resultTryDouble) && (string)scheda.Element("CodiceFiscale") == assistito.CodiceFiscale)
                     select new Assistito(scheda);
 
                 var assistitiOrdinatiMicroalbuminuria = schedaRiferimentoMicroalbuminuria.OrderByDescending(scheda => scheda.DataVisita).Select(scheda => scheda);
@@ -570,7 +570,7 @@ namespace Quick_Diabete_2
 
                 var schedaRiferimentoCreatininemia =
                     from scheda in schede.Elements("SchedeDiabete").Elements("SchedaDiabete")
-                    where (scheda.Element("Creatininemia") != null && Double.TryParse(scheda.Element("Creatininemia").Value, out resultTryDouble) && scheda.Element("CodiceFiscale").Value == assistito.CodiceFiscale)
+                    where (scheda.Element("Creatininemia") != null && Double.TryParse(scheda.Element("Creatininemia").Value, out resultTryDouble) && (string)scheda.Element("CodiceFiscale") == assistito.CodiceFiscale)
                     select new Assistito(scheda);
 
                 var assistitiOrdinatiCreatininemia = schedaRiferimentoCreatininemia.OrderByDescending(scheda => scheda.DataVisita).Select(scheda => scheda);
