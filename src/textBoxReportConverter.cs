@@ -13,7 +13,8 @@ namespace Quick_Diabete_2
         {
             // Name and surname come from the last two slots (40 and 41), but they are printed
             // first. The bindings must keep this index layout. Fewer than 42 values throws
-            // IndexOutOfRangeException, and a null entry throws on ToString.
+            // IndexOutOfRangeException; a null entry prints as empty text.
+            values = Array.ConvertAll(values, v => v ?? string.Empty);
             string output = "Nome: " + values[40].ToString() +
                     " - Cognome: " + values[41].ToString() +
                     " - Diagnosi: " + values[0].ToString() +
