@@ -34,7 +34,7 @@ public partial class Audit : Window
             {
                 MessageBox.Show("Non hai inserito la data di inizio Audit e/o la data di fine Audit. Si prega di inserirli facendo attenzione che rispecchino le date di inizio e fine estrazione dati impostate nel gestionale.", "Attenzione", MessageBoxButton.OK, MessageBoxImage.Hand);
             }
-            else if (Convert.ToInt32(textBoxTotalePazientiDiabete.Text) < Convert.ToInt32(labelRisultatoTotalePazienti.Tag.ToString()))
+            else if (Convert.ToInt32(textBoxTotalePazientiDiabete.Text) < Convert.ToInt32(labelTotalePazientiDiabete.Tag.ToString()))
             {
                 MessageBox.Show("Il numero di pazienti diabetici immesso risulta minore del numero di pazienti diabetici gestiti col Quick. Si prega di verificare nel proprio gestionale il numero in questione.", "Attenzione", MessageBoxButton.OK, MessageBoxImage.Hand);
             }
