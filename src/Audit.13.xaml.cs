@@ -249,14 +249,21 @@ namespace Quick_Diabete_2
             }
             catch (Exception ex)
             {
-                // Any exception thrown while building or starting the send lands here, including a
-                // format error from one of the Convert calls, so the message may report a
-                // connection problem when the cause was a value that did not parse.
-                MessageBox.Show("La connessione verso il server non è disponibile. (Dettaglio errore: " + ex.Message + ")", "Attenzione");
-                // Clearing the stored web service credentials means the next send attempt starts
-                // without the username and password held in wsCredentials.
-                wsCredentials.wsUsername = string.Empty;
-                wsCredentials.wsPassword = string.Empty;
+                // Any exception thrown while building or starting the send lands here. A format
+                // error from one of the Convert calls or an empty date picker is reported as
+                // invalid data; anything else as the server connection being unavailable.
+                if (ex is FormatException || ex is OverflowException || ex is InvalidOperationException)
+                {
+                    MessageBox.Show("I dati inseriti non sono validi. (Dettaglio errore: " + ex.Message + ")", "Attenzione");
+                }
+                else
+                {
+                    MessageBox.Show("La connessione verso il server non è disponibile. (Dettaglio errore: " + ex.Message + ")", "Attenzione");
+                    // Clearing the stored web service credentials means the next send attempt
+                    // starts without the username and password held in wsCredentials.
+                    wsCredentials.wsUsername = string.Empty;
+                    wsCredentials.wsPassword = string.Empty;
+                }
                 // The busy indicator is turned off here because the completion handler never runs
                 // when the call was not started.
                 processingControl.IsContentProcessing = false;

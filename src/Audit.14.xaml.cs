@@ -16,8 +16,8 @@ namespace Quick_Diabete_2 {
         /// <summary>
         /// This method asks the user to confirm, then builds the audit results message from the
         /// figures shown in the window and starts sending it asynchronously. Saying No sends
-        /// nothing. Errors raised before the send starts are reported in a dialog, and on error the
-        /// stored web-service credentials are cleared.
+        /// nothing. Errors raised before the send starts are reported in a dialog, and unless the
+        /// error is a value that did not parse the stored web-service credentials are cleared.
         /// </summary>
         private void InviaRisultatiAuditTest()
         {
@@ -251,12 +251,20 @@ namespace Quick_Diabete_2 {
             }
             catch (Exception exStatistiche)
             {
-                MessageBox.Show("La connessione verso il server non è disponibile. (Dettaglio errore: " + exStatistiche.Message + ")", "Attenzione");
-                // After any failure the user name and password stored in wsCredentials are
-                // blanked. A later call to this method builds its NetworkCredential from those
-                // blank values unless something sets them again.
-                wsCredentials.wsUsername = string.Empty;
-                wsCredentials.wsPassword = string.Empty;
+                // A count or a date that does not parse is reported as invalid data.
+                if (exStatistiche is FormatException || exStatistiche is OverflowException || exStatistiche is InvalidOperationException)
+                {
+                    MessageBox.Show("I dati inseriti non sono validi. (Dettaglio errore: " + exStatistiche.Message + ")", "Attenzione");
+                }
+                else
+                {
+                    MessageBox.Show("La connessione verso il server non è disponibile. (Dettaglio errore: " + exStatistiche.Message + ")", "Attenzione");
+                    // After any other failure the user name and password stored in wsCredentials
+                    // are blanked. A later call to this method builds its NetworkCredential from
+                    // those blank values unless something sets them again.
+                    wsCredentials.wsUsername = string.Empty;
+                    wsCredentials.wsPassword = string.Empty;
+                }
                 processingControl.IsContentProcessing = false;
             }
         }

@@ -24,7 +24,7 @@ namespace Quick_Diabete_2 {
                 // The checks run in a fixed order: totals, then dates, then the comparison. The
                 // comparison on the next branch calls Convert.ToInt32 on both totals, so it must
                 // stay after the empty-text check. Moving it earlier would turn a missing value
-                // into a FormatException that the catch reports as a sending error. Text that is
+                // into a FormatException that the catch reports as invalid data. Text that is
                 // present but not numeric still reaches that conversion and ends up in the catch.
                 if (textBoxTotaleAssistiti.Text == string.Empty || textBoxTotalePazientiDiabete.Text == string.Empty)
                 {System.Windows.MessageBox.Show("Non hai inserito il totale degli assistiti e/o il totale dei pazienti diabetici. Si prega di riportare tali valori come appaiono nel proprio gestionale.", "Attenzione", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Hand);}
@@ -312,17 +312,22 @@ Convert.ToInt32(textBoxTotalePazientiDiabete.Text) <
                 }
             catch(Exception ex)
             {
-                // The inner exception's message is shown when one exists, because the outer one is
-                // often only a wrapper. The same text is also shown for failures during validation
-                // or payload building, not only for network errors.
-                if ((ex.InnerException != null))
+                // A count that does not parse is reported as invalid data. Otherwise the inner
+                // exception's message is shown when one exists, because the outer one is often
+                // only a wrapper.
+                bool datiNonValidi = ex is FormatException || ex is OverflowException || ex is InvalidOperationException;
+                if (datiNonValidi)
+                {System.Windows.MessageBox.Show("I dati inseriti non sono validi. (Dettaglio errore: " + ex.Message + ")", "Attenzione");}
+                else if ((ex.InnerException != null))
                 {System.Windows.MessageBox.Show("Si è verificato un errore durante l\'invio dei dati al server: " + ex.InnerException.Message + ")", "Attenzione");;}
                 else
                 {System.Windows.MessageBox.Show("Si è verificato un errore durante l\'invio dei dati al server: " + ex.Message + ")", "Attenzione");;}
-                // Any exception clears the stored username and password. The next attempt has to
-                // go through the credentials dialog again with fresh values.
-                wsCredentials.wsUsername = string.Empty;;
+                // Any other exception clears the stored username and password. The next attempt
+                // has to go through the credentials dialog again with fresh values.
+                if (!datiNonValidi)
+                {wsCredentials.wsUsername = string.Empty;;
                 wsCredentials.wsPassword = string.Empty;;
+                }
                 // This stops the busy indicator even if the exception was thrown before it was
                 // turned on. Setting it to false again is harmless in that case.
                 processingControl.IsContentProcessing = false;;

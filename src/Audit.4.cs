@@ -644,9 +644,15 @@ public partial class Audit : Window
         }
         catch (Exception exception)
         {
-	        // The inner exception's message is shown when there is one, since it usually holds the
+	        // A count that does not parse is reported as invalid data. Otherwise the inner
+	        // exception's message is shown when there is one, since it usually holds the
 	        // underlying cause of the failure.
-	        if (!Equals(exception.InnerException, null))
+	        bool datiNonValidi = exception is FormatException || exception is OverflowException || exception is InvalidOperationException;
+	        if (datiNonValidi)
+	        {
+		        MessageBox.Show("I dati inseriti non sono validi. (Dettaglio errore: " + exception.Message + ")", "Attenzione");
+	        }
+	        else if (!Equals(exception.InnerException, null))
 	        {
 		        MessageBox.Show("Si è verificato un errore durante l'invio dei dati al server: " + exception.InnerException.Message + ")", "Attenzione");
 	        }
@@ -654,10 +660,13 @@ public partial class Audit : Window
 	        {
 		        MessageBox.Show("Si è verificato un errore durante l'invio dei dati al server: " + exception.Message + ")", "Attenzione");
 	        }
-			// The stored credentials are cleared after any failure here, so a later attempt does
-			// not reuse the same values unless they are entered again.
-			wsCredentials.wsUsername = string.Empty;
-	        wsCredentials.wsPassword = string.Empty;
+			// The stored credentials are cleared after any other failure here, so a later attempt
+			// does not reuse the same values unless they are entered again.
+			if (!datiNonValidi)
+			{
+				wsCredentials.wsUsername = string.Empty;
+				wsCredentials.wsPassword = string.Empty;
+			}
 	        processingControl.IsContentProcessing = false;
         }
     }

@@ -75,8 +75,9 @@ namespace Quick_Diabete_2
                            // number throws FormatException. A null Tag on
                            // labelRisultatoTotalePazienti throws NullReferenceException here,
                            // because this read has no null guard, unlike the reads further down.
-                           // Either exception reaches the catch block, which reports it as a
-                           // sending error and clears the stored credentials. For example, with
+                           // A FormatException reaches the catch block, which reports it as
+                           // invalid data; a NullReferenceException is reported as a sending
+                           // error and clears the stored credentials. For example, with
                            // 120 entered and a Tag of "150", this message is shown and nothing is
                            // sent.
                            MessageBox.Show("Il numero di pazienti con MCCV immesso risulta minore del numero di pazienti gestiti col Quick. Si prega di verificare nel proprio gestionale il numero in questione.", "Attenzione", MessageBoxButton.OK, MessageBoxImage.Hand);
@@ -748,10 +749,15 @@ namespace Quick_Diabete_2
            }
            catch (Exception error)
            {
-               // The inner exception is preferred when there is one, since it usually carries the
-               // more specific cause. Validation parse errors reach this same message as well, so
-               // it can report a sending error even though nothing was sent.
-               if (error.InnerException != null)
+               // A count that does not parse is reported as invalid data. Otherwise the inner
+               // exception is preferred when there is one, since it usually carries the more
+               // specific cause.
+               bool datiNonValidi = error is FormatException || error is OverflowException || error is InvalidOperationException;
+               if (datiNonValidi)
+               {
+                   MessageBox.Show("I dati inseriti non sono validi. (Dettaglio errore: " + error.Message + ")", "Attenzione");
+               }
+               else if (error.InnerException != null)
                {
                    MessageBox.Show(
                    "Si è verificato un errore durante l'invio dei dati al server: " + error.InnerException.Message +
@@ -764,10 +770,12 @@ namespace Quick_Diabete_2
                    ")", "Attenzione");
                }
 
-               // Any failure clears the stored service credentials, including a failure in number
-               // parsing before any connection was made.
-               wsCredentials.wsUsername = string.Empty;
-               wsCredentials.wsPassword = string.Empty;
+               // Any other failure clears the stored service credentials.
+               if (!datiNonValidi)
+               {
+                   wsCredentials.wsUsername = string.Empty;
+                   wsCredentials.wsPassword = string.Empty;
+               }
 
                // This turns the indicator off after a failed start. If the failure happened before
                // the indicator was switched on, it is already off and this line changes nothing.

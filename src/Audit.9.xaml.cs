@@ -53,7 +53,7 @@ namespace Quick_Diabete_2
                 }
 
                 // Both sides go through Convert.ToInt32, so text that is not an integer throws a
-                // FormatException, which the catch block below reports as a send error. The
+                // FormatException, which the catch block below reports as invalid data. The
                 // empty-text check at line 34 has to run first, because Convert.ToInt32 on an
                 // empty string also throws. Worked example: typing 120 when the tag holds 135
                 // stops the send, while 135 or more lets it continue.
@@ -333,9 +333,15 @@ namespace Quick_Diabete_2
             catch (Exception exception)
             {
 
-                // The inner exception usually holds the more specific cause, for example a
-                // serialization or network error, so it is shown when it exists.
-                if (exception.InnerException != null)
+                // A count that does not parse is reported as invalid data. Otherwise the inner
+                // exception usually holds the more specific cause, for example a serialization or
+                // network error, so it is shown when it exists.
+                bool datiNonValidi = exception is FormatException || exception is OverflowException || exception is InvalidOperationException;
+                if (datiNonValidi)
+                {
+                    System.Windows.MessageBox.Show("I dati inseriti non sono validi. (Dettaglio errore: " + exception.Message + ")", "Attenzione");
+                }
+                else if (exception.InnerException != null)
                 {
                     System.Windows.MessageBox.Show("Si è verificato un errore durante l'invio dei dati al server: " + exception.InnerException.Message + ")", "Attenzione");
                 }
@@ -345,8 +351,11 @@ namespace Quick_Diabete_2
                 }
 
                 //ripristina le credenziali
-                wsCredentials.wsUsername = string.Empty;
-                wsCredentials.wsPassword = string.Empty;
+                if (!datiNonValidi)
+                {
+                    wsCredentials.wsUsername = string.Empty;
+                    wsCredentials.wsPassword = string.Empty;
+                }
 
                 // chiude il sistema di rotazione immagine caricamento stato attesa inserimento
                 processingControl.IsContentProcessing = false;
