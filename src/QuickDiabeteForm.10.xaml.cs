@@ -110,10 +110,14 @@ namespace Quick_Diabete_2
                                     // Header
                                     Header header = new Header();
                                     header.tipoMessaggioQuick = "SchedaPrevenzSecondaria";
-                                    // If the picker value does not parse, TryParse leaves
-                                    // dataVisita as DateTime.MinValue. That same value is then
-                                    // used for the header dates and for DataVisita.
-                                    DateTime.TryParse(datePickerDataVisita.Value.ToString(), out dataVisita);
+                                    // An empty picker gives an empty string from ToString, so it
+                                    // fails TryParse like any value that does not round-trip: an
+                                    // error is shown and nothing is sent.
+                                    if (!DateTime.TryParse(datePickerDataVisita.Value.ToString(), out dataVisita))
+                                    {
+                                        MessageBox.Show("La data della visita non è valida. Si prega di inserire la data della visita prima di inviare i dati.", "Errore", MessageBoxButton.OK, MessageBoxImage.Hand);
+                                        return;
+                                    }
                                     // The message covers a single visit, so start and end are the
                                     // same date.
                                     header.dataInizio = dataVisita;

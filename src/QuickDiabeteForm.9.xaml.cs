@@ -87,10 +87,13 @@ namespace Quick_Diabete_2 {
                                 Header tmpHeader = new Header();
                                 tmpHeader.tipoMessaggioQuick = "SchedaDiabete";
 
-                                // The parse result is ignored. If the date picker has no value or
-                                // the text does not parse, tmpDate stays DateTime.MinValue and
-                                // that value is sent as both header dates and the visit date.
-                                DateTime.TryParse(datePickerDataVisita.Value.ToString(), out tmpDate);
+                                // If the date picker has no value or the text does not parse, an
+                                // error is shown and nothing is sent.
+                                if (!DateTime.TryParse(datePickerDataVisita.Value.ToString(), out tmpDate))
+                                {
+                                    MessageBox.Show("La data della visita non è valida. Si prega di inserire la data della visita prima di inviare i dati.", "Errore", MessageBoxButton.OK, MessageBoxImage.Hand);
+                                    return;
+                                }
                                 // The header covers a single visit, so the start and end dates are
                                 // the same day.
                                 tmpHeader.dataInizio = tmpDate;
@@ -423,9 +426,13 @@ namespace Quick_Diabete_2 {
                                 QuadeMex_Singola_Test.Header tmpHeader = new QuadeMex_Singola_Test.Header();
                                 tmpHeader.tipoMessaggioQuick = "SchedaDiabete";
 
-                                // As in the production path, a date that fails to parse leaves
-                                // DateTime.MinValue in the header and in the visit date.
-                                DateTime.TryParse(datePickerDataVisita.Value.ToString(), out tmpDate);
+                                // As in the production path, a date that fails to parse stops the
+                                // send with an error.
+                                if (!DateTime.TryParse(datePickerDataVisita.Value.ToString(), out tmpDate))
+                                {
+                                    MessageBox.Show("La data della visita non è valida. Si prega di inserire la data della visita prima di inviare i dati.", "Errore", MessageBoxButton.OK, MessageBoxImage.Hand);
+                                    return;
+                                }
                                 tmpHeader.dataInizio = tmpDate;
                                 tmpHeader.dataFine = tmpDate;
                                 tmpHeader.versione = "1.0";

@@ -678,7 +678,11 @@ namespace Quick_Diabete_2
 
                         //gestiamo il tipo data come stringa
 
-                        DateTime.TryParse(datePickerDataVisita.Value.ToString(), out dataVisita);
+                        if (!DateTime.TryParse(datePickerDataVisita.Value.ToString(), out dataVisita))
+                        {
+                            MessageBox.Show("La data della visita non è valida. Si prega di inserire la data della visita prima di inviare i dati.", "Errore", MessageBoxButton.OK, MessageBoxImage.Hand);
+                            return;
+                        }
 
                         wsHeader.dataInizio = dataVisita;
 
