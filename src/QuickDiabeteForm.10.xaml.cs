@@ -1,5 +1,6 @@
 using System;
 using System.Net;
+using System.Globalization;
 using System.Windows;
 using Quick_Diabete_2.QuadeMex_Singola;
 
@@ -412,12 +413,11 @@ namespace Quick_Diabete_2
                                             f.tipo_concessione = ((Farmaco)item).TipoConcessione;
                                             f.quantita = Convert.ToDecimal(((Farmaco)item).Quantita);
                                             f.quantitaSpecified = true;
-                                            // The price string has its dots turned into commas
-                                            // before Convert.ToDecimal parses it with the current
-                                            // culture. This only works where the comma is the
-                                            // decimal separator. For example, "12.50" becomes
-                                            // "12,50", which is read as 12.5.
-                                            f.prezzo = Convert.ToDecimal(((Farmaco)item).Prezzo.Replace(".", ","));
+                                            // The price string has its commas turned into dots
+                                            // before Convert.ToDecimal parses it with the invariant
+                                            // culture, so "12,50" and "12.50" are both read as 12.5
+                                            // on any machine.
+                                            f.prezzo = Convert.ToDecimal(((Farmaco)item).Prezzo.Replace(",", "."), CultureInfo.InvariantCulture);
                                             f.prezzoSpecified = true;
                                             schedaPS.Farmaco[i] = f;
 
