@@ -206,19 +206,19 @@ namespace Quick_Diabete_2
 
                                     if (textBoxColesteroloTotale.Text != string.Empty)
                                     {
-                                        schedaPS.ColesteroloTotale = Convert.ToInt32(textBoxColesteroloTotale.Text);
+                                        schedaPS.ColesteroloTotale = Convert.ToInt32(Convert.ToDecimal(textBoxColesteroloTotale.Text));
                                         schedaPS.ColesteroloTotaleSpecified = true;
                                     }
 
                                     if (textBoxColesteroloHDL.Text != string.Empty)
                                     {
-                                        schedaPS.ColesteroloHDL = Convert.ToInt32(textBoxColesteroloHDL.Text);
+                                        schedaPS.ColesteroloHDL = Convert.ToInt32(Convert.ToDecimal(textBoxColesteroloHDL.Text));
                                         schedaPS.ColesteroloHDLSpecified = true;
                                     }
 
                                     if (textBoxTrigliceridemia.Text != string.Empty)
                                     {
-                                        schedaPS.Trigliceridemia = Convert.ToInt32(textBoxTrigliceridemia.Text);
+                                        schedaPS.Trigliceridemia = Convert.ToInt32(Convert.ToDecimal(textBoxTrigliceridemia.Text));
                                         schedaPS.TrigliceridemiaSpecified = true;
                                     }
 
@@ -239,7 +239,7 @@ namespace Quick_Diabete_2
 
                                     if (textBoxLivelloCLDLpre.Text != string.Empty)
                                     {
-                                        schedaPS.LivelloCLDLpre = Convert.ToInt32(textBoxLivelloCLDLpre.Text);
+                                        schedaPS.LivelloCLDLpre = Convert.ToInt32(Convert.ToDecimal(textBoxLivelloCLDLpre.Text));
                                         schedaPS.LivelloCLDLpreSpecified = true;
                                     }
 

@@ -254,19 +254,19 @@ namespace Quick_Diabete_2
 
                                     if (Convert.ToString(textBoxColesteroloTotale.Text) != string.Empty)
                                     {
-                                        schedaTest.ColesteroloTotale = Convert.ToInt32(textBoxColesteroloTotale.Text);
+                                        schedaTest.ColesteroloTotale = Convert.ToInt32(Convert.ToDecimal(textBoxColesteroloTotale.Text));
                                         schedaTest.ColesteroloTotaleSpecified = true;
                                     }
 
                                     if (Convert.ToString(textBoxColesteroloHDL.Text) != string.Empty)
                                     {
-                                        schedaTest.ColesteroloHDL = Convert.ToInt32(textBoxColesteroloHDL.Text);
+                                        schedaTest.ColesteroloHDL = Convert.ToInt32(Convert.ToDecimal(textBoxColesteroloHDL.Text));
                                         schedaTest.ColesteroloHDLSpecified = true;
                                     }
 
                                     if (Convert.ToString(textBoxTrigliceridemia.Text) != string.Empty)
                                     {
-                                        schedaTest.Trigliceridemia = Convert.ToInt32(textBoxTrigliceridemia.Text);
+                                        schedaTest.Trigliceridemia = Convert.ToInt32(Convert.ToDecimal(textBoxTrigliceridemia.Text));
                                         schedaTest.TrigliceridemiaSpecified = true;
                                     }
 
@@ -278,7 +278,7 @@ namespace Quick_Diabete_2
 
                                     if (Convert.ToString(textBoxLivelloCLDLpre.Text) != string.Empty)
                                     {
-                                        schedaTest.LivelloCLDLpre = Convert.ToInt32(textBoxLivelloCLDLpre.Text);
+                                        schedaTest.LivelloCLDLpre = Convert.ToInt32(Convert.ToDecimal(textBoxLivelloCLDLpre.Text));
                                         schedaTest.LivelloCLDLpreSpecified = true;
                                     }
 

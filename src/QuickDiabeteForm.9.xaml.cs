@@ -262,15 +262,15 @@ namespace Quick_Diabete_2 {
                                 }
                                 tmpNoseSeni.Fumo = checkBoxFumo.IsChecked.Value;
                                 if (textBoxColesteroloTotale.Text != String.Empty) {
-                                    tmpNoseSeni.ColesteroloTotale = Convert.ToInt32(textBoxColesteroloTotale.Text);
+                                    tmpNoseSeni.ColesteroloTotale = Convert.ToInt32(Convert.ToDecimal(textBoxColesteroloTotale.Text));
                                     tmpNoseSeni.ColesteroloTotaleSpecified = true;
                                 }
                                 if (textBoxColesteroloHDL.Text != String.Empty) {
-                                    tmpNoseSeni.ColesteroloHDL = Convert.ToInt32(textBoxColesteroloHDL.Text);
+                                    tmpNoseSeni.ColesteroloHDL = Convert.ToInt32(Convert.ToDecimal(textBoxColesteroloHDL.Text));
                                     tmpNoseSeni.ColesteroloHDLSpecified = true;
                                 }
                                 if (textBoxTrigliceridemia.Text != String.Empty) {
-                                    tmpNoseSeni.Trigliceridemia = Convert.ToInt32(textBoxTrigliceridemia.Text);
+                                    tmpNoseSeni.Trigliceridemia = Convert.ToInt32(Convert.ToDecimal(textBoxTrigliceridemia.Text));
                                     tmpNoseSeni.TrigliceridemiaSpecified = true;
                                 }
                                 if (textBlockColesteroloLDL.Text != String.Empty) {
@@ -278,7 +278,7 @@ namespace Quick_Diabete_2 {
                                     tmpNoseSeni.ColesteroloLDLSpecified = true;
                                 }
                                 if (textBoxLivelloCLDLpre.Text != String.Empty) {
-                                    tmpNoseSeni.LivelloCLDLpre = Convert.ToInt32(textBoxLivelloCLDLpre.Text);
+                                    tmpNoseSeni.LivelloCLDLpre = Convert.ToInt32(Convert.ToDecimal(textBoxLivelloCLDLpre.Text));
                                     tmpNoseSeni.LivelloCLDLpreSpecified = true;
                                 }
                                 if (textBlockTargetCLDL.Text != String.Empty) {
@@ -537,15 +537,15 @@ namespace Quick_Diabete_2 {
                                 }
                                 tmpNoseSeni.Fumo = checkBoxFumo.IsChecked.Value;
                                 if (textBoxColesteroloTotale.Text != String.Empty) {
-                                    tmpNoseSeni.ColesteroloTotale = Convert.ToInt32(textBoxColesteroloTotale.Text);
+                                    tmpNoseSeni.ColesteroloTotale = Convert.ToInt32(Convert.ToDecimal(textBoxColesteroloTotale.Text));
                                     tmpNoseSeni.ColesteroloTotaleSpecified = true;
                                 }
                                 if (textBoxColesteroloHDL.Text != String.Empty) {
-                                    tmpNoseSeni.ColesteroloHDL = Convert.ToInt32(textBoxColesteroloHDL.Text);
+                                    tmpNoseSeni.ColesteroloHDL = Convert.ToInt32(Convert.ToDecimal(textBoxColesteroloHDL.Text));
                                     tmpNoseSeni.ColesteroloHDLSpecified = true;
                                 }
                                 if (textBoxTrigliceridemia.Text != String.Empty) {
-                                    tmpNoseSeni.Trigliceridemia = Convert.ToInt32(textBoxTrigliceridemia.Text);
+                                    tmpNoseSeni.Trigliceridemia = Convert.ToInt32(Convert.ToDecimal(textBoxTrigliceridemia.Text));
                                     tmpNoseSeni.TrigliceridemiaSpecified = true;
                                 }
                                 if (textBlockColesteroloLDL.Text != String.Empty) {
@@ -553,7 +553,7 @@ namespace Quick_Diabete_2 {
                                     tmpNoseSeni.ColesteroloLDLSpecified = true;
                                 }
                                 if (textBoxLivelloCLDLpre.Text != String.Empty) {
-                                    tmpNoseSeni.LivelloCLDLpre = Convert.ToInt32(textBoxLivelloCLDLpre.Text);
+                                    tmpNoseSeni.LivelloCLDLpre = Convert.ToInt32(Convert.ToDecimal(textBoxLivelloCLDLpre.Text));
                                     tmpNoseSeni.LivelloCLDLpreSpecified = true;
                                 }
                                 if (textBlockTargetCLDL.Text != String.Empty) {
