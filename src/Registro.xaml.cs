@@ -461,8 +461,8 @@ namespace Quick_Diabete_2
         {
             double resultTryDouble = double.NaN;
             bool resultTryBoolean = false;
-            // Only forms that have a CodiceFiscale element take part. Every later lookup reads
-            // CodiceFiscale.Value, which relies on this same filter.
+            // Only forms that have a CodiceFiscale element take part. The later lookups run over
+            // every form and skip those without one.
             IEnumerable<Assistito> pazientiDistinti =
                 schede.Elements("SchedeDiabete").Elements("SchedaDiabete").
                 Where(scheda => scheda.Element("CodiceFiscale") != null).
@@ -479,7 +479,7 @@ namespace Quick_Diabete_2
                 pazienteDistinto.Sesso = assistito.Sesso;
                 // Text fields count only when the element exists and is not empty. Among those
                 // forms, the newest visit wins.
-                var query9 = schede.Elements("SchedeDiabete").Elements("SchedaDiabete").Where(scheda => scheda.Element("DiagnosiStadiazione") != null && scheda.Element("DiagnosiStadiazione").Value != string.Empty && scheda.Element("CodiceFiscale").Value == assistito.CodiceFiscale).Select(scheda => new Assistito(scheda)).OrderByDescending(scheda => scheda.DataVisita);
+                var query9 = schede.Elements("SchedeDiabete").Elements("SchedaDiabete").Where(scheda => scheda.Element("DiagnosiStadiazione") != null && scheda.Element("DiagnosiStadiazione").Value != string.Empty && (string)scheda.Element("CodiceFiscale") == assistito.CodiceFiscale).Select(scheda => new Assistito(scheda)).OrderByDescending(scheda => scheda.DataVisita);
                 // Count() and then First() each run the whole query again over every form. The
                 // cost grows with patients times forms for each field.
                 if (query9.Count() > 0)
@@ -488,34 +488,34 @@ namespace Quick_Diabete_2
                 // culture. The parsed number is thrown away; the value itself comes from the
                 // Assistito built from the same form.
                 var query2 = schede.Elements("SchedeDiabete").Elements("SchedaDiabete").Where(scheda => scheda.Element("BMI") != null
-                    && double.TryParse(scheda.Element("BMI").Value, out resultTryDouble) && scheda.Element("CodiceFiscale").Value == assistito.CodiceFiscale).Select(scheda => new Assistito(scheda)).OrderByDescending(scheda => scheda.DataVisita);
+                    && double.TryParse(scheda.Element("BMI").Value, out resultTryDouble) && (string)scheda.Element("CodiceFiscale") == assistito.CodiceFiscale).Select(scheda => new Assistito(scheda)).OrderByDescending(scheda => scheda.DataVisita);
                 if (query2.Count() > 0)
                     pazienteDistinto.BMI = query2.First().BMI;
                 else
                     pazienteDistinto.BMI = double.NaN;
                 var query11 = schede.Elements("SchedeDiabete").Elements("SchedaDiabete").Where(scheda => scheda.Element("EmoglobinaGlicataHbA1c") != null
-                    && double.TryParse(scheda.Element("EmoglobinaGlicataHbA1c").Value, out resultTryDouble) && scheda.Element("CodiceFiscale").Value == assistito.CodiceFiscale).Select(scheda => new Assistito(scheda)).OrderByDescending(scheda => scheda.DataVisita);
+                    && double.TryParse(scheda.Element("EmoglobinaGlicataHbA1c").Value, out resultTryDouble) && (string)scheda.Element("CodiceFiscale") == assistito.CodiceFiscale).Select(scheda => new Assistito(scheda)).OrderByDescending(scheda => scheda.DataVisita);
                 if (query11.Count() > 0)
                     pazienteDistinto.HbA1c = query11.First().HbA1c;
                 else
                     pazienteDistinto.HbA1c = double.NaN;
-                var query7 = schede.Elements("SchedeDiabete").Elements("SchedaDiabete").Where(scheda => scheda.Element("TerapiaInCorso") != null && scheda.Element("TerapiaInCorso").Value != string.Empty && scheda.Element("CodiceFiscale").Value == assistito.CodiceFiscale).Select(scheda => new Assistito(scheda)).OrderByDescending(scheda => scheda.DataVisita);
+                var query7 = schede.Elements("SchedeDiabete").Elements("SchedaDiabete").Where(scheda => scheda.Element("TerapiaInCorso") != null && scheda.Element("TerapiaInCorso").Value != string.Empty && (string)scheda.Element("CodiceFiscale") == assistito.CodiceFiscale).Select(scheda => new Assistito(scheda)).OrderByDescending(scheda => scheda.DataVisita);
                 if (query7.Count() > 0)
                     pazienteDistinto.TerapiaInCorso = query7.First().TerapiaInCorso;
                 var query14 = schede.Elements("SchedeDiabete").Elements("SchedaDiabete").Where(scheda => scheda.Element("CirconferenzaAddome") != null
-                    && double.TryParse(scheda.Element("CirconferenzaAddome").Value, out resultTryDouble) && scheda.Element("CodiceFiscale").Value == assistito.CodiceFiscale).Select(scheda => new Assistito(scheda)).OrderByDescending(scheda => scheda.DataVisita);
+                    && double.TryParse(scheda.Element("CirconferenzaAddome").Value, out resultTryDouble) && (string)scheda.Element("CodiceFiscale") == assistito.CodiceFiscale).Select(scheda => new Assistito(scheda)).OrderByDescending(scheda => scheda.DataVisita);
                 if (query14.Count() > 0)
                     pazienteDistinto.CirconferenzaAddome = query14.First().CirconferenzaAddome;
                 else
                     pazienteDistinto.CirconferenzaAddome = double.NaN;
                 var query15 = schede.Elements("SchedeDiabete").Elements("SchedaDiabete").Where(scheda => scheda.Element("GlicemiaFPG") != null
-                    && double.TryParse(scheda.Element("GlicemiaFPG").Value, out resultTryDouble) && scheda.Element("CodiceFiscale").Value == assistito.CodiceFiscale).Select(scheda => new Assistito(scheda)).OrderByDescending(scheda => scheda.DataVisita);
+                    && double.TryParse(scheda.Element("GlicemiaFPG").Value, out resultTryDouble) && (string)scheda.Element("CodiceFiscale") == assistito.CodiceFiscale).Select(scheda => new Assistito(scheda)).OrderByDescending(scheda => scheda.DataVisita);
                 if (query15.Count() > 0)
                     pazienteDistinto.GlicemiaFPG = query15.First().GlicemiaFPG;
                 else
                     pazienteDistinto.GlicemiaFPG = double.NaN;
                 var query16 = schede.Elements("SchedeDiabete").Elements("SchedaDiabete").Where(scheda => scheda.Element("Glicemiapstcarico") != null
-                    && double.TryParse(scheda.Element("Glicemiapstcarico").Value, out resultTryDouble) && scheda.Element("CodiceFiscale").Value == assistito.CodiceFiscale).Select(scheda => new Assistito(scheda)).OrderByDescending(scheda => scheda.DataVisita);
+                    && double.TryParse(scheda.Element("Glicemiapstcarico").Value, out resultTryDouble) && (string)scheda.Element("CodiceFiscale") == assistito.CodiceFiscale).Select(scheda => new Assistito(scheda)).OrderByDescending(scheda => scheda.DataVisita);
                 if (query16.Count() > 0)
                     pazienteDistinto.GlicemiaPST = query16.First().GlicemiaPST;
                 else
@@ -523,63 +523,63 @@ namespace Quick_Diabete_2
                 // Yes/no fields count only when the text is exactly a bool literal such as "True"
                 // or "false". Any other spelling makes the form be skipped for that field.
                 var query17 = schede.Elements("SchedeDiabete").Elements("SchedaDiabete").Where(scheda => scheda.Element("Sintomi") != null
-                    && bool.TryParse(scheda.Element("Sintomi").Value, out resultTryBoolean) && scheda.Element("CodiceFiscale").Value == assistito.CodiceFiscale).Select(scheda => new Assistito(scheda)).OrderByDescending(scheda => scheda.DataVisita);
+                    && bool.TryParse(scheda.Element("Sintomi").Value, out resultTryBoolean) && (string)scheda.Element("CodiceFiscale") == assistito.CodiceFiscale).Select(scheda => new Assistito(scheda)).OrderByDescending(scheda => scheda.DataVisita);
                 if (query17.Count() > 0)
                     pazienteDistinto.Sintomi = query17.First().Sintomi;
                 var query18 = schede.Elements("SchedeDiabete").Elements("SchedaDiabete").Where(scheda => scheda.Element("Glicosuria") != null
-                    && bool.TryParse(scheda.Element("Glicosuria").Value, out resultTryBoolean) && scheda.Element("CodiceFiscale").Value == assistito.CodiceFiscale).Select(scheda => new Assistito(scheda)).OrderByDescending(scheda => scheda.DataVisita);
+                    && bool.TryParse(scheda.Element("Glicosuria").Value, out resultTryBoolean) && (string)scheda.Element("CodiceFiscale") == assistito.CodiceFiscale).Select(scheda => new Assistito(scheda)).OrderByDescending(scheda => scheda.DataVisita);
                 if (query18.Count() > 0)
                     pazienteDistinto.Glicosuria = query18.First().Glicosuria;
                 var query19 = schede.Elements("SchedeDiabete").Elements("SchedaDiabete").Where(scheda => scheda.Element("GlicemiaRandom") != null
-                    && double.TryParse(scheda.Element("GlicemiaRandom").Value, out resultTryDouble) && scheda.Element("CodiceFiscale").Value == assistito.CodiceFiscale).Select(scheda => new Assistito(scheda)).OrderByDescending(scheda => scheda.DataVisita);
+                    && double.TryParse(scheda.Element("GlicemiaRandom").Value, out resultTryDouble) && (string)scheda.Element("CodiceFiscale") == assistito.CodiceFiscale).Select(scheda => new Assistito(scheda)).OrderByDescending(scheda => scheda.DataVisita);
                 if (query19.Count() > 0)
                     pazienteDistinto.GlicemiaRandom = query19.First().GlicemiaRandom;
                 else
                     pazienteDistinto.GlicemiaRandom = double.NaN;
-                var query21 = schede.Elements("SchedeDiabete").Elements("SchedaDiabete").Where(scheda => scheda.Element("Telefono") != null && scheda.Element("Telefono").Value != string.Empty && scheda.Element("CodiceFiscale").Value == assistito.CodiceFiscale).Select(scheda => new Assistito(scheda)).OrderByDescending(scheda => scheda.DataVisita);
+                var query21 = schede.Elements("SchedeDiabete").Elements("SchedaDiabete").Where(scheda => scheda.Element("Telefono") != null && scheda.Element("Telefono").Value != string.Empty && (string)scheda.Element("CodiceFiscale") == assistito.CodiceFiscale).Select(scheda => new Assistito(scheda)).OrderByDescending(scheda => scheda.DataVisita);
                 if (query21.Count() > 0)
                     pazienteDistinto.Telefono = query21.First().Telefono;
                 // This filter tests the ConsensoGestioneIntegrata element but copies the
                 // ConsensoInformato property of the chosen form.
-                var query22 = schede.Elements("SchedeDiabete").Elements("SchedaDiabete").Where(scheda => scheda.Element("ConsensoGestioneIntegrata") != null && scheda.Element("ConsensoGestioneIntegrata").Value != string.Empty && scheda.Element("CodiceFiscale").Value == assistito.CodiceFiscale).Select(scheda => new Assistito(scheda)).OrderByDescending(scheda => scheda.DataVisita);
+                var query22 = schede.Elements("SchedeDiabete").Elements("SchedaDiabete").Where(scheda => scheda.Element("ConsensoGestioneIntegrata") != null && scheda.Element("ConsensoGestioneIntegrata").Value != string.Empty && (string)scheda.Element("CodiceFiscale") == assistito.CodiceFiscale).Select(scheda => new Assistito(scheda)).OrderByDescending(scheda => scheda.DataVisita);
                 if (query22.Count() > 0)
                     pazienteDistinto.Consenso = query22.First().ConsensoInformato;
                 var query23 = schede.Elements("SchedeDiabete").Elements("SchedaDiabete").Where(scheda => scheda.Element("Fumo") != null
-                    && bool.TryParse(scheda.Element("Fumo").Value, out resultTryBoolean) && scheda.Element("CodiceFiscale").Value == assistito.CodiceFiscale).Select(scheda => new Assistito(scheda)).OrderByDescending(scheda => scheda.DataVisita);
+                    && bool.TryParse(scheda.Element("Fumo").Value, out resultTryBoolean) && (string)scheda.Element("CodiceFiscale") == assistito.CodiceFiscale).Select(scheda => new Assistito(scheda)).OrderByDescending(scheda => scheda.DataVisita);
                 if (query23.Count() > 0)
                     pazienteDistinto.Fumo = query23.First().Fumo;
-                var query24 = schede.Elements("SchedeDiabete").Elements("SchedaDiabete").Where(scheda => scheda.Element("PlaccheEcodoppler") != null && scheda.Element("PlaccheEcodoppler").Value != string.Empty && scheda.Element("CodiceFiscale").Value == assistito.CodiceFiscale).Select(scheda => new Assistito(scheda)).OrderByDescending(scheda => scheda.DataVisita);
+                var query24 = schede.Elements("SchedeDiabete").Elements("SchedaDiabete").Where(scheda => scheda.Element("PlaccheEcodoppler") != null && scheda.Element("PlaccheEcodoppler").Value != string.Empty && (string)scheda.Element("CodiceFiscale") == assistito.CodiceFiscale).Select(scheda => new Assistito(scheda)).OrderByDescending(scheda => scheda.DataVisita);
                 if (query24.Count() > 0)
                     pazienteDistinto.Placche = query24.First().Placche;
-                var query25 = schede.Elements("SchedeDiabete").Elements("SchedaDiabete").Where(scheda => scheda.Element("ECG") != null && scheda.Element("ECG").Value != string.Empty && scheda.Element("CodiceFiscale").Value == assistito.CodiceFiscale).Select(scheda => new Assistito(scheda)).OrderByDescending(scheda => scheda.DataVisita);
+                var query25 = schede.Elements("SchedeDiabete").Elements("SchedaDiabete").Where(scheda => scheda.Element("ECG") != null && scheda.Element("ECG").Value != string.Empty && (string)scheda.Element("CodiceFiscale") == assistito.CodiceFiscale).Select(scheda => new Assistito(scheda)).OrderByDescending(scheda => scheda.DataVisita);
                 if (query25.Count() > 0)
                     pazienteDistinto.ECG = query25.First().ECG;
-                var query26 = schede.Elements("SchedeDiabete").Elements("SchedaDiabete").Where(scheda => scheda.Element("NeuropatiaDiabetica") != null && scheda.Element("NeuropatiaDiabetica").Value != string.Empty && scheda.Element("CodiceFiscale").Value == assistito.CodiceFiscale).Select(scheda => new Assistito(scheda)).OrderByDescending(scheda => scheda.DataVisita);
+                var query26 = schede.Elements("SchedeDiabete").Elements("SchedaDiabete").Where(scheda => scheda.Element("NeuropatiaDiabetica") != null && scheda.Element("NeuropatiaDiabetica").Value != string.Empty && (string)scheda.Element("CodiceFiscale") == assistito.CodiceFiscale).Select(scheda => new Assistito(scheda)).OrderByDescending(scheda => scheda.DataVisita);
                 if (query26.Count() > 0)
                     pazienteDistinto.Neuropatia = query26.First().Neuropatia;
-                var query27 = schede.Elements("SchedeDiabete").Elements("SchedaDiabete").Where(scheda => scheda.Element("PiedeDiabetico") != null && scheda.Element("PiedeDiabetico").Value != string.Empty && scheda.Element("CodiceFiscale").Value == assistito.CodiceFiscale).Select(scheda => new Assistito(scheda)).OrderByDescending(scheda => scheda.DataVisita);
+                var query27 = schede.Elements("SchedeDiabete").Elements("SchedaDiabete").Where(scheda => scheda.Element("PiedeDiabetico") != null && scheda.Element("PiedeDiabetico").Value != string.Empty && (string)scheda.Element("CodiceFiscale") == assistito.CodiceFiscale).Select(scheda => new Assistito(scheda)).OrderByDescending(scheda => scheda.DataVisita);
                 if (query27.Count() > 0)
                     pazienteDistinto.PiedeDiabetico = query27.First().PiedeDiabetico;
-                var query28 = schede.Elements("SchedeDiabete").Elements("SchedaDiabete").Where(scheda => scheda.Element("AutomonitoraggioDiabete") != null && scheda.Element("AutomonitoraggioDiabete").Value != string.Empty && scheda.Element("CodiceFiscale").Value == assistito.CodiceFiscale).Select(scheda => new Assistito(scheda)).OrderByDescending(scheda => scheda.DataVisita);
+                var query28 = schede.Elements("SchedeDiabete").Elements("SchedaDiabete").Where(scheda => scheda.Element("AutomonitoraggioDiabete") != null && scheda.Element("AutomonitoraggioDiabete").Value != string.Empty && (string)scheda.Element("CodiceFiscale") == assistito.CodiceFiscale).Select(scheda => new Assistito(scheda)).OrderByDescending(scheda => scheda.DataVisita);
                 if (query28.Count() > 0)
                     pazienteDistinto.PromozioneAutomonitoraggio = query28.First().PromozioneAutomonitoraggio;
-                var query29 = schede.Elements("SchedeDiabete").Elements("SchedaDiabete").Where(scheda => scheda.Element("DisassuefazioneFumo") != null && scheda.Element("DisassuefazioneFumo").Value != string.Empty && scheda.Element("CodiceFiscale").Value == assistito.CodiceFiscale).Select(scheda => new Assistito(scheda)).OrderByDescending(scheda => scheda.DataVisita);
+                var query29 = schede.Elements("SchedeDiabete").Elements("SchedaDiabete").Where(scheda => scheda.Element("DisassuefazioneFumo") != null && scheda.Element("DisassuefazioneFumo").Value != string.Empty && (string)scheda.Element("CodiceFiscale") == assistito.CodiceFiscale).Select(scheda => new Assistito(scheda)).OrderByDescending(scheda => scheda.DataVisita);
                 if (query29.Count() > 0)
                     pazienteDistinto.DisassuefazioneFumo = query29.First().DisassuefazioneFumo;
-                var query30 = schede.Elements("SchedeDiabete").Elements("SchedaDiabete").Where(scheda => scheda.Element("PromozioneAttivitaFisica") != null && scheda.Element("PromozioneAttivitaFisica").Value != string.Empty && scheda.Element("CodiceFiscale").Value == assistito.CodiceFiscale).Select(scheda => new Assistito(scheda)).OrderByDescending(scheda => scheda.DataVisita);
+                var query30 = schede.Elements("SchedeDiabete").Elements("SchedaDiabete").Where(scheda => scheda.Element("PromozioneAttivitaFisica") != null && scheda.Element("PromozioneAttivitaFisica").Value != string.Empty && (string)scheda.Element("CodiceFiscale") == assistito.CodiceFiscale).Select(scheda => new Assistito(scheda)).OrderByDescending(scheda => scheda.DataVisita);
                 if (query30.Count() > 0)
                     pazienteDistinto.AttivitaFisica = query30.First().AttivitaFisica;
-                var query31 = schede.Elements("SchedeDiabete").Elements("SchedaDiabete").Where(scheda => scheda.Element("CorrettaAssunzioneAlcool") != null && scheda.Element("CorrettaAssunzioneAlcool").Value != string.Empty && scheda.Element("CodiceFiscale").Value == assistito.CodiceFiscale).Select(scheda => new Assistito(scheda)).OrderByDescending(scheda => scheda.DataVisita);
+                var query31 = schede.Elements("SchedeDiabete").Elements("SchedaDiabete").Where(scheda => scheda.Element("CorrettaAssunzioneAlcool") != null && scheda.Element("CorrettaAssunzioneAlcool").Value != string.Empty && (string)scheda.Element("CodiceFiscale") == assistito.CodiceFiscale).Select(scheda => new Assistito(scheda)).OrderByDescending(scheda => scheda.DataVisita);
                 if (query31.Count() > 0)
                     pazienteDistinto.AssunzioneAlcool = query31.First().AssunzioneAlcool;
                 var query32 = schede.Elements("SchedeDiabete").Elements("SchedaDiabete").Where(scheda => scheda.Element("PAS") != null
-                    && double.TryParse(scheda.Element("PAS").Value, out resultTryDouble) && scheda.Element("CodiceFiscale").Value == assistito.CodiceFiscale).Select(scheda => new Assistito(scheda)).OrderByDescending(scheda => scheda.DataVisita);
+                    && double.TryParse(scheda.Element("PAS").Value, out resultTryDouble) && (string)scheda.Element("CodiceFiscale") == assistito.CodiceFiscale).Select(scheda => new Assistito(scheda)).OrderByDescending(scheda => scheda.DataVisita);
                 if (query32.Count() > 0)
                     pazienteDistinto.PAS = query32.First().PAS;
                 else
                     pazienteDistinto.PAS = double.NaN;
                 var query33 = schede.Elements("SchedeDiabete").Elements("SchedaDiabete").Where(scheda => scheda.Element("PAD") != null
-                    && double.TryParse(scheda.Element("PAD").Value, out resultTryDouble) && scheda.Element("CodiceFiscale").Value == assistito.CodiceFiscale).Select(scheda => new Assistito(scheda)).OrderByDescending(scheda => scheda.DataVisita);
+                    && double.TryParse(scheda.Element("PAD").Value, out resultTryDouble) && (string)scheda.Element("CodiceFiscale") == assistito.CodiceFiscale).Select(scheda => new Assistito(scheda)).OrderByDescending(scheda => scheda.DataVisita);
                 // This filter tests the PAD element but copies the PADiastolicaPrimaMisurazione
                 // property of the chosen form.
                 if (query33.Count() > 0)
@@ -587,61 +587,61 @@ namespace Quick_Diabete_2
                 else
                     pazienteDistinto.PAD = double.NaN;
                 var query34 = schede.Elements("SchedeDiabete").Elements("SchedaDiabete").Where(scheda => scheda.Element("ColesteroloTotale") != null
-                    && double.TryParse(scheda.Element("ColesteroloTotale").Value, out resultTryDouble) && scheda.Element("CodiceFiscale").Value == assistito.CodiceFiscale).Select(scheda => new Assistito(scheda)).OrderByDescending(scheda => scheda.DataVisita);
+                    && double.TryParse(scheda.Element("ColesteroloTotale").Value, out resultTryDouble) && (string)scheda.Element("CodiceFiscale") == assistito.CodiceFiscale).Select(scheda => new Assistito(scheda)).OrderByDescending(scheda => scheda.DataVisita);
                 if (query34.Count() > 0)
                     pazienteDistinto.ColesteroloTotale = query34.First().ColesteroloTotale;
                 else
                     pazienteDistinto.ColesteroloTotale = double.NaN;
                 var query35 = schede.Elements("SchedeDiabete").Elements("SchedaDiabete").Where(scheda => scheda.Element("ColesteroloHDL") != null
-                    && double.TryParse(scheda.Element("ColesteroloHDL").Value, out resultTryDouble) && scheda.Element("CodiceFiscale").Value == assistito.CodiceFiscale).Select(scheda => new Assistito(scheda)).OrderByDescending(scheda => scheda.DataVisita);
+                    && double.TryParse(scheda.Element("ColesteroloHDL").Value, out resultTryDouble) && (string)scheda.Element("CodiceFiscale") == assistito.CodiceFiscale).Select(scheda => new Assistito(scheda)).OrderByDescending(scheda => scheda.DataVisita);
                 if (query35.Count() > 0)
                     pazienteDistinto.ColesteroloHDL = query35.First().ColesteroloHDL;
                 else
                     pazienteDistinto.ColesteroloHDL = double.NaN;
                 var query36 = schede.Elements("SchedeDiabete").Elements("SchedaDiabete").Where(scheda => scheda.Element("ColesteroloLDL") != null
-                    && double.TryParse(scheda.Element("ColesteroloLDL").Value, out resultTryDouble) && scheda.Element("CodiceFiscale").Value == assistito.CodiceFiscale).Select(scheda => new Assistito(scheda)).OrderByDescending(scheda => scheda.DataVisita);
+                    && double.TryParse(scheda.Element("ColesteroloLDL").Value, out resultTryDouble) && (string)scheda.Element("CodiceFiscale") == assistito.CodiceFiscale).Select(scheda => new Assistito(scheda)).OrderByDescending(scheda => scheda.DataVisita);
                 if (query36.Count() > 0)
                     pazienteDistinto.ColesteroloLDL = query36.First().ColesteroloLDL;
                 else
                     pazienteDistinto.ColesteroloLDL = double.NaN;
                 var query37 = schede.Elements("SchedeDiabete").Elements("SchedaDiabete").Where(scheda => scheda.Element("Trigliceridemia") != null
-                    && double.TryParse(scheda.Element("Trigliceridemia").Value, out resultTryDouble) && scheda.Element("CodiceFiscale").Value == assistito.CodiceFiscale).Select(scheda => new Assistito(scheda)).OrderByDescending(scheda => scheda.DataVisita);
+                    && double.TryParse(scheda.Element("Trigliceridemia").Value, out resultTryDouble) && (string)scheda.Element("CodiceFiscale") == assistito.CodiceFiscale).Select(scheda => new Assistito(scheda)).OrderByDescending(scheda => scheda.DataVisita);
                 if (query37.Count() > 0)
                     pazienteDistinto.Trigliceridemia = query37.First().Trigliceridemia;
                 else
                     pazienteDistinto.Trigliceridemia = double.NaN;
                 var query38 = schede.Elements("SchedeDiabete").Elements("SchedaDiabete").Where(scheda => scheda.Element("Microalbuminuria") != null
-                    && double.TryParse(scheda.Element("Microalbuminuria").Value, out resultTryDouble) && scheda.Element("CodiceFiscale").Value == assistito.CodiceFiscale).Select(scheda => new Assistito(scheda)).OrderByDescending(scheda => scheda.DataVisita);
+                    && double.TryParse(scheda.Element("Microalbuminuria").Value, out resultTryDouble) && (string)scheda.Element("CodiceFiscale") == assistito.CodiceFiscale).Select(scheda => new Assistito(scheda)).OrderByDescending(scheda => scheda.DataVisita);
                 if (query38.Count() > 0)
                     pazienteDistinto.Microalbuminuria = query38.First().Microalbuminuria;
                 else
                     pazienteDistinto.Microalbuminuria = double.NaN;
                 var query39 = schede.Elements("SchedeDiabete").Elements("SchedaDiabete").Where(scheda => scheda.Element("Winsor") != null
-                    && double.TryParse(scheda.Element("Winsor").Value, out resultTryDouble) && scheda.Element("CodiceFiscale").Value == assistito.CodiceFiscale).Select(scheda => new Assistito(scheda)).OrderByDescending(scheda => scheda.DataVisita);
+                    && double.TryParse(scheda.Element("Winsor").Value, out resultTryDouble) && (string)scheda.Element("CodiceFiscale") == assistito.CodiceFiscale).Select(scheda => new Assistito(scheda)).OrderByDescending(scheda => scheda.DataVisita);
                 if (query39.Count() > 0)
                     pazienteDistinto.Winsor = query39.First().Winsor;
                 else
                     pazienteDistinto.Winsor = double.NaN;
                 var query40 = schede.Elements("SchedeDiabete").Elements("SchedaDiabete").Where(scheda => scheda.Element("CreatininaClearanceCockroft") != null
-                    && double.TryParse(scheda.Element("CreatininaClearanceCockroft").Value, out resultTryDouble) && scheda.Element("CodiceFiscale").Value == assistito.CodiceFiscale).Select(scheda => new Assistito(scheda)).OrderByDescending(scheda => scheda.DataVisita);
+                    && double.TryParse(scheda.Element("CreatininaClearanceCockroft").Value, out resultTryDouble) && (string)scheda.Element("CodiceFiscale") == assistito.CodiceFiscale).Select(scheda => new Assistito(scheda)).OrderByDescending(scheda => scheda.DataVisita);
                 if (query40.Count() > 0)
                     pazienteDistinto.Cockroft = query40.First().Cockroft;
                 else
                     pazienteDistinto.Cockroft = double.NaN;
                 var query41 = schede.Elements("SchedeDiabete").Elements("SchedaDiabete").Where(scheda => scheda.Element("LivelloCLDLpre") != null
-                    && double.TryParse(scheda.Element("LivelloCLDLpre").Value, out resultTryDouble) && scheda.Element("CodiceFiscale").Value == assistito.CodiceFiscale).Select(scheda => new Assistito(scheda)).OrderByDescending(scheda => scheda.DataVisita);
+                    && double.TryParse(scheda.Element("LivelloCLDLpre").Value, out resultTryDouble) && (string)scheda.Element("CodiceFiscale") == assistito.CodiceFiscale).Select(scheda => new Assistito(scheda)).OrderByDescending(scheda => scheda.DataVisita);
                 if (query41.Count() > 0)
                     pazienteDistinto.ColesteroloPre = query41.First().ColesteroloPre;
                 else
                     pazienteDistinto.ColesteroloPre = double.NaN;
                 var query42 = schede.Elements("SchedeDiabete").Elements("SchedaDiabete").Where(scheda => scheda.Element("TargetCLDL") != null
-                    && double.TryParse(scheda.Element("TargetCLDL").Value, out resultTryDouble) && scheda.Element("CodiceFiscale").Value == assistito.CodiceFiscale).Select(scheda => new Assistito(scheda)).OrderByDescending(scheda => scheda.DataVisita);
+                    && double.TryParse(scheda.Element("TargetCLDL").Value, out resultTryDouble) && (string)scheda.Element("CodiceFiscale") == assistito.CodiceFiscale).Select(scheda => new Assistito(scheda)).OrderByDescending(scheda => scheda.DataVisita);
                 if (query42.Count() > 0)
                     pazienteDistinto.TargetCLDL = query42.First().TargetCLDL;
                 else
                     pazienteDistinto.TargetCLDL = double.NaN;
                 var query43 = schede.Elements("SchedeDiabete").Elements("SchedaDiabete").Where(scheda => scheda.Element("Uricemia") != null
-                    && double.TryParse(scheda.Element("Uricemia").Value, out resultTryDouble) && scheda.Element("CodiceFiscale").Value == assistito.CodiceFiscale).Select(scheda => new Assistito(scheda)).OrderByDescending(scheda => scheda.DataVisita);
+                    && double.TryParse(scheda.Element("Uricemia").Value, out resultTryDouble) && (string)scheda.Element("CodiceFiscale") == assistito.CodiceFiscale).Select(scheda => new Assistito(scheda)).OrderByDescending(scheda => scheda.DataVisita);
                 if (query43.Count() > 0)
                     pazienteDistinto.Uricemia = query43.First().Uricemia;
                 else
