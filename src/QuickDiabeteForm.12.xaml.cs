@@ -33,10 +33,10 @@ namespace Quick_Diabete_2
 				XDocument schedaDiabeteInputXML = new XDocument();
 				schedaDiabeteInputXML = LoadXML("SchedaDiabeteInput");
 				// The drug is matched on the serialized element, tags included, so any code
-				// containing "C10" counts. A lipid-lowering drug ticks the box, but the box is
-				// never unticked here.
+				// containing "C10" counts; a drug without the element is skipped. A lipid-lowering
+				// drug ticks the box, but the box is never unticked here.
 				var queryFarmaco = from profilo in schedaDiabeteInputXML.Elements("SchedaDiabete").Elements("Farmaci").Elements("Farmaco")
-								   where profilo.Element("codice_atc_significativo").ToString().Contains("C10")
+								   where profilo.Element("codice_atc_significativo") != null && profilo.Element("codice_atc_significativo").ToString().Contains("C10")
 								   select new Farmaco(profilo);
 				var stringaFarmaco = from parola in queryFarmaco orderby parola.DataPrescrizioneDateTime descending select parola;
 				// Only the presence of a match matters here; the ordering has no effect on the
