@@ -795,7 +795,7 @@ namespace Quick_Diabete_2
             }
             catch (Exception ex)
             {
-
+                MessageBox.Show("Non è possibile salvare il file: " + ex.Message, this.Title, MessageBoxButton.OK, MessageBoxImage.Warning);
             }
 
         }
@@ -863,7 +863,7 @@ namespace Quick_Diabete_2
             }
             catch (Exception ex)
             {
-
+                MessageBox.Show("Non è possibile salvare il file: " + ex.Message, this.Title, MessageBoxButton.OK, MessageBoxImage.Warning);
             }
         }
 
@@ -1046,7 +1046,7 @@ namespace Quick_Diabete_2
             }
             catch (Exception ex)
             {
-
+                MessageBox.Show("Non è possibile salvare il file: " + ex.Message, this.Title, MessageBoxButton.OK, MessageBoxImage.Warning);
             }
 
         }
@@ -1177,7 +1177,7 @@ namespace Quick_Diabete_2
             }
             catch (Exception ex)
             {
-
+                MessageBox.Show("Non è possibile salvare il file: " + ex.Message, this.Title, MessageBoxButton.OK, MessageBoxImage.Warning);
             }
 
         }
@@ -1327,7 +1327,7 @@ namespace Quick_Diabete_2
             }
             catch (Exception ex)
             {
-
+                MessageBox.Show("Non è possibile salvare il file: " + ex.Message, this.Title, MessageBoxButton.OK, MessageBoxImage.Warning);
             }
 
         }
@@ -1451,7 +1451,7 @@ namespace Quick_Diabete_2
             }
             catch (Exception ex)
             {
-
+                MessageBox.Show("Non è possibile salvare il file: " + ex.Message, this.Title, MessageBoxButton.OK, MessageBoxImage.Warning);
             }
 
         }

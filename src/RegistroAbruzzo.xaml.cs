@@ -803,8 +803,8 @@ namespace Quick_Diabete_2
 		/// <summary>
 		/// Semicolon-separated text export, one line per patient, with no header line. The empty
 		/// field right after the doctor's code and the ';' at the end of the line are part of the
-		/// record layout. Removing them would shift every column for whoever reads the file. Any
-		/// exception is swallowed, so a failed write gives no message.
+		/// record layout. Removing them would shift every column for whoever reads the file. A
+		/// failed write is shown to the user in a message.
 		/// </summary>
 		private void menuItemEsportaInTesto_Click(object sender, RoutedEventArgs e)
 		{
@@ -836,8 +836,9 @@ namespace Quick_Diabete_2
 					}
 				}
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
+				MessageBox.Show("Non è possibile salvare il file: " + ex.Message, this.Title, MessageBoxButton.OK, MessageBoxImage.Warning);
 			}
 		}
 
@@ -930,8 +931,10 @@ namespace Quick_Diabete_2
 				}
 
 			}
-			catch (Exception)
-			{ }
+			catch (Exception ex)
+			{
+				MessageBox.Show("Non è possibile salvare il file: " + ex.Message, this.Title, MessageBoxButton.OK, MessageBoxImage.Warning);
+			}
 		}
 
 		/// <summary>
@@ -1030,8 +1033,9 @@ namespace Quick_Diabete_2
 					}
 				}
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
+				MessageBox.Show("Non è possibile salvare il file: " + ex.Message, this.Title, MessageBoxButton.OK, MessageBoxImage.Warning);
 			}
 		}
 
@@ -1115,8 +1119,10 @@ namespace Quick_Diabete_2
 				}
 
 			}
-			catch (Exception)
-			{ }
+			catch (Exception ex)
+			{
+				MessageBox.Show("Non è possibile salvare il file: " + ex.Message, this.Title, MessageBoxButton.OK, MessageBoxImage.Warning);
+			}
 		}
 
 		/// <summary>
