@@ -34,7 +34,7 @@ namespace Quick_Diabete_2
             if (pd.ShowDialog() == true)
             {
                 flowDocRdr.Document.ColumnWidth = pd.PrintableAreaWidth;
-                flowDocRdr.Document.PageWidth = 1000;
+                flowDocRdr.Document.PageWidth = pd.PrintableAreaWidth;
                 flowDocRdr.Document.PageHeight = pd.PrintableAreaHeight;
                 flowDocRdr.Document.PagePadding = new Thickness(50);
                 pd.PrintDocument((flowDocRdr.Document as IDocumentPaginatorSource).DocumentPaginator, "Stampa Audit");

@@ -25,7 +25,7 @@ namespace Quick_Diabete_2
                 // Page and column sizes are set from the chosen printer just before printing, so
                 // they apply only to this print run.
                 flowDocRdr.Document.ColumnWidth = pd.PrintableAreaWidth;
-                flowDocRdr.Document.PageWidth = 1000;
+                flowDocRdr.Document.PageWidth = pd.PrintableAreaWidth;
                 flowDocRdr.Document.PageHeight = pd.PrintableAreaHeight; 
                 flowDocRdr.Document.PagePadding = new Thickness(50);
                 // The FlowDocument is cast to IDocumentPaginatorSource because PrintDocument needs

@@ -70,9 +70,8 @@ namespace Quick_Diabete_2
                 // Column width is set to the full printable width so the flow document lays the
                 // grid out in one column instead of splitting it across several.
                 flowDocRdr.Document.ColumnWidth = dlg.PrintableAreaWidth;
-                // Page width stays at 1000 whatever printer is chosen, while page height follows
-                // the printable area; only the height adapts to the paper.
-                flowDocRdr.Document.PageWidth = 1000;
+                // Page width and height follow the printable area of the chosen paper.
+                flowDocRdr.Document.PageWidth = dlg.PrintableAreaWidth;
                 flowDocRdr.Document.PageHeight = dlg.PrintableAreaHeight;
                 flowDocRdr.Document.PagePadding = new System.Windows.Thickness(50);
                 // Printing closes the window, so the report is printed at most once per opening;

@@ -83,9 +83,8 @@ namespace Quick_Diabete_2
                 // Setting ColumnWidth to the full printable width makes each page lay out as a
                 // single column instead of several narrow ones.
                 flowDocRdr.Document.ColumnWidth = printDialog.PrintableAreaWidth;
-                // 1000 device-independent units at 1/96 inch each is about 10.4 inches,
-                // independent of the chosen printer.
-                flowDocRdr.Document.PageWidth = 1000;
+                // The page is as wide as the printable area of the chosen paper.
+                flowDocRdr.Document.PageWidth = printDialog.PrintableAreaWidth;
                 flowDocRdr.Document.PageHeight = printDialog.PrintableAreaHeight;
                 // 50 units is about 0.52 inch on every side.
                 flowDocRdr.Document.PagePadding = new Thickness(50);

@@ -49,7 +49,7 @@ namespace Quick_Diabete_2
             if (printDialog.ShowDialog() == true)
             {
                 flowDocRdr.Document.ColumnWidth = printDialog.PrintableAreaWidth;
-                flowDocRdr.Document.PageWidth = 1000;
+                flowDocRdr.Document.PageWidth = printDialog.PrintableAreaWidth;
                 flowDocRdr.Document.PageHeight = printDialog.PrintableAreaHeight;
                 flowDocRdr.Document.PagePadding = new Thickness(50);
 

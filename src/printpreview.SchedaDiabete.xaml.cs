@@ -299,12 +299,11 @@ namespace Quick_Diabete_2
                 // When ColumnWidth equals the printable width, the FlowDocument lays out as one
                 // column instead of splitting the page into several.
                 flowDocRdr.Document.ColumnWidth = printDialog.PrintableAreaWidth;
-                // The page width is fixed at 1000 device-independent units (1/96 inch each, about
-                // 10.4 inches) whatever paper is chosen. The height follows the printer, for
-                // example about 1123 units on A4 portrait.
-                flowDocRdr.Document.PageWidth = 1000;
+                // The page width and height follow the printer, for example about 794 by 1123
+                // units (1/96 inch each) on A4 portrait.
+                flowDocRdr.Document.PageWidth = printDialog.PrintableAreaWidth;
                 flowDocRdr.Document.PageHeight = printDialog.PrintableAreaHeight;
-                // Fifty units on each side leave 900 units of content width on a 1000-unit page.
+                // Fifty units on each side are taken from the content width.
                 flowDocRdr.Document.PagePadding = new Thickness(50);
 
                 // The reader's own document is repaginated with the sizes set above. These changes

@@ -843,9 +843,8 @@ namespace Quick_Diabete_2
             if ((bool)printDialog.ShowDialog().GetValueOrDefault())
             {
                 flowDocRdr.Document.ColumnWidth = printDialog.PrintableAreaWidth;
-                // The page width is fixed at 1000 rather than taken from the printer, while the
-                // column width and page height come from the printable area.
-                flowDocRdr.Document.PageWidth = 1000;
+                // The column width and the page size come from the printable area.
+                flowDocRdr.Document.PageWidth = printDialog.PrintableAreaWidth;
                 flowDocRdr.Document.PageHeight = printDialog.PrintableAreaHeight;
                 flowDocRdr.Document.PagePadding = new Thickness(50);
                 printDialog.PrintDocument(((IDocumentPaginatorSource)flowDocRdr.Document).DocumentPaginator, "Stampa Resoconto Pressione Arteriosa (domiciliare)");
