@@ -34,8 +34,8 @@ namespace Quick_Diabete_2
 
         /// <summary>
         /// Completes the StartUpSiciliaDiabete section of the record from the newest matching entry
-        /// in the local record list. Patients are matched on the exact CodiceFiscale string. If
-        /// that value is missing or empty, nothing is looked up.
+        /// dated before this visit in the local record list. Patients are matched on the exact
+        /// CodiceFiscale string. If that value is missing or empty, nothing is looked up.
         /// </summary>
         public void RecuperoValori(XDocument schedaInput)
         {
@@ -72,12 +72,12 @@ namespace Quick_Diabete_2
                         // missing or unreadable, Load throws and the prefill is skipped.
                         XDocument lettura = XDocument.Load(Environment.GetFolderPath(Environment.SpecialFolder.Personal).EndsWith("\\") ? Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "belraRio\\QuickDiabete 2\\ListaSchedeDiabete.xml" : Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\belraRio\\QuickDiabete 2\\ListaSchedeDiabete.xml");
 
-                        // Keeps only entries for this patient that have their own
-                        // StartUpSiciliaDiabete section, sorted newest DataVisita first. First()
-                        // is therefore the latest entry. OrderByDescending is stable, so entries
-                        // with equal dates keep their file order. The query is deferred, so
+                        // Keeps only entries for this patient, dated before this visit, that have
+                        // their own StartUpSiciliaDiabete section, sorted newest DataVisita first.
+                        // First() is therefore the latest entry. OrderByDescending is stable, so
+                        // entries with equal dates keep their file order. The query is deferred, so
                         // Count() and each First() evaluate it again against the loaded document.
-                        var rr = (from node in lettura.Elements("SchedeDiabete").Elements("SchedaDiabete") where node.Element("CodiceFiscale") != null && node.Element("CodiceFiscale").Value == CF && node.Element("StartUpSiciliaDiabete") != null select new Assistito(node)).OrderByDescending(assistito => assistito.DataVisita);
+                        var rr = (from node in lettura.Elements("SchedeDiabete").Elements("SchedaDiabete") where node.Element("CodiceFiscale") != null && node.Element("CodiceFiscale").Value == CF && node.Element("StartUpSiciliaDiabete") != null select new Assistito(node)).Where(assistito => assistito.DataVisita < dataVisita).OrderByDescending(assistito => assistito.DataVisita);
                         // With no matching entry, the section is left as it is.
                         if (rr.Count() > 0)
                         {
@@ -157,7 +157,7 @@ namespace Quick_Diabete_2
                     {
                         XDocument lettura = XDocument.Load(Environment.GetFolderPath(Environment.SpecialFolder.Personal).EndsWith("\\") ? Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "belraRio\\QuickDiabete 2\\ListaSchedeDiabete.xml" : Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\belraRio\\QuickDiabete 2\\ListaSchedeDiabete.xml");
 
-                        var rr = (from node in lettura.Elements("SchedeDiabete").Elements("SchedaDiabete") where node.Element("CodiceFiscale") != null && node.Element("CodiceFiscale").Value == CF && node.Element("StartUpSiciliaDiabete") != null select new Assistito(node)).OrderByDescending(assistito => assistito.DataVisita);
+                        var rr = (from node in lettura.Elements("SchedeDiabete").Elements("SchedaDiabete") where node.Element("CodiceFiscale") != null && node.Element("CodiceFiscale").Value == CF && node.Element("StartUpSiciliaDiabete") != null select new Assistito(node)).Where(assistito => assistito.DataVisita < dataVisita).OrderByDescending(assistito => assistito.DataVisita);
                         if (rr.Count() > 0)
                         {
                             // Children are added in the same order as the fields in the branch
