@@ -34,7 +34,7 @@ namespace Quick_Diabete_2
         // What the predicates below read: the patient being filtered, the grouped record of
         // CalcolaPerformanceSIMG and the TryParse targets (medico is the field of Audit.cs).
         private Assistito assistito;
-        private aa<string, string, string, int> scheda;
+        private AssistitoConteggio<string, string, string, int> scheda;
         private bool resultTryBoolean;
         private double resultTryDouble;
 

@@ -9,9 +9,9 @@ namespace Quick_Diabete_2
     /// </summary>
     public partial class Audit : Window
     {
-        private sealed partial class bc
+        private sealed partial class FiltroAssistito
         {
-            public aa<string, string, string, int> scheda;
+            public AssistitoConteggio<string, string, string, int> scheda;
 
             /// <summary>
             /// Each child element is read without a null check, so an assistito missing Nome,
@@ -173,7 +173,7 @@ namespace Quick_Diabete_2
         {
             public Audit.FiltroScheda filtroScheda;
 
-            public aa<string, string, string, int> scheda;
+            public AssistitoConteggio<string, string, string, int> scheda;
 
             public bool CorrispondeAssistito(System.Xml.Linq.XElement assistito)
             {
@@ -188,7 +188,7 @@ namespace Quick_Diabete_2
     /// The record of CalcolaPerformanceSIMG's grouping (new { nome, cognome, codicePaziente, count }),
     /// under the name the filters give it.
     /// </summary>
-    internal sealed class aa<TNome, TCognome, TCodicePaziente, TCount>
+    internal sealed class AssistitoConteggio<TNome, TCognome, TCodicePaziente, TCount>
     {
         public TNome nome;
         public TCognome cognome;

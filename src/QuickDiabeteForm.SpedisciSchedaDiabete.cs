@@ -100,52 +100,52 @@ namespace Quick_Diabete_2 {
                                 tmpHeader.dataFine = tmpDate;
                                 tmpHeader.versione = "1.0";
 
-                                SchedaDiabete tmpNoseSeni = new SchedaDiabete();
-                                tmpNoseSeni.versione = "1.0";
+                                SchedaDiabete tmpSchedaDiabete = new SchedaDiabete();
+                                tmpSchedaDiabete.versione = "1.0";
 
-                                tmpNoseSeni.DiagnosiStadiazione = textBlockDiagnosiTitolo.Text;
-                                tmpNoseSeni.Sintomi = checkBoxSintomi.IsChecked.Value;//booleano
-                                tmpNoseSeni.Glicosuria = checkBoxGlicosuria.IsChecked.Value;//booleano
+                                tmpSchedaDiabete.DiagnosiStadiazione = textBlockDiagnosiTitolo.Text;
+                                tmpSchedaDiabete.Sintomi = checkBoxSintomi.IsChecked.Value;//booleano
+                                tmpSchedaDiabete.Glicosuria = checkBoxGlicosuria.IsChecked.Value;//booleano
 
 
-                                tmpNoseSeni.Diabete1aDiagnosi = checkBoxDiabete1aDiagnosi.IsChecked.Value;//booleano
-                                tmpNoseSeni.TerapiaInCorso = comboBoxTerapiaInCorso.Text;
-                                tmpNoseSeni.Tipoprescrizione = comboBoxTipoPrescrizioneFarmaco.Text;
-                                tmpNoseSeni.MotivazionePrescrittiva = comboBoxMotPrescrittivaFarmaco.Text;
+                                tmpSchedaDiabete.Diabete1aDiagnosi = checkBoxDiabete1aDiagnosi.IsChecked.Value;//booleano
+                                tmpSchedaDiabete.TerapiaInCorso = comboBoxTerapiaInCorso.Text;
+                                tmpSchedaDiabete.Tipoprescrizione = comboBoxTipoPrescrizioneFarmaco.Text;
+                                tmpSchedaDiabete.MotivazionePrescrittiva = comboBoxMotPrescrittivaFarmaco.Text;
 
-                                tmpNoseSeni.MCVIschemia = checkBoxMCVIschemia.IsChecked.Value;//booleano
-                                tmpNoseSeni.AutomonitoraggioDiabete = comboBoxAutomonitoraggioDiabete.Text;
+                                tmpSchedaDiabete.MCVIschemia = checkBoxMCVIschemia.IsChecked.Value;//booleano
+                                tmpSchedaDiabete.AutomonitoraggioDiabete = comboBoxAutomonitoraggioDiabete.Text;
 
-                                tmpNoseSeni.DisassuefazioneFumo = comboBoxDisassuefazioneFumo.Text;
-                                tmpNoseSeni.PromozioneAttivitaFisica = comboBoxPromozioneAttivitaFisica.Text;
-                                tmpNoseSeni.CorrettaAssunzioneAlcool = comboBoxCorrettaAssunzioneAlcool.Text;
+                                tmpSchedaDiabete.DisassuefazioneFumo = comboBoxDisassuefazioneFumo.Text;
+                                tmpSchedaDiabete.PromozioneAttivitaFisica = comboBoxPromozioneAttivitaFisica.Text;
+                                tmpSchedaDiabete.CorrettaAssunzioneAlcool = comboBoxCorrettaAssunzioneAlcool.Text;
 
-                                tmpNoseSeni.TerapiaIpocolesterolemizzante = checkBoxTerapiaIpocolesterolemizzante.IsChecked.Value;//booleano
-                                tmpNoseSeni.LivelloRCV = textBlockLivelloRCV.Text;
-                                tmpNoseSeni.RidCLDLRaggTarget = textBlockRidCLDLRaggTarget.Text;
+                                tmpSchedaDiabete.TerapiaIpocolesterolemizzante = checkBoxTerapiaIpocolesterolemizzante.IsChecked.Value;//booleano
+                                tmpSchedaDiabete.LivelloRCV = textBlockLivelloRCV.Text;
+                                tmpSchedaDiabete.RidCLDLRaggTarget = textBlockRidCLDLRaggTarget.Text;
 
-                                tmpNoseSeni.RetinopatiaDiabetica = comboBoxRetinopatiaDiabetica.Text;
-                                tmpNoseSeni.PlaccheEcodoppler = comboBoxPlaccheEcodoppler.Text;
-                                tmpNoseSeni.NeuropatiaDiabetica = comboBoxNeuropatiaDiabetica.Text;
-                                tmpNoseSeni.Ecocardiografia = comboBoxEcocardiografia.Text;
-                                tmpNoseSeni.ECG = comboBoxECG.Text;
-                                tmpNoseSeni.PiedeDiabetico = comboBoxPiedeDiabetico.Text;
+                                tmpSchedaDiabete.RetinopatiaDiabetica = comboBoxRetinopatiaDiabetica.Text;
+                                tmpSchedaDiabete.PlaccheEcodoppler = comboBoxPlaccheEcodoppler.Text;
+                                tmpSchedaDiabete.NeuropatiaDiabetica = comboBoxNeuropatiaDiabetica.Text;
+                                tmpSchedaDiabete.Ecocardiografia = comboBoxEcocardiografia.Text;
+                                tmpSchedaDiabete.ECG = comboBoxECG.Text;
+                                tmpSchedaDiabete.PiedeDiabetico = comboBoxPiedeDiabetico.Text;
 
 
                                 // These two fields were already assigned above from the same
                                 // combos; assigning them again leaves the same values.
-                                tmpNoseSeni.Tipoprescrizione = comboBoxTipoPrescrizioneFarmaco.Text;
-                                tmpNoseSeni.MotivazionePrescrittiva = comboBoxMotPrescrittivaFarmaco.Text;
-                                tmpNoseSeni.FarmacoConsigliato1 = comboBoxPrimoFarmacoConsigliato.Text;
-                                tmpNoseSeni.FarmacoConsigliato2 = comboBoxSecondoFarmacoConsigliato.Text;
-                                tmpNoseSeni.FarmacoConsigliato3 = comboBoxTerzoFarmacoConsigliato.Text;
-                                tmpNoseSeni.Note = textBoxNote.Text;
+                                tmpSchedaDiabete.Tipoprescrizione = comboBoxTipoPrescrizioneFarmaco.Text;
+                                tmpSchedaDiabete.MotivazionePrescrittiva = comboBoxMotPrescrittivaFarmaco.Text;
+                                tmpSchedaDiabete.FarmacoConsigliato1 = comboBoxPrimoFarmacoConsigliato.Text;
+                                tmpSchedaDiabete.FarmacoConsigliato2 = comboBoxSecondoFarmacoConsigliato.Text;
+                                tmpSchedaDiabete.FarmacoConsigliato3 = comboBoxTerzoFarmacoConsigliato.Text;
+                                tmpSchedaDiabete.Note = textBoxNote.Text;
 
                                 // The array is sized from every item in listFarmaci, but only
                                 // Farmaco items fill a slot. If the list holds other objects, the
                                 // trailing slots stay null. For example, 3 items with one
                                 // non-Farmaco give slots 0 and 1 filled and slot 2 null.
-                                tmpNoseSeni.Farmaco = new QuadeMex_Singola.Farmaco[listFarmaci.Items.Count];
+                                tmpSchedaDiabete.Farmaco = new QuadeMex_Singola.Farmaco[listFarmaci.Items.Count];
 
                                 // The index i counts only the Farmaco items copied, not the list
                                 // position, so the filled slots stay packed at the start of the
@@ -182,7 +182,7 @@ namespace Quick_Diabete_2 {
                                         singoloFarmaco.prezzo = Convert.ToDecimal(((Farmaco)o).Prezzo.Replace(",", "."), CultureInfo.InvariantCulture);
                                         singoloFarmaco.prezzoSpecified = true;
 
-                                        tmpNoseSeni.Farmaco[i] = singoloFarmaco;
+                                        tmpSchedaDiabete.Farmaco[i] = singoloFarmaco;
 
                                         i++;
                                     }
@@ -194,96 +194,96 @@ namespace Quick_Diabete_2 {
                                 // throws here and ends up in the catch below, so the send is
                                 // aborted.
                                 if (textBoxGlicemiaFPG.Text != String.Empty) {
-                                    tmpNoseSeni.GlicemiaFPG = Convert.ToDecimal(textBoxGlicemiaFPG.Text);
-                                    tmpNoseSeni.GlicemiaFPGSpecified = true;
+                                    tmpSchedaDiabete.GlicemiaFPG = Convert.ToDecimal(textBoxGlicemiaFPG.Text);
+                                    tmpSchedaDiabete.GlicemiaFPGSpecified = true;
                                 }
                                 if (textBoxGlicemiapstcarico.Text != String.Empty) {
-                                    tmpNoseSeni.Glicemiapstcarico = Convert.ToDecimal(textBoxGlicemiapstcarico.Text);
-                                    tmpNoseSeni.GlicemiapstcaricoSpecified = true;
+                                    tmpSchedaDiabete.Glicemiapstcarico = Convert.ToDecimal(textBoxGlicemiapstcarico.Text);
+                                    tmpSchedaDiabete.GlicemiapstcaricoSpecified = true;
                                 }
                                 if (textBoxGlicemiaRandom.Text != String.Empty) {
-                                    tmpNoseSeni.GlicemiaRandom = Convert.ToDecimal(textBoxGlicemiaRandom.Text);
-                                    tmpNoseSeni.GlicemiaRandomSpecified = true;
+                                    tmpSchedaDiabete.GlicemiaRandom = Convert.ToDecimal(textBoxGlicemiaRandom.Text);
+                                    tmpSchedaDiabete.GlicemiaRandomSpecified = true;
                                 }
                                 if (textBoxCirconferenzaAddome.Text != String.Empty) {
-                                    tmpNoseSeni.CirconferenzaAddome = Convert.ToDecimal(textBoxCirconferenzaAddome.Text);
-                                    tmpNoseSeni.CirconferenzaAddomeSpecified = true;
+                                    tmpSchedaDiabete.CirconferenzaAddome = Convert.ToDecimal(textBoxCirconferenzaAddome.Text);
+                                    tmpSchedaDiabete.CirconferenzaAddomeSpecified = true;
                                 }
                                 // BMI, clearance, LDL and target LDL are read from TextBlocks, so
                                 // they carry whatever value the form computed and displayed. They
                                 // are parsed with the current culture, just like the typed fields.
                                 if (textBlockBMI.Text != String.Empty) {
-                                    tmpNoseSeni.BMI = Convert.ToDecimal(textBlockBMI.Text);
-                                    tmpNoseSeni.BMISpecified = true;
+                                    tmpSchedaDiabete.BMI = Convert.ToDecimal(textBlockBMI.Text);
+                                    tmpSchedaDiabete.BMISpecified = true;
                                 }
                                 if (textBoxEmoglobinaGlicataHbA1c.Text != String.Empty) {
-                                    tmpNoseSeni.EmoglobinaGlicataHbA1c = Convert.ToDecimal(textBoxEmoglobinaGlicataHbA1c.Text);
-                                    tmpNoseSeni.EmoglobinaGlicataHbA1cSpecified = true;
+                                    tmpSchedaDiabete.EmoglobinaGlicataHbA1c = Convert.ToDecimal(textBoxEmoglobinaGlicataHbA1c.Text);
+                                    tmpSchedaDiabete.EmoglobinaGlicataHbA1cSpecified = true;
                                 }
                                 if (textBoxUricemia.Text != String.Empty) {
-                                    tmpNoseSeni.Uricemia = Convert.ToDecimal(textBoxUricemia.Text);
-                                    tmpNoseSeni.UricemiaSpecified = true;
+                                    tmpSchedaDiabete.Uricemia = Convert.ToDecimal(textBoxUricemia.Text);
+                                    tmpSchedaDiabete.UricemiaSpecified = true;
                                 }
                                 if (textBoxCreatininemia.Text != String.Empty) {
-                                    tmpNoseSeni.Creatininemia = Convert.ToDecimal(textBoxCreatininemia.Text);
-                                    tmpNoseSeni.CreatininemiaSpecified = true;
+                                    tmpSchedaDiabete.Creatininemia = Convert.ToDecimal(textBoxCreatininemia.Text);
+                                    tmpSchedaDiabete.CreatininemiaSpecified = true;
                                 }
                                 if (textBlockCreatininaClearanceCockroft.Text != String.Empty) {
-                                    tmpNoseSeni.CreatininaClearanceCockroft = Convert.ToDecimal(textBlockCreatininaClearanceCockroft.Text);
-                                    tmpNoseSeni.CreatininaClearanceCockroftSpecified = true;
+                                    tmpSchedaDiabete.CreatininaClearanceCockroft = Convert.ToDecimal(textBlockCreatininaClearanceCockroft.Text);
+                                    tmpSchedaDiabete.CreatininaClearanceCockroftSpecified = true;
                                 }
                                 if (textBoxMicroalbuminuria.Text != String.Empty) {
-                                    tmpNoseSeni.Microalbuminuria = Convert.ToDecimal(textBoxMicroalbuminuria.Text);
-                                    tmpNoseSeni.MicroalbuminuriaSpecified = true;
+                                    tmpSchedaDiabete.Microalbuminuria = Convert.ToDecimal(textBoxMicroalbuminuria.Text);
+                                    tmpSchedaDiabete.MicroalbuminuriaSpecified = true;
                                 }
                                 if (textBoxWinsor.Text != String.Empty) {
-                                    tmpNoseSeni.Winsor = Convert.ToDecimal(textBoxWinsor.Text);
-                                    tmpNoseSeni.WinsorSpecified = true;
+                                    tmpSchedaDiabete.Winsor = Convert.ToDecimal(textBoxWinsor.Text);
+                                    tmpSchedaDiabete.WinsorSpecified = true;
                                 }
                                 if (textBoxPeso.Text != String.Empty) {
-                                    tmpNoseSeni.Peso = Convert.ToDecimal(textBoxPeso.Text);
-                                    tmpNoseSeni.PesoSpecified = true;
+                                    tmpSchedaDiabete.Peso = Convert.ToDecimal(textBoxPeso.Text);
+                                    tmpSchedaDiabete.PesoSpecified = true;
                                 }
                                 if (textBoxEta.Text != String.Empty) {
                                     // Age, blood pressures and cholesterol values are parsed with
                                     // Convert.ToInt32, so text with a decimal part throws instead
                                     // of being truncated.
-                                    tmpNoseSeni.Eta = Convert.ToInt32(textBoxEta.Text);
-                                    tmpNoseSeni.EtaSpecified = true;
+                                    tmpSchedaDiabete.Eta = Convert.ToInt32(textBoxEta.Text);
+                                    tmpSchedaDiabete.EtaSpecified = true;
                                 }
-                                tmpNoseSeni.Sesso = comboBoxSesso.Text;
+                                tmpSchedaDiabete.Sesso = comboBoxSesso.Text;
                                 if (textBoxPAS.Text != String.Empty) {
-                                    tmpNoseSeni.PAS = Convert.ToInt32(textBoxPAS.Text);
-                                    tmpNoseSeni.PASSpecified = true;
+                                    tmpSchedaDiabete.PAS = Convert.ToInt32(textBoxPAS.Text);
+                                    tmpSchedaDiabete.PASSpecified = true;
                                 }
                                 if (textBoxPAD.Text != String.Empty) {
-                                    tmpNoseSeni.PAD = Convert.ToInt32(textBoxPAD.Text);
-                                    tmpNoseSeni.PADSpecified = true;
+                                    tmpSchedaDiabete.PAD = Convert.ToInt32(textBoxPAD.Text);
+                                    tmpSchedaDiabete.PADSpecified = true;
                                 }
-                                tmpNoseSeni.Fumo = checkBoxFumo.IsChecked.Value;
+                                tmpSchedaDiabete.Fumo = checkBoxFumo.IsChecked.Value;
                                 if (textBoxColesteroloTotale.Text != String.Empty) {
-                                    tmpNoseSeni.ColesteroloTotale = Convert.ToInt32(Convert.ToDecimal(textBoxColesteroloTotale.Text));
-                                    tmpNoseSeni.ColesteroloTotaleSpecified = true;
+                                    tmpSchedaDiabete.ColesteroloTotale = Convert.ToInt32(Convert.ToDecimal(textBoxColesteroloTotale.Text));
+                                    tmpSchedaDiabete.ColesteroloTotaleSpecified = true;
                                 }
                                 if (textBoxColesteroloHDL.Text != String.Empty) {
-                                    tmpNoseSeni.ColesteroloHDL = Convert.ToInt32(Convert.ToDecimal(textBoxColesteroloHDL.Text));
-                                    tmpNoseSeni.ColesteroloHDLSpecified = true;
+                                    tmpSchedaDiabete.ColesteroloHDL = Convert.ToInt32(Convert.ToDecimal(textBoxColesteroloHDL.Text));
+                                    tmpSchedaDiabete.ColesteroloHDLSpecified = true;
                                 }
                                 if (textBoxTrigliceridemia.Text != String.Empty) {
-                                    tmpNoseSeni.Trigliceridemia = Convert.ToInt32(Convert.ToDecimal(textBoxTrigliceridemia.Text));
-                                    tmpNoseSeni.TrigliceridemiaSpecified = true;
+                                    tmpSchedaDiabete.Trigliceridemia = Convert.ToInt32(Convert.ToDecimal(textBoxTrigliceridemia.Text));
+                                    tmpSchedaDiabete.TrigliceridemiaSpecified = true;
                                 }
                                 if (textBlockColesteroloLDL.Text != String.Empty) {
-                                    tmpNoseSeni.ColesteroloLDL = Convert.ToDecimal(textBlockColesteroloLDL.Text);
-                                    tmpNoseSeni.ColesteroloLDLSpecified = true;
+                                    tmpSchedaDiabete.ColesteroloLDL = Convert.ToDecimal(textBlockColesteroloLDL.Text);
+                                    tmpSchedaDiabete.ColesteroloLDLSpecified = true;
                                 }
                                 if (textBoxLivelloCLDLpre.Text != String.Empty) {
-                                    tmpNoseSeni.LivelloCLDLpre = Convert.ToInt32(Convert.ToDecimal(textBoxLivelloCLDLpre.Text));
-                                    tmpNoseSeni.LivelloCLDLpreSpecified = true;
+                                    tmpSchedaDiabete.LivelloCLDLpre = Convert.ToInt32(Convert.ToDecimal(textBoxLivelloCLDLpre.Text));
+                                    tmpSchedaDiabete.LivelloCLDLpreSpecified = true;
                                 }
                                 if (textBlockTargetCLDL.Text != String.Empty) {
-                                    tmpNoseSeni.TargetCLDL = Convert.ToInt32(textBlockTargetCLDL.Text);
-                                    tmpNoseSeni.TargetCLDLSpecified = true;
+                                    tmpSchedaDiabete.TargetCLDL = Convert.ToInt32(textBlockTargetCLDL.Text);
+                                    tmpSchedaDiabete.TargetCLDLSpecified = true;
                                 }
                                 if (textBoxAltezza.Text != String.Empty) {
                                     // Height may be typed with decimals. It is parsed as decimal
@@ -291,31 +291,31 @@ namespace Quick_Diabete_2 {
                                     // an int. For example, "172.6" becomes 173 with an
                                     // invariant-style culture. Math.Round uses banker's rounding,
                                     // so 172.5 gives 172.
-                                    tmpNoseSeni.Altezza = Convert.ToInt32(Math.Round(Convert.ToDecimal(textBoxAltezza.Text)));
-                                    tmpNoseSeni.AltezzaSpecified = true;
+                                    tmpSchedaDiabete.Altezza = Convert.ToInt32(Math.Round(Convert.ToDecimal(textBoxAltezza.Text)));
+                                    tmpSchedaDiabete.AltezzaSpecified = true;
                                 }
                                 // The consent value is sent as it is, even when the user confirmed
                                 // sending without it, so the receiving side can see the consent
                                 // state.
-                                tmpNoseSeni.ConsensoGestioneIntegrata = comboBoxGestioneIntegrata.Text;
+                                tmpSchedaDiabete.ConsensoGestioneIntegrata = comboBoxGestioneIntegrata.Text;
 
-                                tmpNoseSeni.DataVisita = tmpDate;
+                                tmpSchedaDiabete.DataVisita = tmpDate;
 
                                 // The report text is built at send time, so it reflects the form
                                 // exactly as it is when the message is assembled.
-                                tmpNoseSeni.Report = CreaReport();
+                                tmpSchedaDiabete.Report = CreaReport();
 
-                                tmpNoseSeni.Nome = textBoxNome.Text;
-                                tmpNoseSeni.Cognome = textBoxCognome.Text;
-                                tmpNoseSeni.CodiceFiscale = textBoxCodiceFiscale.Text;
-                                tmpNoseSeni.CodicePaziente = textBoxCodicePaziente.Text;
-                                tmpNoseSeni.Autore = textBoxAutore.Text;
+                                tmpSchedaDiabete.Nome = textBoxNome.Text;
+                                tmpSchedaDiabete.Cognome = textBoxCognome.Text;
+                                tmpSchedaDiabete.CodiceFiscale = textBoxCodiceFiscale.Text;
+                                tmpSchedaDiabete.CodicePaziente = textBoxCodicePaziente.Text;
+                                tmpSchedaDiabete.Autore = textBoxAutore.Text;
 
                                 QuadeMex_Singola.MessaggioSchedaSingolaBody body = new QuadeMex_Singola.MessaggioSchedaSingolaBody();
                                 // Item ends up holding the SchedaDiabete itself; the array
                                 // assigned first is replaced by the next line.
                                 body.Item = new object[1];
-                                body.Item = tmpNoseSeni;
+                                body.Item = tmpSchedaDiabete;
 
                                 // This turns off the "Expect: 100-continue" handshake for the
                                 // whole process, not just this call. The SOAP body is then sent at
@@ -437,151 +437,151 @@ namespace Quick_Diabete_2 {
                                 tmpHeader.dataFine = tmpDate;
                                 tmpHeader.versione = "1.0";
 
-                                QuadeMex_Singola_Test.SchedaDiabete tmpNoseSeni = new QuadeMex_Singola_Test.SchedaDiabete();
-                                tmpNoseSeni.versione = "1.0";
+                                QuadeMex_Singola_Test.SchedaDiabete tmpSchedaDiabete = new QuadeMex_Singola_Test.SchedaDiabete();
+                                tmpSchedaDiabete.versione = "1.0";
 
-                                tmpNoseSeni.DiagnosiStadiazione = textBlockDiagnosiTitolo.Text;
-                                tmpNoseSeni.Sintomi = checkBoxSintomi.IsChecked.Value;//booleano
-                                tmpNoseSeni.Glicosuria = checkBoxGlicosuria.IsChecked.Value;//booleano
-
-
-                                tmpNoseSeni.Diabete1aDiagnosi = checkBoxDiabete1aDiagnosi.IsChecked.Value;//booleano
-                                tmpNoseSeni.TerapiaInCorso = comboBoxTerapiaInCorso.Text;
-                                tmpNoseSeni.Tipoprescrizione = comboBoxTipoPrescrizioneFarmaco.Text;
-                                tmpNoseSeni.MotivazionePrescrittiva = comboBoxMotPrescrittivaFarmaco.Text;
-
-                                tmpNoseSeni.MCVIschemia = checkBoxMCVIschemia.IsChecked.Value;//booleano
-                                tmpNoseSeni.AutomonitoraggioDiabete = comboBoxAutomonitoraggioDiabete.Text;
-
-                                tmpNoseSeni.DisassuefazioneFumo = comboBoxDisassuefazioneFumo.Text;
-                                tmpNoseSeni.PromozioneAttivitaFisica = comboBoxPromozioneAttivitaFisica.Text;
-                                tmpNoseSeni.CorrettaAssunzioneAlcool = comboBoxCorrettaAssunzioneAlcool.Text;
-
-                                tmpNoseSeni.TerapiaIpocolesterolemizzante = checkBoxTerapiaIpocolesterolemizzante.IsChecked.Value;//booleano
-                                tmpNoseSeni.LivelloRCV = textBlockLivelloRCV.Text;
-                                tmpNoseSeni.RidCLDLRaggTarget = textBlockRidCLDLRaggTarget.Text;
-
-                                tmpNoseSeni.RetinopatiaDiabetica = comboBoxRetinopatiaDiabetica.Text;
-                                tmpNoseSeni.PlaccheEcodoppler = comboBoxPlaccheEcodoppler.Text;
-                                tmpNoseSeni.NeuropatiaDiabetica = comboBoxNeuropatiaDiabetica.Text;
-                                tmpNoseSeni.Ecocardiografia = comboBoxEcocardiografia.Text;
-                                tmpNoseSeni.ECG = comboBoxECG.Text;
-                                tmpNoseSeni.PiedeDiabetico = comboBoxPiedeDiabetico.Text;
+                                tmpSchedaDiabete.DiagnosiStadiazione = textBlockDiagnosiTitolo.Text;
+                                tmpSchedaDiabete.Sintomi = checkBoxSintomi.IsChecked.Value;//booleano
+                                tmpSchedaDiabete.Glicosuria = checkBoxGlicosuria.IsChecked.Value;//booleano
 
 
-                                tmpNoseSeni.Tipoprescrizione = comboBoxTipoPrescrizioneFarmaco.Text;
-                                tmpNoseSeni.MotivazionePrescrittiva = comboBoxMotPrescrittivaFarmaco.Text;
+                                tmpSchedaDiabete.Diabete1aDiagnosi = checkBoxDiabete1aDiagnosi.IsChecked.Value;//booleano
+                                tmpSchedaDiabete.TerapiaInCorso = comboBoxTerapiaInCorso.Text;
+                                tmpSchedaDiabete.Tipoprescrizione = comboBoxTipoPrescrizioneFarmaco.Text;
+                                tmpSchedaDiabete.MotivazionePrescrittiva = comboBoxMotPrescrittivaFarmaco.Text;
+
+                                tmpSchedaDiabete.MCVIschemia = checkBoxMCVIschemia.IsChecked.Value;//booleano
+                                tmpSchedaDiabete.AutomonitoraggioDiabete = comboBoxAutomonitoraggioDiabete.Text;
+
+                                tmpSchedaDiabete.DisassuefazioneFumo = comboBoxDisassuefazioneFumo.Text;
+                                tmpSchedaDiabete.PromozioneAttivitaFisica = comboBoxPromozioneAttivitaFisica.Text;
+                                tmpSchedaDiabete.CorrettaAssunzioneAlcool = comboBoxCorrettaAssunzioneAlcool.Text;
+
+                                tmpSchedaDiabete.TerapiaIpocolesterolemizzante = checkBoxTerapiaIpocolesterolemizzante.IsChecked.Value;//booleano
+                                tmpSchedaDiabete.LivelloRCV = textBlockLivelloRCV.Text;
+                                tmpSchedaDiabete.RidCLDLRaggTarget = textBlockRidCLDLRaggTarget.Text;
+
+                                tmpSchedaDiabete.RetinopatiaDiabetica = comboBoxRetinopatiaDiabetica.Text;
+                                tmpSchedaDiabete.PlaccheEcodoppler = comboBoxPlaccheEcodoppler.Text;
+                                tmpSchedaDiabete.NeuropatiaDiabetica = comboBoxNeuropatiaDiabetica.Text;
+                                tmpSchedaDiabete.Ecocardiografia = comboBoxEcocardiografia.Text;
+                                tmpSchedaDiabete.ECG = comboBoxECG.Text;
+                                tmpSchedaDiabete.PiedeDiabetico = comboBoxPiedeDiabetico.Text;
+
+
+                                tmpSchedaDiabete.Tipoprescrizione = comboBoxTipoPrescrizioneFarmaco.Text;
+                                tmpSchedaDiabete.MotivazionePrescrittiva = comboBoxMotPrescrittivaFarmaco.Text;
 
                                 // Same rule as in production: empty text leaves the field out, and
                                 // text that does not parse throws into the catch below.
                                 if (textBoxGlicemiaFPG.Text != String.Empty) {
-                                    tmpNoseSeni.GlicemiaFPG = Convert.ToDecimal(textBoxGlicemiaFPG.Text);
-                                    tmpNoseSeni.GlicemiaFPGSpecified = true;
+                                    tmpSchedaDiabete.GlicemiaFPG = Convert.ToDecimal(textBoxGlicemiaFPG.Text);
+                                    tmpSchedaDiabete.GlicemiaFPGSpecified = true;
                                 }
                                 if (textBoxGlicemiapstcarico.Text != String.Empty) {
-                                    tmpNoseSeni.Glicemiapstcarico = Convert.ToDecimal(textBoxGlicemiapstcarico.Text);
-                                    tmpNoseSeni.GlicemiapstcaricoSpecified = true;
+                                    tmpSchedaDiabete.Glicemiapstcarico = Convert.ToDecimal(textBoxGlicemiapstcarico.Text);
+                                    tmpSchedaDiabete.GlicemiapstcaricoSpecified = true;
                                 }
                                 if (textBoxGlicemiaRandom.Text != String.Empty) {
-                                    tmpNoseSeni.GlicemiaRandom = Convert.ToDecimal(textBoxGlicemiaRandom.Text);
-                                    tmpNoseSeni.GlicemiaRandomSpecified = true;
+                                    tmpSchedaDiabete.GlicemiaRandom = Convert.ToDecimal(textBoxGlicemiaRandom.Text);
+                                    tmpSchedaDiabete.GlicemiaRandomSpecified = true;
                                 }
                                 if (textBoxCirconferenzaAddome.Text != String.Empty) {
-                                    tmpNoseSeni.CirconferenzaAddome = Convert.ToDecimal(textBoxCirconferenzaAddome.Text);
-                                    tmpNoseSeni.CirconferenzaAddomeSpecified = true;
+                                    tmpSchedaDiabete.CirconferenzaAddome = Convert.ToDecimal(textBoxCirconferenzaAddome.Text);
+                                    tmpSchedaDiabete.CirconferenzaAddomeSpecified = true;
                                 }
                                 if (textBlockBMI.Text != String.Empty) {
-                                    tmpNoseSeni.BMI = Convert.ToDecimal(textBlockBMI.Text);
-                                    tmpNoseSeni.BMISpecified = true;
+                                    tmpSchedaDiabete.BMI = Convert.ToDecimal(textBlockBMI.Text);
+                                    tmpSchedaDiabete.BMISpecified = true;
                                 }
                                 if (textBoxEmoglobinaGlicataHbA1c.Text != String.Empty) {
-                                    tmpNoseSeni.EmoglobinaGlicataHbA1c = Convert.ToDecimal(textBoxEmoglobinaGlicataHbA1c.Text);
-                                    tmpNoseSeni.EmoglobinaGlicataHbA1cSpecified = true;
+                                    tmpSchedaDiabete.EmoglobinaGlicataHbA1c = Convert.ToDecimal(textBoxEmoglobinaGlicataHbA1c.Text);
+                                    tmpSchedaDiabete.EmoglobinaGlicataHbA1cSpecified = true;
                                 }
                                 if (textBoxUricemia.Text != String.Empty) {
-                                    tmpNoseSeni.Uricemia = Convert.ToDecimal(textBoxUricemia.Text);
-                                    tmpNoseSeni.UricemiaSpecified = true;
+                                    tmpSchedaDiabete.Uricemia = Convert.ToDecimal(textBoxUricemia.Text);
+                                    tmpSchedaDiabete.UricemiaSpecified = true;
                                 }
                                 if (textBoxCreatininemia.Text != String.Empty) {
-                                    tmpNoseSeni.Creatininemia = Convert.ToDecimal(textBoxCreatininemia.Text);
-                                    tmpNoseSeni.CreatininemiaSpecified = true;
+                                    tmpSchedaDiabete.Creatininemia = Convert.ToDecimal(textBoxCreatininemia.Text);
+                                    tmpSchedaDiabete.CreatininemiaSpecified = true;
                                 }
                                 if (textBlockCreatininaClearanceCockroft.Text != String.Empty) {
-                                    tmpNoseSeni.CreatininaClearanceCockroft = Convert.ToDecimal(textBlockCreatininaClearanceCockroft.Text);
-                                    tmpNoseSeni.CreatininaClearanceCockroftSpecified = true;
+                                    tmpSchedaDiabete.CreatininaClearanceCockroft = Convert.ToDecimal(textBlockCreatininaClearanceCockroft.Text);
+                                    tmpSchedaDiabete.CreatininaClearanceCockroftSpecified = true;
                                 }
                                 if (textBoxMicroalbuminuria.Text != String.Empty) {
-                                    tmpNoseSeni.Microalbuminuria = Convert.ToDecimal(textBoxMicroalbuminuria.Text);
-                                    tmpNoseSeni.MicroalbuminuriaSpecified = true;
+                                    tmpSchedaDiabete.Microalbuminuria = Convert.ToDecimal(textBoxMicroalbuminuria.Text);
+                                    tmpSchedaDiabete.MicroalbuminuriaSpecified = true;
                                 }
                                 if (textBoxWinsor.Text != String.Empty) {
-                                    tmpNoseSeni.Winsor = Convert.ToDecimal(textBoxWinsor.Text);
-                                    tmpNoseSeni.WinsorSpecified = true;
+                                    tmpSchedaDiabete.Winsor = Convert.ToDecimal(textBoxWinsor.Text);
+                                    tmpSchedaDiabete.WinsorSpecified = true;
                                 }
                                 if (textBoxPeso.Text != String.Empty) {
-                                    tmpNoseSeni.Peso = Convert.ToDecimal(textBoxPeso.Text);
-                                    tmpNoseSeni.PesoSpecified = true;
+                                    tmpSchedaDiabete.Peso = Convert.ToDecimal(textBoxPeso.Text);
+                                    tmpSchedaDiabete.PesoSpecified = true;
                                 }
                                 if (textBoxEta.Text != String.Empty) {
-                                    tmpNoseSeni.Eta = Convert.ToInt32(textBoxEta.Text);
-                                    tmpNoseSeni.EtaSpecified = true;
+                                    tmpSchedaDiabete.Eta = Convert.ToInt32(textBoxEta.Text);
+                                    tmpSchedaDiabete.EtaSpecified = true;
                                 }
-                                tmpNoseSeni.Sesso = comboBoxSesso.Text;
+                                tmpSchedaDiabete.Sesso = comboBoxSesso.Text;
                                 if (textBoxPAS.Text != String.Empty) {
-                                    tmpNoseSeni.PAS = Convert.ToInt32(textBoxPAS.Text);
-                                    tmpNoseSeni.PASSpecified = true;
+                                    tmpSchedaDiabete.PAS = Convert.ToInt32(textBoxPAS.Text);
+                                    tmpSchedaDiabete.PASSpecified = true;
                                 }
                                 if (textBoxPAD.Text != String.Empty) {
-                                    tmpNoseSeni.PAD = Convert.ToInt32(textBoxPAD.Text);
-                                    tmpNoseSeni.PADSpecified = true;
+                                    tmpSchedaDiabete.PAD = Convert.ToInt32(textBoxPAD.Text);
+                                    tmpSchedaDiabete.PADSpecified = true;
                                 }
-                                tmpNoseSeni.Fumo = checkBoxFumo.IsChecked.Value;
+                                tmpSchedaDiabete.Fumo = checkBoxFumo.IsChecked.Value;
                                 if (textBoxColesteroloTotale.Text != String.Empty) {
-                                    tmpNoseSeni.ColesteroloTotale = Convert.ToInt32(Convert.ToDecimal(textBoxColesteroloTotale.Text));
-                                    tmpNoseSeni.ColesteroloTotaleSpecified = true;
+                                    tmpSchedaDiabete.ColesteroloTotale = Convert.ToInt32(Convert.ToDecimal(textBoxColesteroloTotale.Text));
+                                    tmpSchedaDiabete.ColesteroloTotaleSpecified = true;
                                 }
                                 if (textBoxColesteroloHDL.Text != String.Empty) {
-                                    tmpNoseSeni.ColesteroloHDL = Convert.ToInt32(Convert.ToDecimal(textBoxColesteroloHDL.Text));
-                                    tmpNoseSeni.ColesteroloHDLSpecified = true;
+                                    tmpSchedaDiabete.ColesteroloHDL = Convert.ToInt32(Convert.ToDecimal(textBoxColesteroloHDL.Text));
+                                    tmpSchedaDiabete.ColesteroloHDLSpecified = true;
                                 }
                                 if (textBoxTrigliceridemia.Text != String.Empty) {
-                                    tmpNoseSeni.Trigliceridemia = Convert.ToInt32(Convert.ToDecimal(textBoxTrigliceridemia.Text));
-                                    tmpNoseSeni.TrigliceridemiaSpecified = true;
+                                    tmpSchedaDiabete.Trigliceridemia = Convert.ToInt32(Convert.ToDecimal(textBoxTrigliceridemia.Text));
+                                    tmpSchedaDiabete.TrigliceridemiaSpecified = true;
                                 }
                                 if (textBlockColesteroloLDL.Text != String.Empty) {
-                                    tmpNoseSeni.ColesteroloLDL = Convert.ToDecimal(textBlockColesteroloLDL.Text);
-                                    tmpNoseSeni.ColesteroloLDLSpecified = true;
+                                    tmpSchedaDiabete.ColesteroloLDL = Convert.ToDecimal(textBlockColesteroloLDL.Text);
+                                    tmpSchedaDiabete.ColesteroloLDLSpecified = true;
                                 }
                                 if (textBoxLivelloCLDLpre.Text != String.Empty) {
-                                    tmpNoseSeni.LivelloCLDLpre = Convert.ToInt32(Convert.ToDecimal(textBoxLivelloCLDLpre.Text));
-                                    tmpNoseSeni.LivelloCLDLpreSpecified = true;
+                                    tmpSchedaDiabete.LivelloCLDLpre = Convert.ToInt32(Convert.ToDecimal(textBoxLivelloCLDLpre.Text));
+                                    tmpSchedaDiabete.LivelloCLDLpreSpecified = true;
                                 }
                                 if (textBlockTargetCLDL.Text != String.Empty) {
-                                    tmpNoseSeni.TargetCLDL = Convert.ToInt32(textBlockTargetCLDL.Text);
-                                    tmpNoseSeni.TargetCLDLSpecified = true;
+                                    tmpSchedaDiabete.TargetCLDL = Convert.ToInt32(textBlockTargetCLDL.Text);
+                                    tmpSchedaDiabete.TargetCLDLSpecified = true;
                                 }
                                 if (textBoxAltezza.Text != String.Empty) {
                                     // Height is rounded to an int in the same way, using banker's
                                     // rounding on .5 values.
-                                    tmpNoseSeni.Altezza = Convert.ToInt32(Math.Round(Convert.ToDecimal(textBoxAltezza.Text)));
-                                    tmpNoseSeni.AltezzaSpecified = true;
+                                    tmpSchedaDiabete.Altezza = Convert.ToInt32(Math.Round(Convert.ToDecimal(textBoxAltezza.Text)));
+                                    tmpSchedaDiabete.AltezzaSpecified = true;
                                 }
 
 
 
-                                tmpNoseSeni.DataVisita = tmpDate;
+                                tmpSchedaDiabete.DataVisita = tmpDate;
 
-                                tmpNoseSeni.Report = CreaReport();
+                                tmpSchedaDiabete.Report = CreaReport();
 
-                                tmpNoseSeni.Nome = textBoxNome.Text;
-                                tmpNoseSeni.Cognome = textBoxCognome.Text;
-                                tmpNoseSeni.CodiceFiscale = textBoxCodiceFiscale.Text;
-                                tmpNoseSeni.CodicePaziente = textBoxCodicePaziente.Text;
-                                tmpNoseSeni.Autore = textBoxAutore.Text;
+                                tmpSchedaDiabete.Nome = textBoxNome.Text;
+                                tmpSchedaDiabete.Cognome = textBoxCognome.Text;
+                                tmpSchedaDiabete.CodiceFiscale = textBoxCodiceFiscale.Text;
+                                tmpSchedaDiabete.CodicePaziente = textBoxCodicePaziente.Text;
+                                tmpSchedaDiabete.Autore = textBoxAutore.Text;
 
                                 QuadeMex_Singola_Test.MessaggioSchedaSingolaBody body = new QuadeMex_Singola_Test.MessaggioSchedaSingolaBody();
                                 body.Item = new object[1];
-                                body.Item = tmpNoseSeni;
+                                body.Item = tmpSchedaDiabete;
 
                                 // This setting is process-wide, so it also affects every later
                                 // HTTP request the application makes.
