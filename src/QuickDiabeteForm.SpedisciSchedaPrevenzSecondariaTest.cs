@@ -123,18 +123,18 @@ namespace Quick_Diabete_2
                                     // indeterminate (null) state. The outer catch then reports it
                                     // as a send error. The same holds for every other checkbox
                                     // read with .Value below.
-                                    schedaTest.Sintomi = Convert.ToBoolean(checkBoxSintomi.IsChecked.Value);
-                                    schedaTest.Glicosuria = Convert.ToBoolean(checkBoxGlicosuria.IsChecked.Value);
+                                    schedaTest.Sintomi = checkBoxSintomi.IsChecked.Value;
+                                    schedaTest.Glicosuria = checkBoxGlicosuria.IsChecked.Value;
                                     schedaTest.Diabete1aDiagnosi = Convert.ToBoolean(checkBoxDiabete1aDiagnosi.IsChecked.Value);
                                     schedaTest.TerapiaInCorso = comboBoxTerapiaInCorso.Text;
                                     schedaTest.Tipoprescrizione = comboBoxTipoPrescrizioneFarmaco.Text;
                                     schedaTest.MotivazionePrescrittiva = comboBoxMotPrescrittivaFarmaco.Text;
-                                    schedaTest.MCVIschemia = Convert.ToBoolean(checkBoxMCVIschemia.IsChecked.Value);
+                                    schedaTest.MCVIschemia = checkBoxMCVIschemia.IsChecked.Value;
                                     schedaTest.AutomonitoraggioDiabete = comboBoxAutomonitoraggioDiabete.Text;
                                     schedaTest.DisassuefazioneFumo = comboBoxDisassuefazioneFumo.Text;
                                     schedaTest.PromozioneAttivitaFisica = comboBoxPromozioneAttivitaFisica.Text;
                                     schedaTest.CorrettaAssunzioneAlcool = comboBoxCorrettaAssunzioneAlcool.Text;
-                                    schedaTest.TerapiaIpocolesterolemizzante = Convert.ToBoolean(checkBoxTerapiaIpocolesterolemizzante.IsChecked.Value);
+                                    schedaTest.TerapiaIpocolesterolemizzante = checkBoxTerapiaIpocolesterolemizzante.IsChecked.Value;
                                     schedaTest.LivelloRCV = textBlockLivelloRCV.Text;
                                     schedaTest.RidCLDLRaggTarget = textBlockRidCLDLRaggTarget.Text;
                                     schedaTest.RetinopatiaDiabetica = comboBoxRetinopatiaDiabetica.Text;
@@ -250,7 +250,7 @@ namespace Quick_Diabete_2
                                         schedaTest.PADSpecified = true;
                                     }
 
-                                    schedaTest.Fumo = Convert.ToBoolean(checkBoxFumo.IsChecked.Value);
+                                    schedaTest.Fumo = checkBoxFumo.IsChecked.Value;
 
                                     if (Convert.ToString(textBoxColesteroloTotale.Text) != string.Empty)
                                     {
@@ -307,10 +307,10 @@ namespace Quick_Diabete_2
                                     schedaTest.CodiceFiscale = textBoxCodiceFiscale.Text;
                                     schedaTest.CodicePaziente = textBoxCodicePaziente.Text;
                                     schedaTest.Autore = textBoxAutore.Text;
-                                    schedaTest.DannoOrgano = Convert.ToBoolean(checkBoxDannoOrgano.IsChecked.Value);
-                                    schedaTest.IperlipidemiaIRC = Convert.ToBoolean(checkBoxIperlipidemiaIRC.IsChecked.Value);
-                                    schedaTest.RicoveroOspedaliero = Convert.ToBoolean(checkBoxRicoveroOspedaliero.IsChecked.Value);
-                                    schedaTest.TerapiaAntipertensiva = Convert.ToBoolean(checkBoxTerapiaAntipertensiva.IsChecked.Value);
+                                    schedaTest.DannoOrgano = checkBoxDannoOrgano.IsChecked.Value;
+                                    schedaTest.IperlipidemiaIRC = checkBoxIperlipidemiaIRC.IsChecked.Value;
+                                    schedaTest.RicoveroOspedaliero = checkBoxRicoveroOspedaliero.IsChecked.Value;
+                                    schedaTest.TerapiaAntipertensiva = checkBoxTerapiaAntipertensiva.IsChecked.Value;
                                     schedaTest.Fumatore = comboBoxFumo.Text;
 
                                     if (Convert.ToString(textBoxNumeroSigaretteDie.Text) != string.Empty)
