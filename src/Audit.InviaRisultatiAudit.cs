@@ -12,6 +12,16 @@ namespace Quick_Diabete_2
     public partial class Audit : Window
     {
         /// <summary>
+        /// True for the errors that a value entered by the user causes while a send is built: a
+        /// count that does not parse or is out of range, or an empty date picker. The result
+        /// sends report them as invalid data and keep the stored credentials.
+        /// </summary>
+        private static bool DatiNonValidi(Exception ex)
+        {
+            return ex is FormatException || ex is OverflowException || ex is InvalidOperationException;
+        }
+
+        /// <summary>
         /// Asks the user whether to upload the audit's aggregate counts and, on Yes, builds the
         /// message and starts an asynchronous send; the method returns before the server replies,
         /// and the outcome is handled in client_inviaMessaggioRisultatiCompleted.
@@ -252,7 +262,7 @@ namespace Quick_Diabete_2
                 // Any exception thrown while building or starting the send lands here. A format
                 // error from one of the Convert calls or an empty date picker is reported as
                 // invalid data; anything else as the server connection being unavailable.
-                if (ex is FormatException || ex is OverflowException || ex is InvalidOperationException)
+                if (DatiNonValidi(ex))
                 {
                     MessageBox.Show("I dati inseriti non sono validi. (Dettaglio errore: " + ex.Message + ")", "Attenzione");
                 }

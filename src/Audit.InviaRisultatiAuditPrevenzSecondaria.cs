@@ -355,7 +355,7 @@ namespace Quick_Diabete_2
                 // Any exception in the build or start-up ends up here, including a parse error or
                 // an empty date picker. Those local input errors are reported as invalid data;
                 // anything else is shown to the user as the server connection being unavailable.
-                if (ex is FormatException || ex is OverflowException || ex is InvalidOperationException)
+                if (DatiNonValidi(ex))
                 {
                     MessageBox.Show("I dati inseriti non sono validi. (Dettaglio errore: " + ex.Message + ")", "Attenzione");
                 }

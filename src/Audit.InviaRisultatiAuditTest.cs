@@ -252,7 +252,7 @@ namespace Quick_Diabete_2 {
             catch (Exception exStatistiche)
             {
                 // A count or a date that does not parse is reported as invalid data.
-                if (exStatistiche is FormatException || exStatistiche is OverflowException || exStatistiche is InvalidOperationException)
+                if (DatiNonValidi(exStatistiche))
                 {
                     MessageBox.Show("I dati inseriti non sono validi. (Dettaglio errore: " + exStatistiche.Message + ")", "Attenzione");
                 }

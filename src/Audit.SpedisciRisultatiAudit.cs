@@ -315,7 +315,7 @@ Convert.ToInt32(textBoxTotalePazientiDiabete.Text) <
                 // A count that does not parse is reported as invalid data. Otherwise the inner
                 // exception's message is shown when one exists, because the outer one is often
                 // only a wrapper.
-                bool datiNonValidi = ex is FormatException || ex is OverflowException || ex is InvalidOperationException;
+                bool datiNonValidi = DatiNonValidi(ex);
                 if (datiNonValidi)
                 {System.Windows.MessageBox.Show("I dati inseriti non sono validi. (Dettaglio errore: " + ex.Message + ")", "Attenzione");}
                 else if ((ex.InnerException != null))

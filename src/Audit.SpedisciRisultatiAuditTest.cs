@@ -647,7 +647,7 @@ public partial class Audit : Window
 	        // A count that does not parse is reported as invalid data. Otherwise the inner
 	        // exception's message is shown when there is one, since it usually holds the
 	        // underlying cause of the failure.
-	        bool datiNonValidi = exception is FormatException || exception is OverflowException || exception is InvalidOperationException;
+	        bool datiNonValidi = DatiNonValidi(exception);
 	        if (datiNonValidi)
 	        {
 		        MessageBox.Show("I dati inseriti non sono validi. (Dettaglio errore: " + exception.Message + ")", "Attenzione");

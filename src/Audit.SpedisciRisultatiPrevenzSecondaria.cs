@@ -752,7 +752,7 @@ namespace Quick_Diabete_2
                // A count that does not parse is reported as invalid data. Otherwise the inner
                // exception is preferred when there is one, since it usually carries the more
                // specific cause.
-               bool datiNonValidi = error is FormatException || error is OverflowException || error is InvalidOperationException;
+               bool datiNonValidi = DatiNonValidi(error);
                if (datiNonValidi)
                {
                    MessageBox.Show("I dati inseriti non sono validi. (Dettaglio errore: " + error.Message + ")", "Attenzione");

@@ -336,7 +336,7 @@ namespace Quick_Diabete_2
                 // A count that does not parse is reported as invalid data. Otherwise the inner
                 // exception usually holds the more specific cause, for example a serialization or
                 // network error, so it is shown when it exists.
-                bool datiNonValidi = exception is FormatException || exception is OverflowException || exception is InvalidOperationException;
+                bool datiNonValidi = DatiNonValidi(exception);
                 if (datiNonValidi)
                 {
                     System.Windows.MessageBox.Show("I dati inseriti non sono validi. (Dettaglio errore: " + exception.Message + ")", "Attenzione");
