@@ -16,6 +16,18 @@ namespace Quick_Diabete_2 {
         #region Invio di una scheda singola
 
         /// <summary>
+        /// Reads the visit date for a card send. An empty picker gives an empty string from
+        /// ToString, so it fails TryParse like any value that does not round-trip: the user is
+        /// told and false is returned, and the caller sends nothing.
+        /// </summary>
+        private bool LeggiDataVisita(out DateTime dataVisita)
+        {
+            if (DateTime.TryParse(datePickerDataVisita.Value.ToString(), out dataVisita)) return true;
+            MessageBox.Show("La data della visita non è valida. Si prega di inserire la data della visita prima di inviare i dati.", "Errore", MessageBoxButton.OK, MessageBoxImage.Hand);
+            return false;
+        }
+
+        /// <summary>
         /// Builds a SchedaDiabete message from the form and sends it asynchronously to the
         /// production service. Each gate (field errors, consent, login, connection) must pass in
         /// that order before anything is built or sent.
@@ -87,13 +99,8 @@ namespace Quick_Diabete_2 {
                                 Header tmpHeader = new Header();
                                 tmpHeader.tipoMessaggioQuick = "SchedaDiabete";
 
-                                // If the date picker has no value or the text does not parse, an
-                                // error is shown and nothing is sent.
-                                if (!DateTime.TryParse(datePickerDataVisita.Value.ToString(), out tmpDate))
-                                {
-                                    MessageBox.Show("La data della visita non è valida. Si prega di inserire la data della visita prima di inviare i dati.", "Errore", MessageBoxButton.OK, MessageBoxImage.Hand);
-                                    return;
-                                }
+                                // A missing or unreadable visit date stops the send.
+                                if (!LeggiDataVisita(out tmpDate)) return;
                                 // The header covers a single visit, so the start and end dates are
                                 // the same day.
                                 tmpHeader.dataInizio = tmpDate;
@@ -426,13 +433,9 @@ namespace Quick_Diabete_2 {
                                 QuadeMex_Singola_Test.Header tmpHeader = new QuadeMex_Singola_Test.Header();
                                 tmpHeader.tipoMessaggioQuick = "SchedaDiabete";
 
-                                // As in the production path, a date that fails to parse stops the
-                                // send with an error.
-                                if (!DateTime.TryParse(datePickerDataVisita.Value.ToString(), out tmpDate))
-                                {
-                                    MessageBox.Show("La data della visita non è valida. Si prega di inserire la data della visita prima di inviare i dati.", "Errore", MessageBoxButton.OK, MessageBoxImage.Hand);
-                                    return;
-                                }
+                                // As in the production path, a missing or unreadable visit date
+                                // stops the send.
+                                if (!LeggiDataVisita(out tmpDate)) return;
                                 tmpHeader.dataInizio = tmpDate;
                                 tmpHeader.dataFine = tmpDate;
                                 tmpHeader.versione = "1.0";

@@ -111,14 +111,8 @@ namespace Quick_Diabete_2
                                     // Header
                                     Header header = new Header();
                                     header.tipoMessaggioQuick = "SchedaPrevenzSecondaria";
-                                    // An empty picker gives an empty string from ToString, so it
-                                    // fails TryParse like any value that does not round-trip: an
-                                    // error is shown and nothing is sent.
-                                    if (!DateTime.TryParse(datePickerDataVisita.Value.ToString(), out dataVisita))
-                                    {
-                                        MessageBox.Show("La data della visita non è valida. Si prega di inserire la data della visita prima di inviare i dati.", "Errore", MessageBoxButton.OK, MessageBoxImage.Hand);
-                                        return;
-                                    }
+                                    // A missing or unreadable visit date stops the send.
+                                    if (!LeggiDataVisita(out dataVisita)) return;
                                     // The message covers a single visit, so start and end are the
                                     // same date.
                                     header.dataInizio = dataVisita;
