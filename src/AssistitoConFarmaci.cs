@@ -228,11 +228,9 @@ using System.Globalization;
                 this.farmacoConsigliato3 = xElement.Element("FarmacoConsigliato3") != null ? xElement.Element("FarmacoConsigliato3").Value : string.Empty;
                 this.arruolatoELL = xElement.Element("ArruolatoELL") != null && Boolean.TryParse(xElement.Element("ArruolatoELL").Value, out parserBool) ? Convert.ToBoolean(xElement.Element("ArruolatoELL").Value) : false;
                 this.arruolatoSpiga = xElement.Element("ArruolatoSpiga") != null && Boolean.TryParse(xElement.Element("ArruolatoSpiga").Value, out parserBool) ? Convert.ToBoolean(xElement.Element("ArruolatoSpiga").Value) : false;
-                // The Farmaci element must exist. Element returns null when it is absent, the
-                // Elements call then throws, and the empty catch swallows it. In that case farmaci
-                // and both regional forms below stay null. An empty Farmaci element gives an empty
-                // list instead.
-                this.farmaci = (from farmaco in xElement.Element("Farmaci").Elements("Farmaco")
+                // A card without a Farmaci element, like an empty one, gives an empty list, and
+                // the regional forms below are still read.
+                this.farmaci = (from farmaco in xElement.Elements("Farmaci").Elements("Farmaco")
                                 select new Farmaco(farmaco)).ToList();
                 // Called even when the element is absent, in which case the constructor receives
                 // null.

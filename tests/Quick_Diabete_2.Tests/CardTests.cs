@@ -40,6 +40,10 @@ namespace Quick_Diabete_2.Tests
             Assert.True(a.farmaci[0].FarmacoContinuativo);
             Assert.Equal(2, a.farmaci[0].Quantita);
             Assert.Equal(0, a.farmaci[1].Quantita);
+
+            XElement senzaFarmaci = Card();
+            senzaFarmaci.Element("Farmaci").Remove();
+            Assert.Empty(new AssistitoConFarmaci(senzaFarmaci).farmaci);
         }
     }
 }
