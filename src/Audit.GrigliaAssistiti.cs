@@ -132,8 +132,8 @@ namespace Quick_Diabete_2
                 {
                     ((Button)sender).Background = SystemColors.ControlLightLightBrush;
 
-                    // disattiva filtro
-                    listView.ItemsSource = listOfAssistiti;
+                    // disattiva filtro: tutti gli assistiti gestiti
+                    listView.ItemsSource = listAssistitiGestitiConQuick;
                 }
                 else
                 {
