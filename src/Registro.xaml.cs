@@ -709,6 +709,7 @@ namespace Quick_Diabete_2
         /// </summary>
         private void menuItemSalvaRegistroXML_Click(object sender, RoutedEventArgs e)
         {
+            if (this.registroPazientiQuick == null) return;
             XDocument xmlRegistro = new XDocument();
 
             xmlRegistro.AddFirst(new XElement("RegistroPazienti"));
@@ -902,6 +903,7 @@ namespace Quick_Diabete_2
         /// </summary>
         private void menuItemSalvaRegistroPatologiaXML_Click(object sender, RoutedEventArgs e)
         {
+            if (this.registroPazientiQuick == null) return;
             String codiceRegionale = string.Empty;
             codiceRegionale = chiediCodiceRegionale();
             if (codiceRegionale != string.Empty)
@@ -1187,6 +1189,7 @@ namespace Quick_Diabete_2
         /// </summary>
         private void menuItemSalvaRegistroPatologiaXMLAnonimo_Click(object sender, RoutedEventArgs e)
         {
+            if (this.registroPazientiQuick == null) return;
             String codiceRegionale = string.Empty;
             codiceRegionale = chiediCodiceRegionale();
             if (codiceRegionale != string.Empty)
