@@ -104,15 +104,15 @@ namespace Quick_Diabete_2
             /// This predicate reads the instance fields medico and assistito, so both must be set
             /// before it runs. The author and the tax code must always match exactly,
             /// case-sensitive. After that, the record passes if it is enrolled in neither ELL nor
-            /// Spiga, or if its diagnosis is "diabete mellito" in any case. So a diabetic record
-            /// passes even when it is enrolled.
+            /// Spiga and its diagnosis is "diabete mellito" in any case. An enrolled record never
+            /// passes.
             /// </summary>
             public bool hasSpecificDataAccessoUrgenteSpigaAssistitiEllMedicoSchedaNonArruolata_SpigaMedicoNonArruolata(XElement scheda)
             {
                 return scheda.Element("Autore") != null && scheda.Element("Autore").Value == this.medico &&
                         scheda.Element("CodiceFiscale") != null && scheda.Element("CodiceFiscale").Value == assistito.CodiceFiscale &&
                         (((scheda.Element("ArruolatoELL") == null || (scheda.Element("ArruolatoELL") != null && bool.TryParse(scheda.Element("ArruolatoELL").Value, out resultTryBoolean) && !Convert.ToBoolean(scheda.Element("ArruolatoELL").Value))) &&
-                        (scheda.Element("ArruolatoSpiga") == null || (scheda.Element("ArruolatoSpiga") != null && bool.TryParse(scheda.Element("ArruolatoSpiga").Value, out resultTryBoolean) && !Convert.ToBoolean(scheda.Element("ArruolatoSpiga").Value)))) || (scheda.Element("DiagnosiStadiazione") != null && scheda.Element("DiagnosiStadiazione").Value.ToLower() == "diabete mellito"));
+                        (scheda.Element("ArruolatoSpiga") == null || (scheda.Element("ArruolatoSpiga") != null && bool.TryParse(scheda.Element("ArruolatoSpiga").Value, out resultTryBoolean) && !Convert.ToBoolean(scheda.Element("ArruolatoSpiga").Value)))) && (scheda.Element("DiagnosiStadiazione") != null && scheda.Element("DiagnosiStadiazione").Value.ToLower() == "diabete mellito"));
             }
             /// <summary>
             /// Author, tax code and ArruolatoELL = true must all hold. A missing or unparsable
@@ -154,14 +154,13 @@ namespace Quick_Diabete_2
             }
             /// <summary>
             /// The grouping is the same as in the physician variant, without the author check.
-            /// Records enrolled in neither programme pass, and so do records with the diabetes
-            /// diagnosis.
+            /// Diabetic records enrolled in neither programme pass.
             /// </summary>
             public bool hasSpecificDataAccessoUrgenteSpigaAssistitiSchedaNonArruolata(XElement scheda)
             {
                 return scheda.Element("CodiceFiscale") != null && scheda.Element("CodiceFiscale").Value == assistito.CodiceFiscale &&
                        (((scheda.Element("ArruolatoELL") == null || (scheda.Element("ArruolatoELL") != null && bool.TryParse(scheda.Element("ArruolatoELL").Value, out resultTryBoolean) && !Convert.ToBoolean(scheda.Element("ArruolatoELL").Value))) &&
-                        (scheda.Element("ArruolatoSpiga") == null || (scheda.Element("ArruolatoSpiga") != null && bool.TryParse(scheda.Element("ArruolatoSpiga").Value, out resultTryBoolean) && !Convert.ToBoolean(scheda.Element("ArruolatoSpiga").Value)))) || (scheda.Element("DiagnosiStadiazione") != null && scheda.Element("DiagnosiStadiazione").Value.ToLower() == "diabete mellito"));
+                        (scheda.Element("ArruolatoSpiga") == null || (scheda.Element("ArruolatoSpiga") != null && bool.TryParse(scheda.Element("ArruolatoSpiga").Value, out resultTryBoolean) && !Convert.ToBoolean(scheda.Element("ArruolatoSpiga").Value)))) && (scheda.Element("DiagnosiStadiazione") != null && scheda.Element("DiagnosiStadiazione").Value.ToLower() == "diabete mellito"));
             }
             #endregion
             #region elenco lega sigarette
@@ -184,14 +183,14 @@ namespace Quick_Diabete_2
             }
             /// <summary>
             /// Author and patient must match. The record then passes if it is enrolled in neither
-            /// programme or if its diagnosis is diabetes mellitus.
+            /// programme and its diagnosis is diabetes mellitus.
             /// </summary>
             public bool hasSpecificDataElencoLegaSigaretteAssititiELLMedicoSchedaNonArruolata(XElement scheda)
             {
                 return scheda.Element("Autore") != null && scheda.Element("Autore").Value == this.medico &&
                         scheda.Element("CodiceFiscale") != null && scheda.Element("CodiceFiscale").Value == assistito.CodiceFiscale &&
                         (((scheda.Element("ArruolatoELL") == null || (scheda.Element("ArruolatoELL") != null && bool.TryParse(scheda.Element("ArruolatoELL").Value, out resultTryBoolean) && !Convert.ToBoolean(scheda.Element("ArruolatoELL").Value))) &&
-                        (scheda.Element("ArruolatoSpiga") == null || (scheda.Element("ArruolatoSpiga") != null && bool.TryParse(scheda.Element("ArruolatoSpiga").Value, out resultTryBoolean) && !Convert.ToBoolean(scheda.Element("ArruolatoSpiga").Value)))) || (scheda.Element("DiagnosiStadiazione") != null && scheda.Element("DiagnosiStadiazione").Value.ToLower() == "diabete mellito"));
+                        (scheda.Element("ArruolatoSpiga") == null || (scheda.Element("ArruolatoSpiga") != null && bool.TryParse(scheda.Element("ArruolatoSpiga").Value, out resultTryBoolean) && !Convert.ToBoolean(scheda.Element("ArruolatoSpiga").Value)))) && (scheda.Element("DiagnosiStadiazione") != null && scheda.Element("DiagnosiStadiazione").Value.ToLower() == "diabete mellito"));
             }
             /// <summary>
             /// This matches on the patient tax code and ELL enrolment only.
@@ -208,13 +207,13 @@ namespace Quick_Diabete_2
             }
             /// <summary>
             /// This matches on the patient tax code only. A record passes if it is in neither
-            /// programme or if it carries the diabetes diagnosis.
+            /// programme and carries the diabetes diagnosis.
             /// </summary>
             public bool hasSpecificDataElencoLegaSigaretteAssititiSchedaNonArruolata(XElement scheda)
             {
                 return scheda.Element("CodiceFiscale") != null && scheda.Element("CodiceFiscale").Value == assistito.CodiceFiscale &&
                        (((scheda.Element("ArruolatoELL") == null || (scheda.Element("ArruolatoELL") != null && bool.TryParse(scheda.Element("ArruolatoELL").Value, out resultTryBoolean) && !Convert.ToBoolean(scheda.Element("ArruolatoELL").Value))) &&
-                        (scheda.Element("ArruolatoSpiga") == null || (scheda.Element("ArruolatoSpiga") != null && bool.TryParse(scheda.Element("ArruolatoSpiga").Value, out resultTryBoolean) && !Convert.ToBoolean(scheda.Element("ArruolatoSpiga").Value)))) || (scheda.Element("DiagnosiStadiazione") != null && scheda.Element("DiagnosiStadiazione").Value.ToLower() == "diabete mellito"));
+                        (scheda.Element("ArruolatoSpiga") == null || (scheda.Element("ArruolatoSpiga") != null && bool.TryParse(scheda.Element("ArruolatoSpiga").Value, out resultTryBoolean) && !Convert.ToBoolean(scheda.Element("ArruolatoSpiga").Value)))) && (scheda.Element("DiagnosiStadiazione") != null && scheda.Element("DiagnosiStadiazione").Value.ToLower() == "diabete mellito"));
             }
             #endregion
             #region consolidato Spiga fumo
@@ -235,15 +234,14 @@ namespace Quick_Diabete_2
                        scheda.Element("ArruolatoSpiga") != null && bool.TryParse(scheda.Element("ArruolatoSpiga").Value, out resultTryBoolean) && Convert.ToBoolean(scheda.Element("ArruolatoSpiga").Value);
             }
             /// <summary>
-            /// The or-branch on the diagnosis admits enrolled diabetic records too, not only
-            /// records outside both programmes.
+            /// Only diabetic records outside both programmes pass; an enrolled record never does.
             /// </summary>
             public bool hasSpecificDataConsolidatoSpigaFumoAssititiELLMedicoSchedaNonArruolata(XElement scheda)
             {
                 return scheda.Element("Autore") != null && scheda.Element("Autore").Value == this.medico &&
                         scheda.Element("CodiceFiscale") != null && scheda.Element("CodiceFiscale").Value == assistito.CodiceFiscale &&
                         (((scheda.Element("ArruolatoELL") == null || (scheda.Element("ArruolatoELL") != null && bool.TryParse(scheda.Element("ArruolatoELL").Value, out resultTryBoolean) && !Convert.ToBoolean(scheda.Element("ArruolatoELL").Value))) &&
-                        (scheda.Element("ArruolatoSpiga") == null || (scheda.Element("ArruolatoSpiga") != null && bool.TryParse(scheda.Element("ArruolatoSpiga").Value, out resultTryBoolean) && !Convert.ToBoolean(scheda.Element("ArruolatoSpiga").Value)))) || (scheda.Element("DiagnosiStadiazione") != null && scheda.Element("DiagnosiStadiazione").Value.ToLower() == "diabete mellito"));
+                        (scheda.Element("ArruolatoSpiga") == null || (scheda.Element("ArruolatoSpiga") != null && bool.TryParse(scheda.Element("ArruolatoSpiga").Value, out resultTryBoolean) && !Convert.ToBoolean(scheda.Element("ArruolatoSpiga").Value)))) && (scheda.Element("DiagnosiStadiazione") != null && scheda.Element("DiagnosiStadiazione").Value.ToLower() == "diabete mellito"));
             }
             public bool hasSpecificDataConsolidatoSpigaFumoAssititiELLSchedaArruolata(XElement scheda)
             {
@@ -256,14 +254,14 @@ namespace Quick_Diabete_2
                        scheda.Element("ArruolatoSpiga") != null && bool.TryParse(scheda.Element("ArruolatoSpiga").Value, out resultTryBoolean) && Convert.ToBoolean(scheda.Element("ArruolatoSpiga").Value);
             }
             /// <summary>
-            /// This has no author condition. It admits a record when it is in neither programme or
-            /// when the diagnosis is diabetes mellitus.
+            /// This has no author condition. It admits a record when it is in neither programme and
+            /// the diagnosis is diabetes mellitus.
             /// </summary>
             public bool hasSpecificDataConsolidatoSpigaFumoAssititiSchedaNonArruolata(XElement scheda)
             {
                 return scheda.Element("CodiceFiscale") != null && scheda.Element("CodiceFiscale").Value == assistito.CodiceFiscale &&
                        (((scheda.Element("ArruolatoELL") == null || (scheda.Element("ArruolatoELL") != null && bool.TryParse(scheda.Element("ArruolatoELL").Value, out resultTryBoolean) && !Convert.ToBoolean(scheda.Element("ArruolatoELL").Value))) &&
-                        (scheda.Element("ArruolatoSpiga") == null || (scheda.Element("ArruolatoSpiga") != null && bool.TryParse(scheda.Element("ArruolatoSpiga").Value, out resultTryBoolean) && !Convert.ToBoolean(scheda.Element("ArruolatoSpiga").Value)))) || (scheda.Element("DiagnosiStadiazione") != null && scheda.Element("DiagnosiStadiazione").Value.ToLower() == "diabete mellito"));
+                        (scheda.Element("ArruolatoSpiga") == null || (scheda.Element("ArruolatoSpiga") != null && bool.TryParse(scheda.Element("ArruolatoSpiga").Value, out resultTryBoolean) && !Convert.ToBoolean(scheda.Element("ArruolatoSpiga").Value)))) && (scheda.Element("DiagnosiStadiazione") != null && scheda.Element("DiagnosiStadiazione").Value.ToLower() == "diabete mellito"));
             }
             #endregion
             #region consolidato Spiga micro
@@ -285,14 +283,14 @@ namespace Quick_Diabete_2
             }
             /// <summary>
             /// Author and patient must match. The record then passes if it is enrolled in neither
-            /// programme or if it carries the diabetes diagnosis.
+            /// programme and carries the diabetes diagnosis.
             /// </summary>
             public bool hasSpecificDataConsolidatoSpigaMicroAssititiELLMedicoSchedaNonArruolata(XElement scheda)
             {
                 return scheda.Element("Autore") != null && scheda.Element("Autore").Value == this.medico &&
                         scheda.Element("CodiceFiscale") != null && scheda.Element("CodiceFiscale").Value == assistito.CodiceFiscale &&
                         (((scheda.Element("ArruolatoELL") == null || (scheda.Element("ArruolatoELL") != null && bool.TryParse(scheda.Element("ArruolatoELL").Value, out resultTryBoolean) && !Convert.ToBoolean(scheda.Element("ArruolatoELL").Value))) &&
-                        (scheda.Element("ArruolatoSpiga") == null || (scheda.Element("ArruolatoSpiga") != null && bool.TryParse(scheda.Element("ArruolatoSpiga").Value, out resultTryBoolean) && !Convert.ToBoolean(scheda.Element("ArruolatoSpiga").Value)))) || (scheda.Element("DiagnosiStadiazione") != null && scheda.Element("DiagnosiStadiazione").Value.ToLower() == "diabete mellito"));
+                        (scheda.Element("ArruolatoSpiga") == null || (scheda.Element("ArruolatoSpiga") != null && bool.TryParse(scheda.Element("ArruolatoSpiga").Value, out resultTryBoolean) && !Convert.ToBoolean(scheda.Element("ArruolatoSpiga").Value)))) && (scheda.Element("DiagnosiStadiazione") != null && scheda.Element("DiagnosiStadiazione").Value.ToLower() == "diabete mellito"));
             }
             public bool hasSpecificDataConsolidatoSpigaMicroAssititiELLSchedaArruolata(XElement scheda)
             {
@@ -306,13 +304,13 @@ namespace Quick_Diabete_2
             }
             /// <summary>
             /// This matches on the patient tax code only. A record passes if it is in neither
-            /// programme or if its diagnosis is diabetes mellitus.
+            /// programme and its diagnosis is diabetes mellitus.
             /// </summary>
             public bool hasSpecificDataConsolidatoSpigaMicroAssititiSchedaNonArruolata(XElement scheda)
             {
                 return scheda.Element("CodiceFiscale") != null && scheda.Element("CodiceFiscale").Value == assistito.CodiceFiscale &&
                        (((scheda.Element("ArruolatoELL") == null || (scheda.Element("ArruolatoELL") != null && bool.TryParse(scheda.Element("ArruolatoELL").Value, out resultTryBoolean) && !Convert.ToBoolean(scheda.Element("ArruolatoELL").Value))) &&
-                        (scheda.Element("ArruolatoSpiga") == null || (scheda.Element("ArruolatoSpiga") != null && bool.TryParse(scheda.Element("ArruolatoSpiga").Value, out resultTryBoolean) && !Convert.ToBoolean(scheda.Element("ArruolatoSpiga").Value)))) || (scheda.Element("DiagnosiStadiazione") != null && scheda.Element("DiagnosiStadiazione").Value.ToLower() == "diabete mellito"));
+                        (scheda.Element("ArruolatoSpiga") == null || (scheda.Element("ArruolatoSpiga") != null && bool.TryParse(scheda.Element("ArruolatoSpiga").Value, out resultTryBoolean) && !Convert.ToBoolean(scheda.Element("ArruolatoSpiga").Value)))) && (scheda.Element("DiagnosiStadiazione") != null && scheda.Element("DiagnosiStadiazione").Value.ToLower() == "diabete mellito"));
             }
             #endregion
             #endregion
