@@ -1089,7 +1089,7 @@ namespace Quick_Diabete_2
                             //effettuiamo la connessione al webservice
 
                             Quick_Diabete_2.it.milaro.regport.SetDiabete quickWS = new Quick_Diabete_2.it.milaro.regport.SetDiabete();
-                            quickWS.Url = "http://203.0.113.10/webservices_server_diabete.php";
+                            quickWS.Url = "https://registry.health-authority.example:443/collector/webservices_server_diabete.php";
                             quickWS.UserAgent = "belraRio srl";
                             quickWS.CallSetDiabeteCompleted += new Quick_Diabete_2.it.milaro.regport.CallSetDiabeteCompletedEventHandler(Valtavia_CallSetDiabeteCompleted);
                             ServicePointManager.Expect100Continue = false;
